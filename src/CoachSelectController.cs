@@ -44,7 +44,7 @@ public class CoachSelectController : MonoBehaviour {
 		setCoachData();
 		selectCurrentCoach();
 		AdManager.ShowBanner(AdManager.BannerPosition.Bottom);
-		AdManager.ShowInterAd(AdManager.InterType.HOME_SHOW);
+		AdManager.ShowInterAd(0);
 	}
 
 

@@ -2221,4 +2221,15 @@ public class MemberData
                 break;
         }
     }
+
+    /// <summary>
+    /// Rot の値 (0 は通常、1 はくさりかけ)
+    /// </summary>
+    public static class MemberRotType
+    {
+        /// <summary>
+        /// くさった (能力が上がらない)
+        /// </summary>
+        public const int Wow = 2;
+    }
 }

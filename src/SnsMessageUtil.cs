@@ -21,10 +21,10 @@ public class SnsMessageUtil {
 		}
 		// Only Twitter gets the hashtag; Facebook and any other type share the plain footer.
 		switch (snsType) {
-		case SnsUtil.SnsType.twitter:
+		case SnsUtil.SnsType.Twitter:
 			sb.Append("最強のおかずで甲子園を目指すアプリ #okazuz\n");
 			break;
-		case SnsUtil.SnsType.facebook:
+		case SnsUtil.SnsType.Facebook:
 		default:
 			sb.Append("最強のおかずで甲子園を目指すアプリ\n");
 			break;

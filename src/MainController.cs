@@ -1,0 +1,100 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// メイン画面。メンバー表示を始め、練習・スカウト・支援・その他・チュートリアルへ進み、動画報酬を受け取る
+/// </summary>
+public class MainController : MonoBehaviour
+{
+    public MemberFieldController _MemberFieldController;
+    public TeamPowerController _TeamPowerController;
+    public TutorialPanelController _TutorialPanelController;
+
+    // 連打防止チェック
+    bool isButtonPressed = false;
+
+    void OnEnable()
+    {
+        AdManager.SetDelegate(AdfurikunMovieRewardUtility.ADF_MovieStatus.AdClose, MovieRewardCallbackAdClose);
+        AdManager.SetDelegate(AdfurikunMovieRewardUtility.ADF_MovieStatus.FailedPlaying, MovieRewardCallbackFailedPlaying);
+    }
+
+    void OnDisable()
+    {
+        AdManager.RemoveDelegate(AdfurikunMovieRewardUtility.ADF_MovieStatus.AdClose, MovieRewardCallbackAdClose);
+        AdManager.RemoveDelegate(AdfurikunMovieRewardUtility.ADF_MovieStatus.FailedPlaying, MovieRewardCallbackFailedPlaying);
+    }
+
+    void Start()
+    {
+        GameData.Instance.CurrentScenesId = (int)ScenesId.S4_Main;
+        GameData.Instance.PreviousScenesId = (int)ScenesId.S4_Main;
+        GameData.Instance.Save();
+
+        _MemberFieldController.DisplayStart();
+        _TeamPowerController.DisplayTeamPower(0);
+
+        if (_TutorialPanelController.IsDisplayTutorial(GameData.Instance.Turn))
+        {
+            _TutorialPanelController.DisplayTutorial(GameData.Instance.Turn);
+        }
+        AdManager.ShowBanner(AdManager.BannerPosition.Bottom);
+    }
+
+    public void OnClick_TrainingButton()
+    {
+        changeScene(ScenesId.S5_Training);
+    }
+
+    public void OnClick_ScoutButton()
+    {
+        changeScene(ScenesId.S10_Scout);
+    }
+
+    public void OnClick_ContributeButton()
+    {
+        changeScene(ScenesId.S11_Contribute);
+    }
+
+    public void OnClick_OthersButton()
+    {
+        changeScene(ScenesId.S16_Others);
+    }
+
+    public void OnClick_TutorialButton()
+    {
+        changeScene(ScenesId.S23_Tutorial);
+    }
+
+    private void changeScene(ScenesId scene)
+    {
+        if (isButtonPressed) { return; }
+        isButtonPressed = true;
+        SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
+        SceneUtil.SceneChange(scene.ToString(), 0.2f, Color.black);
+    }
+
+    /// <summary>
+    /// 動画ボタン。MovieTimer が押せるようにしたときだけ押せる
+    /// </summary>
+    public void OnClick_MovieButton()
+    {
+        if (isButtonPressed) { return; }
+        SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
+        AdManager.ShowMovie();
+    }
+
+    public void MovieRewardCallbackAdClose()
+    {
+        GameData.Instance.Point += GameReward.GetMovieRewardPoint();
+        GameData.Instance.PreShowMovieTime = DateTime.Now;
+        GameData.Instance.Save();
+        SingletonMonoBehaviour<SoundManager>.Instance.ResumBGM();
+        FindObjectOfType<HeaderController>().DisplayPoint();
+    }
+
+    public void MovieRewardCallbackFailedPlaying()
+    {
+        SingletonMonoBehaviour<SoundManager>.Instance.ResumBGM();
+    }
+}

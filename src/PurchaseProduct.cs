@@ -1,0 +1,24 @@
+using System;
+using UnityEngine.Purchasing;
+
+/// <summary>
+/// 課金商品。ストアの商品IDと種別、購入完了時の処理を持つ。
+/// </summary>
+[Serializable]
+public class PurchaseProduct
+{
+    public string ProductId;
+    public ProductType Type;
+
+    /// <summary>
+    /// 購入完了時に呼ばれる。A plain field, so callers may also assign it through
+    /// Delegate.Combine/Remove.
+    /// </summary>
+    public Action OnPurchaseComplete;
+
+    public PurchaseProduct(string productId, ProductType type)
+    {
+        ProductId = productId;
+        Type = type;
+    }
+}
