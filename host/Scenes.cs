@@ -19,6 +19,7 @@ namespace Host
             ["S1_Title"] = Title,
             ["S2_Opening"] = Opening,
             ["S3_DefaultMember"] = DefaultMember,
+            ["S4_Main"] = MainScene,
             ["S5_Training"] = Training,
             ["S6_Event"] = Event,
             ["S7_ExpExchange"] = ExpExchange,
@@ -172,6 +173,22 @@ namespace Host
             Hidden(member, "AcceptPanel", "TutorialPanel");
         }
 
+        // The hub: MainController with the panels that notes G.md (Extra b, c) place in it.
+        private static void MainScene()
+        {
+            TeamPowerController power = Add<TeamPowerController>("TeamPower");
+            MainController main = Add<MainController>("MainController");
+            main._TeamPowerController = power;
+            main._MemberFieldController = Field(MemberFieldController.SceneType.MainScene,
+                MemberFieldController.TeamType.MainTeam, true, true, true, power);
+            main._TutorialPanelController = Add<TutorialPanelController>("TutorialPanel");
+            Add<HeaderController>("Header");
+            Hidden(Add<StaminaPanelController>("StaminaPanel"), "StaminaOfferPanel", "Result");
+            Add<TipsController>("Tips");
+            Add<ClubroomTimer>("ClubroomTimer");
+            Add<MovieTimer>("MovieTimer");
+        }
+
         // TrainingController.cs:180,509 get the turn process and TextController from its own GameObject.
         private static void Training()
         {
@@ -179,7 +196,11 @@ namespace Host
             With<TrainingNextScenesProcess>(training);
             With<TextController>(training);
             training._HeaderController = Add<HeaderController>("Header");
-            Hidden(training, "Training", "Result", "TrainingInfo");
+            Hidden(training, "Training", "Result");
+            // setTrainingInfo shows the TrainingInfo field and then finds its image by path (TrainingController.cs:1006-1008).
+            training.TrainingInfo = new GameObject("TrainingInfo");
+            training.TrainingInfo.transform.SetParent(new GameObject("Canvas").transform, false);
+            training.TrainingInfo.SetActive(false);
             Hidden(training, "TrainingA2Button", "TrainingB2Button", "TrainingC2Button", "TrainingD2Button", "TrainingE2Button", "TrainingF2Button");
         }
 
@@ -239,10 +260,21 @@ namespace Host
             match._MatchType = type;
             Hidden(match, "MatchObj", "MatchResult", "ScoreBoard1", "ScoreBoard2", "NewspaperPanel", "SNS", "MatchStartConfirmPanel");
             SharePanel(match);
+            match.MatchTotalScore1Obj = ScoreLabel(match, "MatchTotalScore1Obj");
+            match.MatchTotalScore2Obj = ScoreLabel(match, "MatchTotalScore2Obj");
             match.DialoguePrefab = new GameObject("DialoguePrefab");
             match.DialoguePrefab.transform.SetParent(match.transform, false);
             match.DialoguePrefab.AddComponent<PanelController>().AnimationObject = match.DialoguePrefab;
             return match;
+        }
+
+        // A running total label of the match screen: the replay adds each inning onto its text, so it starts at "0" (Match.cs:1144-1156).
+        private static GameObject ScoreLabel(Match match, string name)
+        {
+            GameObject go = new GameObject(name);
+            go.transform.SetParent(match.MatchObj.transform, false);
+            go.AddComponent<UnityEngine.UI.Text>().text = "0";
+            return go;
         }
 
         private static void EnemyMatch()

@@ -242,12 +242,13 @@ namespace UnityEngine
 
         public T GetComponentInChildren<T>(bool includeInactive)
         {
-            return GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
+            T found = GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
+            return found != null || !sceneBuilt ? found : GetComponent<T>();
         }
 
         public Component GetComponentInChildren(Type type)
         {
-            return GetComponentsInChildren(type).FirstOrDefault();
+            return GetComponentsInChildren(type).FirstOrDefault() ?? (sceneBuilt ? GetComponent(type) : null);
         }
 
         public T[] GetComponentsInChildren<T>()
