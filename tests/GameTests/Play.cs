@@ -40,6 +40,29 @@ namespace GameTests
             return output.ToString().Substring(from);
         }
 
+        // A new game played from the title to S4_Main: consent, school name and prefecture,
+        // the opening skipped, the drawn squad taken with its first row as the star.
+        public string NewGame()
+        {
+            return Run("wait 3",
+                "call TitleController.OnClick_InitialNextButton",
+                "call TitleController.OnClick_AgreeButton",
+                "wait 1",
+                "call TitleController.OnClick_NewGameButton",
+                "call TitleController.OnClick_InitialPanelYesButton",
+                "wait 1",
+                "type SchoolEditController/SchoolName 甲子園",
+                "call ComboBox.set_SelectedIndex 13",
+                "call SchoolEditController.OnClick_OKButton",
+                "wait 1",
+                "call OpeningController.OnClick_SkipButton",
+                "wait 1",
+                "call DefaultMemberController.OnClick_StartWithThisMemberButton",
+                "call MemberFieldController.OnClick_Member 1",
+                "call DefaultMemberController.OnClick_YesButton",
+                "wait 1");
+        }
+
         public void Dispose()
         {
             Console.SetOut(console);
