@@ -154,7 +154,12 @@ namespace Host
             Panel(title, "TitleCompleteRewardPanel");
             Panel(title, "LoginBonusPanel");
             Panel(title, "CampaignPanel");
-            Hidden(title, "WebViewPanel").AddComponent<WebViewObject>();
+            GameObject web = Hidden(title, "WebViewPanel");
+            web.AddComponent<WebViewObject>();
+            // The close button is held disabled until WaitAndEnableButton enables it (TitleController.cs:294).
+            title.WebViewCloseButton = new GameObject("WebViewCloseButton").AddComponent<UnityEngine.UI.Button>();
+            title.WebViewCloseButton.transform.SetParent(web.transform, false);
+            title.WebViewCloseButton.interactable = false;
         }
 
         // OpeningController.cs:36 gets the TextController from its own GameObject.

@@ -176,7 +176,6 @@ public class TitleController : MonoBehaviour
         PastCampaignButton.interactable = true;
 
         SingletonMonoBehaviour<GameData>.Instance.GameStartTime = ntpDateTime;
-        SingletonMonoBehaviour<GameData>.Instance.ReadTodayCampaign = false;
         SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = 1;
 
         SingletonMonoBehaviour<AdGenerationBannerManager>.Instance.Disable = SingletonMonoBehaviour<GameData>.Instance.Sponser;

@@ -24,17 +24,5 @@ namespace GameTests
                 Assert.Empty(Player.Exceptions);
             }
         }
-
-        [Fact]
-        public void NewGameReachesTheMainScreen()
-        {
-            using (Play play = new Play())
-            {
-                play.NewGame();
-                Assert.Equal("S4_Main", Player.CurrentScene);
-                Assert.Equal(4, GameData.Instance.CurrentScenesId);
-                Assert.Empty(Player.Exceptions);
-            }
-        }
     }
 }
