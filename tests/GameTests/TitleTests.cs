@@ -270,6 +270,26 @@ namespace GameTests
         }
 
         [Fact]
+        public void FromTheSecondRoundTheStartingSquadAsksForTheTutorial()
+        {
+            using (Play play = new Play())
+            {
+                play.NewGame();
+                Data.RoundCount = 1;
+                play.Run("scene S1_Title", "wait 1", "call TitleController.OnClick_NewGameButton", "call TitleController.OnClick_YesButton", "wait 1",
+                    "call OpeningController.OnClick_SkipButton", "wait 1",
+                    "call DefaultMemberController.OnClick_StartWithThisMemberButton", "call MemberFieldController.OnClick_Member 2",
+                    "call DefaultMemberController.OnClick_YesButton", "wait 1");
+                Assert.Equal("S3_DefaultMember", Player.CurrentScene);
+                Assert.True(Object.FindObjectOfType<DefaultMemberController>().TutorialPanel.activeSelf);
+                play.Run("call DefaultMemberController.OnClick_TutorialNo", "wait 1");
+                Assert.Equal("S4_Main", Player.CurrentScene);
+                Assert.Equal(1, Data.Turn);
+                Assert.Empty(Player.Exceptions);
+            }
+        }
+
+        [Fact]
         public void ContinueOpensTheSceneTheSaveRecords()
         {
             using (Play play = new Play())
