@@ -107,6 +107,9 @@ public class SchoolEntryController : MonoBehaviour
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
 		
 		EntryButton.interactable = true;
+		// Clears the last result, so Update stops reopening the warning.
+		mailStatus = MailController.MailSendResult.None;
+		NetworkWarningPanel.SetActive(false);
 		isButtonPressed = false;
 	}
 	
@@ -126,6 +129,17 @@ public class SchoolEntryController : MonoBehaviour
 			// e is dereferenced here, so the callback must pass an exception for every result,
 			// Success included.
 			ErrorText.text = e.Message;
+			// The entry record is saved only once the mail has gone.
+			if (result == MailController.MailSendResult.Success)
+			{
+				GameData.Instance.EntryDate = System.DateTime.Now.ToString("yyyy年M月d日H時m分");
+				GameData.Instance.EntryTeamPower = TeamPowerController.GetTeamPower().ToString();
+				GameData.Instance.EntryCoach = GameData.Instance.Coach;
+				GameData.Instance.EntryManager = GameData.Instance.Manager;
+				GameData.Instance.EntrySchoolName = GameData.Instance.SchoolName;
+				GameData.Instance.EntryPrefectureId = GameData.Instance.PrefectureId;
+				GameData.Instance.Save();
+			}
 		}
 	}
 
@@ -168,15 +182,6 @@ public class SchoolEntryController : MonoBehaviour
 			// The subject carries a timestamp down to milliseconds so each entry mail has a
 			// distinct subject.
 			mc.Send(fromAddress, "entry-data@receiver.example", "おかず甲子園全国編データ" + System.DateTime.Now.ToString("yyMMddHHmmssfff") , getSendData(), !retry);
-			// The entry record is saved right after Send returns, before the send-completed result
-			// is known.
-			GameData.Instance.EntryDate = System.DateTime.Now.ToString("yyyy年M月d日H時m分");
-			GameData.Instance.EntryTeamPower = TeamPowerController.GetTeamPower().ToString();
-			GameData.Instance.EntryCoach = GameData.Instance.Coach;
-			GameData.Instance.EntryManager = GameData.Instance.Manager;
-			GameData.Instance.EntrySchoolName = GameData.Instance.SchoolName;
-			GameData.Instance.EntryPrefectureId = GameData.Instance.PrefectureId;
-			GameData.Instance.Save();
 		}
 		catch (Exception e)
 		{
