@@ -423,6 +423,18 @@ namespace Host
             DbDataEditController edit = Add<DbDataEditController>("DbDataEditController");
             edit.DbFile = Resources.Load<TextAsset>("DbDefinition");
             edit.Contents = GameObject.Find("Canvas/ColumnsInfo/ScrollView/Contents");
+            // The column prefabs: a value field that shows its text in its child Text.
+            foreach (string field in new[] { "IntegerColumnPrefab", "TextColumnPrefab", "MultiTextColumnPrefab" })
+            {
+                GameObject prefab = new GameObject(field);
+                prefab.transform.SetParent(edit.transform, false);
+                GameObject value = new GameObject("Value");
+                value.transform.SetParent(prefab.transform, false);
+                GameObject text = new GameObject("Text");
+                text.transform.SetParent(value.transform, false);
+                value.AddComponent<UnityEngine.UI.InputField>().textComponent = text.AddComponent<UnityEngine.UI.Text>();
+                typeof(DbDataEditController).GetField(field).SetValue(edit, prefab);
+            }
         }
     }
 }

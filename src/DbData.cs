@@ -1890,7 +1890,7 @@ public class DbData : SingletonMonoBehaviour<DbData> {
         // Position and Grade are copied from the old object onto the new one. The constructor does
         // not receive the position, and the grade it takes is an array index rather than the grade
         // itself.
-        foreach (MemberData member in GameData.Instance.FielderList)
+        foreach (MemberData member in new List<MemberData>(GameData.Instance.FielderList))
         {
             MemberParametersEntity memberParameters = this.getMemberParameters(member.SerialId);
             // Example: a member with grade 2 is built with index 1, and Grade is then set back to
@@ -1903,7 +1903,7 @@ public class DbData : SingletonMonoBehaviour<DbData> {
 
         // The same rebuild is applied to PitcherList.
         i = 0;
-        foreach (MemberData member in GameData.Instance.PitcherList)
+        foreach (MemberData member in new List<MemberData>(GameData.Instance.PitcherList))
         {
             MemberParametersEntity memberParameters = this.getMemberParameters(member.SerialId);
             GameData.Instance.PitcherList[i] = new MemberData(memberParameters, (member.Grade - 1)); // コンストラクタ引数のgradeは配列の添字なので-1する
@@ -1914,7 +1914,7 @@ public class DbData : SingletonMonoBehaviour<DbData> {
 
         // The same rebuild is applied to SubMember1List.
         i = 0;
-        foreach (MemberData member in GameData.Instance.SubMember1List)
+        foreach (MemberData member in new List<MemberData>(GameData.Instance.SubMember1List))
         {
             MemberParametersEntity memberParameters = this.getMemberParameters(member.SerialId);
             GameData.Instance.SubMember1List[i] = new MemberData(memberParameters, (member.Grade - 1)); // コンストラクタ引数のgradeは配列の添字なので-1する

@@ -344,6 +344,10 @@ namespace UnityEngine.UI
             set
             {
                 content = value ?? "";
+                if (textComponent != null)
+                {
+                    textComponent.text = content;
+                }
                 onValueChanged.Invoke(content);
             }
         }
