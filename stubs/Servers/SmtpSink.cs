@@ -81,6 +81,7 @@ namespace Servers
         private static void Store(string folder, string to, string data)
         {
             int number = Interlocked.Increment(ref count);
+            Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, DateTime.Now.ToString("yyyyMMddHHmmssfff") + "-" + number + ".eml"), data);
 
             // Subject header: unfold, then decode the =?charset?B?...?= words System.Net.Mail writes
