@@ -258,7 +258,14 @@ namespace Host
             Add<HeaderController>("Header");
             Match match = Add<Match>("Match");
             match._MatchType = type;
-            Hidden(match, "MatchObj", "MatchResult", "ScoreBoard1", "ScoreBoard2", "NewspaperPanel", "SNS", "MatchStartConfirmPanel");
+            Hidden(match, "MatchObj", "MatchResult", "NewspaperPanel", "SNS", "MatchStartConfirmPanel");
+            // The boards are the objects the replay finds by path (Match.cs:1120, 2947): hiding ScoreBoard1 ends the replay.
+            Transform boards = new GameObject("ScoreBoards").transform;
+            boards.SetParent(new GameObject("Canvas").transform, false);
+            foreach (string board in new[] { "ScoreBoard1", "ScoreBoard2" })
+            {
+                Hidden(match, board).transform.SetParent(boards, false);
+            }
             SharePanel(match);
             match.MatchTotalScore1Obj = ScoreLabel(match, "MatchTotalScore1Obj");
             match.MatchTotalScore2Obj = ScoreLabel(match, "MatchTotalScore2Obj");

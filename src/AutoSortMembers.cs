@@ -217,23 +217,23 @@ public class AutoSortMembers
                             calc2 = subMember1FielderList[j].StatusList[14];  //is_catcher_sense
                             break;
                         case 1:
-                            calc1 = subMember1FielderList[i].StatusList[17]; //is_fastball
-                            calc2 = subMember1FielderList[j].StatusList[17];  //is_fastball
+                            calc1 = subMember1FielderList[i].StatusList[16]; //Second
+                            calc2 = subMember1FielderList[j].StatusList[16];  //Second
                             break;
                         case 2:
-                            calc1 = subMember1FielderList[i].StatusList[18]; //is_curve
-                            calc2 = subMember1FielderList[j].StatusList[18];  //is_curve
+                            calc1 = subMember1FielderList[i].StatusList[17]; //Third
+                            calc2 = subMember1FielderList[j].StatusList[17];  //Third
                             break;
                         case 3:
-                            calc1 = subMember1FielderList[i].StatusList[16]; //is_control
-                            calc2 = subMember1FielderList[j].StatusList[16];  //is_control
+                            calc1 = subMember1FielderList[i].StatusList[15]; //First
+                            calc2 = subMember1FielderList[j].StatusList[15];  //First
                             break;
                         case 4:
-                            calc1 = subMember1FielderList[i].StatusList[19]; //is_speed_ball
-                            calc2 = subMember1FielderList[j].StatusList[19];  //is_speed_ball
+                            calc1 = subMember1FielderList[i].StatusList[18]; //Short
+                            calc2 = subMember1FielderList[j].StatusList[18];  //Short
                             break;
-                        // Passes 4, 5 and 6 rank by the same status, so short, the position set in
-                        // case 5, and right field go to that status's top three in turn.
+                        // Passes 5, 6 and 7 rank by the outfielder aptitude, so left, right and
+                        // center field go to its top three in turn.
                         case 5:
                             calc1 = subMember1FielderList[i].StatusList[19]; //is_speed_ball
                             calc2 = subMember1FielderList[j].StatusList[19];  //is_speed_ball
@@ -243,8 +243,8 @@ public class AutoSortMembers
                             calc2 = subMember1FielderList[j].StatusList[19];  //is_speed_ball
                             break;
                         case 7:
-                            calc1 = subMember1FielderList[i].StatusList[15]; //is_contact
-                            calc2 = subMember1FielderList[j].StatusList[15];  //is_contact
+                            calc1 = subMember1FielderList[i].StatusList[19]; //Outfielder
+                            calc2 = subMember1FielderList[j].StatusList[19];  //Outfielder
                             break;
                     }
                     if (calc1 < calc2)

@@ -1641,7 +1641,7 @@ public class Match : MonoBehaviour
 		int addRanking = 0;
 			
 		//試合得点計算の成績の内容を格納
-		if(SingletonMonoBehaviour<GameData>.Instance.IsMatchWin)
+		if(totalScore1 <= totalScore2)
 		{
 			// totalScore2 is the player's team, so this branch is a win by 10 or more.
 			if(10 <= totalScore2 - totalScore1)
@@ -2306,17 +2306,17 @@ public class Match : MonoBehaviour
 	/// </remarks>
 	private int setScore(int value)
 	{
-		// Each side gets a random 1-30 percent bonus. Skill bonuses are added on top, and
-		// rndNum_Attack and rndNum_Defence apply to every half-inning, whichever team is batting.
+		// Each side gets a random 1-30 percent bonus. The player's skill bonuses are added on top:
+		// rndNum_Attack when the player bats (even), rndNum_Defence when the player defends (odd).
 		int attackPoint = UnityEngine.Random.Range(1,31);
 		int defencePoint = UnityEngine.Random.Range(1,31);
 		
 		//スキル効果を攻撃力と守備力に加算する（回を跨がないようにスキル結果はリセットしない）
-		attackPoint += rndNum_Attack;
+		if (value % 2 == 0) attackPoint += rndNum_Attack;
 		// The early and late correction comes from pitching stats. It is added only to the
 		// defending side's percentage, and half-innings 7 to 12 get 0.
 		defencePoint += getInningCorrectValue(value);
-		defencePoint += rndNum_Defence;
+		if (value % 2 == 1) defencePoint += rndNum_Defence;
 		
 		//攻撃力の計算を行う
 		double totalFirstPower = 0; //こちらのチーム攻撃力
@@ -2663,8 +2663,8 @@ public class Match : MonoBehaviour
 		// least three pitchers.
 		switch(value % 2)
 		{
-			//表（敵チーム攻撃）
-			case 1:
+			//裏（自チーム攻撃・敵チーム守備）
+			case 0:
 			{
 				//コントロールを取得する
 				foreach (MemberData memberDb in enemyTeamFielderList)
@@ -2693,7 +2693,7 @@ public class Match : MonoBehaviour
 				break;
 			}
 
-			//裏（自チーム攻撃）
+			//表（敵チーム攻撃・自チーム守備）
 			default:
 			{
 				//コントロールを取得する
@@ -2726,8 +2726,8 @@ public class Match : MonoBehaviour
 		
 		switch(value % 2)
 		{
-			//表（敵チーム攻撃）
-			case 1:
+			//裏（自チーム攻撃・敵チーム守備）
+			case 0:
 			{
 				//スタミナを取得する
 				foreach (MemberData memberDb in enemyTeamFielderList)
@@ -2756,7 +2756,7 @@ public class Match : MonoBehaviour
 				break;
 			}
 				
-			//裏（自チーム攻撃）
+			//表（敵チーム攻撃・自チーム守備）
 			default:
 			{
 				//スタミナを取得する
