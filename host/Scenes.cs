@@ -243,7 +243,11 @@ namespace Host
             Count("LotteryFieldController.LotteryImageObjectList", 10);
             ScoutController scout = Add<ScoutController>("ScoutController");
             scout.HeaderController = Add<HeaderController>("Header");
-            Hidden(scout, "ConfirmPanel", "NoTicketPanel", "StarMemberFullInfomationPanel");
+            Hidden(scout, "ConfirmPanel", "StarMemberFullInfomationPanel");
+            // ScoutController.cs:1976 finds the panel's text under its first child.
+            new GameObject("Frame").transform.SetParent(Hidden(scout, "NoTicketPanel").transform, false);
+            // Shown by the lottery 3 s after a draw (ScoutController.cs:1523), wired to OnClick_LotteryPanelConfirmButton.
+            Hidden(scout, "LotteryConfirmButton").AddComponent<UnityEngine.UI.Button>().onClick.AddListener(scout.OnClick_LotteryPanelConfirmButton);
             Hidden(Add<LotteryFieldController>("LotteryField"), "LotteryPanel");
         }
 

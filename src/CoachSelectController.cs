@@ -254,6 +254,7 @@ public class CoachSelectController : MonoBehaviour {
 				image.color = new Color(image.color.r, image.color.g, image.color.b ,255);
 				// This sets the coach who leads the team.
 				SingletonMonoBehaviour<GameData>.Instance.Coach = selectIndex;
+				SingletonMonoBehaviour<GameData>.Instance.Save();
 				CoachSkillEntity skill = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[selectIndex-1];
 				AbilityText.text = skill.Comment;
 				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachList[selectIndex-1].Personality;

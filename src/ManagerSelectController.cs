@@ -341,6 +341,7 @@ public class ManagerSelectController : MonoBehaviour
 
 				// 設定中マネージャーID
 				GameData.Instance.Manager = selectIndex;
+				GameData.Instance.Save();
 
 				// スキル説明
 				var entity = SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList[selectIndex - 1];

@@ -1008,7 +1008,7 @@ public class ScoutController : MonoBehaviour
                 MemberData md = SingletonMonoBehaviour<GameData>.Instance.ScoutList[scoutIndex - 1];
                 MemberParametersEntity entity = SingletonMonoBehaviour<DbData>.Instance.getMemberParameters(md.SerialId);
                 // The dominant arm id is 1-based, so 1 is subtracted to index DominantArmList.
-                confirmText.text = entity.Price.ToString() + "ポイントを消費して\n" + SingletonMonoBehaviour<DbData>.Instance.getMember(entity.MemberId).Name + "(" + entity.GetRareName2() + "/" + md.Grade + "年生" + "/" + SingletonMonoBehaviour<DbData>.Instance.DominantArmList[SingletonMonoBehaviour<DbData>.Instance.getMember(entity.MemberId).DominantArm - 1].DominantArm + "/" + "を獲得しますか？";
+                confirmText.text = entity.Price.ToString() + "ポイントを消費して\n" + SingletonMonoBehaviour<DbData>.Instance.getMember(entity.MemberId).Name + "(" + entity.GetRareName2() + "/" + md.Grade + "年生" + "/" + SingletonMonoBehaviour<DbData>.Instance.DominantArmList[SingletonMonoBehaviour<DbData>.Instance.getMember(entity.MemberId).DominantArm - 1].DominantArm + ")" + "を獲得しますか？";
                 break;
 
             case ScoutType.StarMember:
@@ -2097,6 +2097,7 @@ public class ScoutController : MonoBehaviour
         {
             if (0 < SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Count)
             {
+                SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = 4;
                 SceneUtil.SceneChange("S15_DeleteMember", 0.2f, Color.black);
             }
             else
@@ -2149,6 +2150,8 @@ public class ScoutController : MonoBehaviour
         // The flag is left set because the scene change ends this controller.
         if (0 < SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Count)
         {
+            // S15 returns to Scout while PreviousScenesId is 10; this button leads to Main.
+            SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = 4;
             SceneUtil.SceneChange("S15_DeleteMember", 0.2f, Color.black);
         }
         else
