@@ -915,7 +915,8 @@ public class ExpExchangeController : MonoBehaviour
 			{
 				SoundManager.Instance.PlaySE("se_use_item");
 				// A cure always resets Rot to 0, even from a full spoil. The button itself is
-				// enabled only at Rot 1.
+				// enabled only at Rot 1. PreRot goes with it, so the next rot check starts afresh.
+				updateMember.PreRot = 0;
 				updateMember.Rot = 0;
 				checkRotStatus();
 

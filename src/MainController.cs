@@ -75,6 +75,18 @@ public class MainController : MonoBehaviour
     }
 
     /// <summary>
+    /// オーダー自動整列。並べ替えた結果は保存前の変更としてメンバー欄に示す
+    /// </summary>
+    public void OnClick_AutoSortButton()
+    {
+        SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
+        new AutoSortMembers().AutoSortStart(0);
+        _MemberFieldController.SetMemberData();
+        _TeamPowerController.DisplayTeamPower(0);
+        _MemberFieldController.OnClick_AutoSortInfomationYes();
+    }
+
+    /// <summary>
     /// 動画ボタン。MovieTimer が押せるようにしたときだけ押せる
     /// </summary>
     public void OnClick_MovieButton()

@@ -2020,7 +2020,7 @@ public class MemberFieldController : MonoBehaviour
 
     /// <summary>
     /// Reverts the live lists from deep copies of the snapshot, so further edits still cannot reach
-    /// the snapshot itself.
+    /// the snapshot itself, and saves them, since an auto sort has already saved its order.
     /// </summary>
     public void OnClick_ResetMemberChangeButton()
     {
@@ -2058,6 +2058,7 @@ public class MemberFieldController : MonoBehaviour
                 SingletonMonoBehaviour<GameData>.Instance.SubMember2List = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(this.copySub2List);
                 break;
         }
+        SingletonMonoBehaviour<GameData>.Instance.Save();
         this.SetMemberData();
         if ((UnityEngine.Object)this._TeamPowerController != (UnityEngine.Object)null)
         {
@@ -2106,8 +2107,8 @@ public class MemberFieldController : MonoBehaviour
     }
 
     /// <summary>
-    /// Restores from the snapshot without saving. Only main and MyTeam teams are restored; other
-    /// team types keep their edits.
+    /// Restores from the snapshot and saves it, since an auto sort has already saved its order.
+    /// Only main and MyTeam teams are restored; other team types keep their edits.
     /// </summary>
     public void OnClick_OrderChangeBackButton()
     {
@@ -2130,6 +2131,7 @@ public class MemberFieldController : MonoBehaviour
                 SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(this.copySub2List);
                 break;
         }
+        SingletonMonoBehaviour<GameData>.Instance.Save();
         this.SetMemberData();
         if ((UnityEngine.Object)this._TeamPowerController != (UnityEngine.Object)null)
         {
