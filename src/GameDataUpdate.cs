@@ -597,6 +597,7 @@ public static class GameDataUpdate {
 			if(deleteIndexList.Count != 0) {
 				for(int j = deleteIndexList.Count - 1 ; 0 <= j ; j--) {
 					SingletonMonoBehaviour<GameData>.Instance.ScoutList.Remove(SingletonMonoBehaviour<GameData>.Instance.ScoutList[deleteIndexList[j]]);
+					SingletonMonoBehaviour<GameData>.Instance.ScoutMemberElapsedTurnList.RemoveAt(deleteIndexList[j]);
 				}
 			}
 		}

@@ -120,7 +120,7 @@ public class RandomEvent
                     correct += (luckPoint - 100f) / 100f;
                     break;
                 case 1:
-                    luckPoint = SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList[SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList[SingletonMonoBehaviour<GameData>.Instance.Manager-1].SkillId-1].LuckPoint;
+                    luckPoint = SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList[SingletonMonoBehaviour<DbData>.Instance.ManagerList[SingletonMonoBehaviour<GameData>.Instance.Manager-1].SkillId-1].LuckPoint;
                     correct += (luckPoint - 100f) / 100f;
                     break;
             }
@@ -231,7 +231,7 @@ public class RandomEvent
 
         int minTrainingLevel = 1;
 
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < 6; i++)
         {
             int up = 0;
             switch (i)

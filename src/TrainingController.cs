@@ -184,6 +184,7 @@ public class TrainingController : MonoBehaviour {
             isJudgeStart = true;
             SingletonMonoBehaviour<StaminaController>.Instance.MinusStamina(2);
             judge();
+            SingletonMonoBehaviour<GameData>.Instance.Save();
         } else if (defaultFlg && !finishFlg) {
             targetMove();
         }
