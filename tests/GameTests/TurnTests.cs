@@ -69,7 +69,6 @@ namespace GameTests
                 gd.FirstStaminaLostTime = System.DateTime.Now;
                 gd.CurrentStamina = gd.MaxStamina - 2;
 
-                Random.InitState(1);
                 play.Run("call MainController.OnClick_TrainingButton", "wait 1", "call TrainingController.OnClick_TrainingA1Button");
                 Assert.Equal("打撃 レベル1", Object.FindObjectOfType<TrainingController>().TrainingInfoText.GetComponent<UnityEngine.UI.Text>().text);
                 play.Run("call TrainingController.OnClick_TrainingA2Button", "wait 0.3", "call TrainingController.OnClick_TapButton", "wait 0.5");
