@@ -324,8 +324,13 @@ namespace Host
             Stamina(others, "StaminaPanel");
         }
 
+        // One tab per album page: members, coaches, managers, titles (CollectionController.cs:52-58).
         private static void Collection()
         {
+            Count("CollectionController.TabList", 4);
+            Count("CollectionController.TabImageList", 4);
+            Count("CollectionController.TabSpriteList1", 4);
+            Count("CollectionController.TabSpriteList2", 4);
             CollectionController collection = Add<CollectionController>("CollectionController");
             Hidden(collection, "Head").AddComponent<HeaderController>();
             Stamina(collection, "StaminaPanel");
@@ -336,8 +341,10 @@ namespace Host
             Hidden(Add<TutorialListController>("TutorialListController"), "DetailPanel");
         }
 
+        // The three tactics tabs: batting, defense, member (MyTeamController.cs:15-17).
         private static void MyTeam()
         {
+            Count("MyTeamController.TacticsOrderChangerButtonList", 3);
             TeamPowerController power = Add<TeamPowerController>("TeamPower");
             MyTeamController team = Add<MyTeamController>("MyTeamController");
             team._TeamPowerController = power;
@@ -363,8 +370,10 @@ namespace Host
             Add<MyTeamDetails>("MyTeamDetails")._TeamPowerController = Add<TeamPowerController>("TeamPower");
         }
 
+        // A few tutorial pages to flip through.
         private static void Tutorial()
         {
+            Count("TutorialController.TutorialImageList", 3);
             TutorialController tutorial = Add<TutorialController>("TutorialController");
             tutorial.MainScenesName = "S4_Main";
             tutorial.OthersScenesName = "S16_Others";

@@ -67,9 +67,9 @@ public class CollectionController : MonoBehaviour
 		// Start opens on the Member tab, so its highlighted sprite is set before anything else.
 		changeTabImage(DisplayType.Member);
 
-        // Coming from scene 1 shows only the back-to-title button. Arriving from any other scene
-        // shows the header, the stamina panel and an interstitial ad instead.
-        if(SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId != 1)
+        // Coming from scene 1 or 27 shows only the back-to-title button. Arriving from any other
+        // scene shows the header, the stamina panel and an interstitial ad instead.
+        if(SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId != 1 && SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId != 27)
         {
 			BackToTitleButton.SetActive(false);
 			Head.SetActive(true);
@@ -706,6 +706,7 @@ public class CollectionController : MonoBehaviour
         if(isButtonPressed){ return; }
         isButtonPressed = true;
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_cancel", 0);
+        SingletonMonoBehaviour<GameData>.Instance.IsFromOtherScene = false;
 
         SceneUtil.SceneChange("S4_Main", 0.2f, Color.black);
     }
@@ -720,6 +721,7 @@ public class CollectionController : MonoBehaviour
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_cancel", 0);
         // The banner and BGM are stopped only when going back to the title screen.
         AdManager.HideBanner(AdManager.BannerPosition.Bottom);
+        SingletonMonoBehaviour<GameData>.Instance.IsFromOtherScene = false;
         SingletonMonoBehaviour<SoundManager>.Instance.StopBGM();
         SceneUtil.SceneChange("S1_Title", 0.2f, Color.black);
     }

@@ -46,7 +46,7 @@ public class OthersController : MonoBehaviour
             TitleButton.SetActive(false);
         }
 
-		// This flag is set on entry and cleared by both exit paths that return elsewhere.
+		// This flag is set on entry and cleared by every exit that leaves for the title or main.
 		SingletonMonoBehaviour<GameData>.Instance.IsFromOtherScene = true;
         AdManager.ShowBanner(AdManager.BannerPosition.Bottom);
     }

@@ -18,7 +18,11 @@ public class SchoolEditController : MonoBehaviour
 	/// </summary>
 	void Start()
 	{
-		SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = 28;
+		// Others, which this scene returns to, still needs the scene it was entered from.
+		if (!SingletonMonoBehaviour<GameData>.Instance.IsFromOtherScene)
+		{
+			SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = 28;
+		}
 
 		// 地区リスト設定
 		var cbxItems = new ComboBoxItem[SingletonMonoBehaviour<DbData>.Instance.PrefectureList.Count];

@@ -32,7 +32,7 @@ public class StaminaPanelController : MonoBehaviour
         {
             // The same index and handlers must be removed in OnDisable, so a disabled panel gets
             // no purchase callbacks.
-            SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[2].OnPurchaseComplete += OnMarketPurchase;
+            SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[4].OnPurchaseComplete += OnMarketPurchase;
             SingletonMonoBehaviour<UnityIAPManager>.Instance.OnPurchaseFailedDelegate += OnPurchaseFailed;
         }
     }
@@ -40,7 +40,7 @@ public class StaminaPanelController : MonoBehaviour
     {
         if (IsActivationStoreController)
         {
-            SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[2].OnPurchaseComplete -= OnMarketPurchase;
+            SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[4].OnPurchaseComplete -= OnMarketPurchase;
             SingletonMonoBehaviour<UnityIAPManager>.Instance.OnPurchaseFailedDelegate -= OnPurchaseFailed;
         }
     }

@@ -237,6 +237,7 @@ public class TutorialListController : MonoBehaviour
         // S16_Others.
         if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == (int)ScenesId.S4_Main)
         {
+            SingletonMonoBehaviour<GameData>.Instance.IsFromOtherScene = false;
             SceneUtil.SceneChange(ScenesId.S4_Main.ToString(), 0.2f, Color.black);
         }
         else

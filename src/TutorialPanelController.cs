@@ -22,6 +22,9 @@ public class TutorialPanelController : MonoBehaviour
     // 現在のターン数のチュートリアルリスト
     private List<TutorialEntity> tutorialList;
 
+    // 画面全体を覆うパネル
+    private GameObject wrapper;
+
     // チュートリアルを閉じる際の処理
     public System.Action OnClick_TutorialCloseButton = () => { };
 
@@ -80,7 +83,7 @@ public class TutorialPanelController : MonoBehaviour
         this.objList = new List<GameObject>();
 
         // チュートリアル用パネルのプレハブによって画面全体を覆う
-        GameObject wrapper = Instantiate(this.TutorialPanelPrefab) as GameObject;
+        wrapper = Instantiate(this.TutorialPanelPrefab) as GameObject;
         // The prefab's scale can change when it is parented, so scale is set back to 1 afterwards.
         wrapper.transform.SetParent(this.Parent);
         wrapper.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -172,6 +175,7 @@ public class TutorialPanelController : MonoBehaviour
         // at once.
         GameData.Instance.IsReadTutorialThisTurn = true;
         GameData.Instance.Save();
+        Destroy(wrapper);
         // The default handler does nothing, so the owner must assign it to close or continue.
         this.OnClick_TutorialCloseButton();
     }
@@ -195,6 +199,7 @@ public class TutorialPanelController : MonoBehaviour
         GameData.Instance.TutorialUnlockList[this.tutorialList[index].GroupId - 1] = true;
         GameData.Instance.IsReadTutorialThisTurn = true;
         GameData.Instance.Save();
+        Destroy(wrapper);
         this.OnClick_TutorialCloseButton();
     }
 }
