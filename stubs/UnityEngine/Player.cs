@@ -448,7 +448,7 @@ namespace UnityEngine
             copy.name = source.name + "(Clone)";
             foreach (Component c in made)
             {
-                CopyFields(map.First(p => p.Value == c).Key, c, map);
+                CopyFields(map.First(p => ReferenceEquals(p.Value, c)).Key, c, map);
             }
             List<Component> saved = building;
             building = null;
