@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
@@ -118,12 +119,23 @@ namespace Host
             Component target = type == null ? null : Player.AllObjects()
                 .OrderBy(g => g.activeInHierarchy ? 0 : 1)
                 .SelectMany(g => g.GetComponents<Component>()).FirstOrDefault(c => type.IsInstanceOfType(c));
-            MethodInfo method = type?.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+            MethodInfo method = type?.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public)
                 .FirstOrDefault(m => m.Name == methodName && m.GetParameters().Count(p => !p.IsOptional) <= words.Length - 1
                     && m.GetParameters().Length >= words.Length - 1);
             if (method == null || (target == null && !method.IsStatic))
             {
-                Console.WriteLine("[host] no live " + words[0]);
+                Console.WriteLine("[host] no live public " + words[0]);
+                return;
+            }
+            if (storeCallbacks.Contains((method.DeclaringType, method.Name)))
+            {
+                Console.WriteLine("[host] only the store calls " + words[0]);
+                return;
+            }
+            Button[] buttons = Scenes.ButtonsOf(target, method);
+            if (buttons.Length > 0 && !buttons.Any(b => b.interactable && b.gameObject.activeInHierarchy))
+            {
+                Console.WriteLine("[host] nothing to tap at " + PathOf(buttons.OrderBy(b => b.gameObject.activeInHierarchy ? 0 : 1).First().gameObject));
                 return;
             }
             object[] args = method.GetParameters().Select((p, i) => i + 1 < words.Length ? Convert(words[i + 1], p.ParameterType) : p.DefaultValue).ToArray();
@@ -136,6 +148,70 @@ namespace Host
                 Player.Exceptions.Add(e.InnerException);
                 Debug.LogException(e.InnerException);
             }
+        }
+
+        // The methods the code hands to a PurchaseProduct.OnPurchaseComplete (an ldftn stored into that field).
+        private static readonly HashSet<(System.Type, string)> storeCallbacks = StoreCallbacks();
+
+        private static HashSet<(System.Type, string)> StoreCallbacks()
+        {
+            int complete = typeof(PurchaseProduct).GetField(nameof(PurchaseProduct.OnPurchaseComplete)).MetadataToken;
+            HashSet<(System.Type, string)> found = new HashSet<(System.Type, string)>();
+            (MethodBase, int) handed = (null, 0);
+            foreach ((MethodBase m, OpCode op, int token) in Instructions())
+            {
+                if (op == OpCodes.Ldftn)
+                {
+                    handed = (m, token);
+                }
+                else if (op == OpCodes.Stfld)
+                {
+                    if (token == complete && handed.Item1 == m)
+                    {
+                        MethodBase callback = Resolve(m, handed.Item2) as MethodBase;
+                        found.Add((callback.DeclaringType, callback.Name));
+                    }
+                    handed = (null, 0);
+                }
+            }
+            return found;
+        }
+
+        // The game's IL, one instruction at a time: its method, opcode and 4-byte operand (0 for others).
+        public static IEnumerable<(MethodBase, OpCode, int)> Instructions()
+        {
+            Dictionary<short, OpCode> codes = typeof(OpCodes).GetFields().Select(f => (OpCode)f.GetValue(null)).ToDictionary(o => o.Value);
+            BindingFlags declared = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+            foreach (System.Type t in typeof(SceneUtil).Assembly.GetTypes())
+            {
+                foreach (MethodBase m in t.GetMethods(declared).Concat<MethodBase>(t.GetConstructors(declared)))
+                {
+                    byte[] il = m.GetMethodBody()?.GetILAsByteArray() ?? Array.Empty<byte>();
+                    for (int i = 0; i < il.Length;)
+                    {
+                        OpCode op = codes[il[i] == 0xFE ? (short)(0xFE00 | il[i + 1]) : il[i]];
+                        i += op.Size;
+                        int size = op.OperandType switch
+                        {
+                            OperandType.InlineNone => 0,
+                            OperandType.ShortInlineBrTarget or OperandType.ShortInlineI or OperandType.ShortInlineVar => 1,
+                            OperandType.InlineVar => 2,
+                            OperandType.InlineI8 or OperandType.InlineR => 8,
+                            OperandType.InlineSwitch => 4 + 4 * BitConverter.ToInt32(il, i),
+                            _ => 4,
+                        };
+                        yield return (m, op, size == 4 ? BitConverter.ToInt32(il, i) : 0);
+                        i += size;
+                    }
+                }
+            }
+        }
+
+        // The member a token of that method's IL names.
+        public static MemberInfo Resolve(MethodBase m, int token)
+        {
+            return m.Module.ResolveMember(token, m.DeclaringType.IsGenericType ? m.DeclaringType.GetGenericArguments() : null,
+                m.IsGenericMethod ? m.GetGenericArguments() : null);
         }
 
         private static object Convert(string word, System.Type type)
@@ -192,13 +268,17 @@ namespace Host
             return go.transform.parent == null ? go.name : PathOf(go.transform.parent.gameObject) + "/" + go.name;
         }
 
-        // The screen: each active Text as "path: text", each active Button with its state.
+        // The screen: each active panel, each active Text as "path: text", each active Button with its state.
         public static void Show()
         {
             foreach (GameObject root in Player.Roots().ToList())
             {
                 foreach (Transform t in root.GetComponentsInChildren<Transform>())
                 {
+                    if (t.gameObject.name.EndsWith("Panel"))
+                    {
+                        Console.WriteLine(PathOf(t.gameObject) + " [panel]");
+                    }
                     foreach (Component c in t.gameObject.GetComponents<Component>())
                     {
                         if (c is Text text && text.enabled && !string.IsNullOrEmpty(text.text))

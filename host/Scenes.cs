@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace Host
 {
@@ -51,7 +54,75 @@ namespace Host
 
         public static Action Get(string name)
         {
-            return table.TryGetValue(name, out Action build) ? build : null;
+            return table.TryGetValue(name, out Action build) ? () => { build(); Add<Wiring>("Wiring"); } : null;
+        }
+
+        // The buttons the scenes wired, each with the component and handler it taps.
+        private static readonly List<(Button Button, Component Target, string Handler)> wired = new List<(Button, Component, string)>();
+
+        // The Button fields whose listeners the code adds itself: it reads their onClick.
+        private static readonly HashSet<FieldInfo> listened = Listened();
+
+        private static HashSet<FieldInfo> Listened()
+        {
+            HashSet<FieldInfo> found = new HashSet<FieldInfo>();
+            (MethodBase, OpCode, int) before = (null, OpCodes.Nop, 0);
+            foreach ((MethodBase m, OpCode op, int token) in Program.Instructions())
+            {
+                if (before.Item1 == m && before.Item2 == OpCodes.Ldfld && (op == OpCodes.Callvirt || op == OpCodes.Call)
+                    && Program.Resolve(m, token).Name == "get_onClick")
+                {
+                    found.Add((FieldInfo)Program.Resolve(m, before.Item3));
+                }
+                before = (m, op, token);
+            }
+            return found;
+        }
+
+        // The buttons wired to that handler of that component.
+        public static Button[] ButtonsOf(Component target, MethodInfo handler)
+        {
+            return wired.Where(w => w.Button != null && w.Target == target && w.Handler == handler.Name && handler.GetParameters().Length == 0)
+                .Select(w => w.Button).ToArray();
+        }
+
+        // A listener as a scene file holds it: a tap on the button runs that handler of the component.
+        private static Button Wire(Button button, Component target, string handler)
+        {
+            button.onClick.AddListener((UnityEngine.Events.UnityAction)Delegate.CreateDelegate(typeof(UnityEngine.Events.UnityAction), target, handler));
+            wired.Add((button, target, handler));
+            return button;
+        }
+
+        // Once the scene's blank fields are filled: each Button field X whose component has a public OnClick_X
+        // gets it as its listener, unless the code adds that button's listeners itself.
+        private sealed class Wiring : MonoBehaviour
+        {
+            private void Awake()
+            {
+                foreach (MonoBehaviour c in Player.AllObjects().SelectMany(g => g.GetComponents<MonoBehaviour>()))
+                {
+                    foreach (FieldInfo f in c.GetType().GetFields().Where(f => f.FieldType == typeof(Button) && !listened.Contains(f)))
+                    {
+                        if (c.GetType().GetMethod("OnClick_" + f.Name, Type.EmptyTypes) != null && f.GetValue(c) is Button b && b != null
+                            && !wired.Any(w => w.Button == b))
+                        {
+                            Wire(b, c, "OnClick_" + f.Name);
+                        }
+                    }
+                }
+                wired.RemoveAll(w => w.Button == null);
+                Destroy(gameObject);
+            }
+        }
+
+        // A Button field's object wired to a handler that sits on another component.
+        private static Button ButtonTo(Component owner, string field, Component target, string handler)
+        {
+            Button button = new GameObject(field).AddComponent<Button>();
+            button.transform.SetParent(owner.transform, false);
+            owner.GetType().GetField(field).SetValue(owner, button);
+            return Wire(button, target, handler);
         }
 
         private static T Add<T>(string name) where T : Component
@@ -191,7 +262,7 @@ namespace Host
             Hidden(Add<StaminaPanelController>("StaminaPanel"), "StaminaOfferPanel", "Result");
             Add<TipsController>("Tips");
             Add<ClubroomTimer>("ClubroomTimer");
-            Add<MovieTimer>("MovieTimer");
+            ButtonTo(Add<MovieTimer>("MovieTimer"), "MovieButton", main, "OnClick_MovieButton");
         }
 
         // TrainingController.cs:180,509 get the turn process and TextController from its own GameObject.
@@ -249,10 +320,13 @@ namespace Host
             ScoutController scout = Add<ScoutController>("ScoutController");
             scout.HeaderController = Add<HeaderController>("Header");
             Hidden(scout, "ConfirmPanel", "StarMemberFullInfomationPanel");
+            // Enabled by a row tap (ScoutController.cs:1880,1900).
+            ButtonTo(scout, "CoachScoutButton", scout, "OnClick_ScoutStaffButton").interactable = false;
+            ButtonTo(scout, "ManagerScoutButton", scout, "OnClick_ScoutStaffButton").interactable = false;
             // ScoutController.cs:1976 finds the panel's text under its first child.
             new GameObject("Frame").transform.SetParent(Hidden(scout, "NoTicketPanel").transform, false);
             // Shown by the lottery 3 s after a draw (ScoutController.cs:1523), wired to OnClick_LotteryPanelConfirmButton.
-            Hidden(scout, "LotteryConfirmButton").AddComponent<UnityEngine.UI.Button>().onClick.AddListener(scout.OnClick_LotteryPanelConfirmButton);
+            Wire(Hidden(scout, "LotteryConfirmButton").AddComponent<Button>(), scout, "OnClick_LotteryPanelConfirmButton");
             Hidden(Add<LotteryFieldController>("LotteryField"), "LotteryPanel");
         }
 

@@ -79,6 +79,22 @@ namespace GameTests
             }
         }
 
+        // A call of a wired handler is a tap on its button: refused while it is disabled, as click is.
+        [Fact]
+        public void WiredButtonsAreTappedOnlyWhileEnabled()
+        {
+            using (Play play = new Play())
+            {
+                Assert.Contains("[host] nothing to tap at TitleController/ContinueButton", play.Run("wait 3", "call TitleController.OnClick_ContinueButton", "wait 1"));
+                Assert.Equal("S1_Title", Player.CurrentScene);
+                play.NewGame();
+                Assert.Contains("[ad] movie", play.Run("click MovieTimer/MovieButton"));
+                int point = GameData.Instance.Point;
+                Assert.Contains("[host] nothing to tap at MovieTimer/MovieButton", play.Run("call MainController.OnClick_MovieButton"));
+                Assert.Equal(point, GameData.Instance.Point);
+            }
+        }
+
         [Fact]
         public void LineUpSwapsShowThePowerChangeAcceptSavesResetAndBackRestore()
         {

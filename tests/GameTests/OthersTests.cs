@@ -249,6 +249,22 @@ namespace GameTests
             }
         }
 
+        // Only the store calls what the code hands to OnPurchaseComplete; call reaches public methods only.
+        [Fact]
+        public void StoreCallbacksCannotBeCalled()
+        {
+            using (Play play = new Play())
+            {
+                play.NewGame();
+                GameData.Instance.CurrentStamina = 1;
+                Assert.Contains("[host] only the store calls StaminaPanelController.OnMarketPurchase", play.Run("call StaminaPanelController.OnMarketPurchase"));
+                Assert.Equal(1, GameData.Instance.CurrentStamina);
+                string output = play.Run("call MainController.OnClick_ContributeButton", "wait 1", "call ContributeController.buySponser");
+                Assert.Contains("[host] no live public ContributeController.buySponser", output);
+                Assert.False(GameData.Instance.Sponser);
+            }
+        }
+
         [Fact]
         public void StaminaComesBackOnePerMinuteOfClockTimeUpToTheMaximum()
         {
@@ -331,7 +347,7 @@ namespace GameTests
             using (Play play = new Play())
             {
                 play.Run("wait 3", "call TitleController.OnClick_InitialNextButton", "call TitleController.OnClick_AgreeButton", "wait 1",
-                    "call TitleController.OnClick_MyTeamButton", "wait 1");
+                    "scene S20_MyTeam", "wait 1");
                 MyTeamController team = Find<MyTeamController>();
                 string[] sorted = FielderNames();
                 Assert.Equal(sorted[0], team._MemberfieldController.MemberGameObjectList[0].transform.Find("Detail/Name").GetComponent<Text>().text);
@@ -365,7 +381,7 @@ namespace GameTests
                 play.Run("wait 3", "call TitleController.OnClick_InitialNextButton", "call TitleController.OnClick_AgreeButton", "wait 1");
                 GameData data = GameData.Instance;
                 data.RewardMyTeamMemberList.Add(data.MyTeamFielderList[0]);
-                play.Run("call TitleController.OnClick_MyTeamButton", "wait 1");
+                play.Run("scene S20_MyTeam", "wait 1");
                 Assert.Equal("選手が重複して登録されています。", Find<MyTeamController>().DuplicateMemberTitleText.text);
                 Assert.Single(data.DuplicateMemberList);
                 play.Run("call MyTeamController.OnClick_DuplicateMemberOkButton", "wait 1");
@@ -386,7 +402,7 @@ namespace GameTests
             using (Play play = new Play())
             {
                 play.Run("wait 3", "call TitleController.OnClick_InitialNextButton", "call TitleController.OnClick_AgreeButton", "wait 1",
-                    "call TitleController.OnClick_MyTeamButton", "wait 1");
+                    "scene S20_MyTeam", "wait 1");
                 GameData data = GameData.Instance;
                 int row = data.MyTeamFielderList.FindIndex(m => DbData.Instance.getMemberParameters(m.SerialId).MemberId % 7 == 0) + 1;
                 Assert.True(row > 0);

@@ -44,6 +44,17 @@ namespace GameTests
         }
 
         [Fact]
+        public void FirstStartShowsTheThanksPanel()
+        {
+            using (Play play = new Play())
+            {
+                string screen = play.Run("wait 3", "show");
+                Assert.Contains("TitleController/ThanksPanel [panel]", screen);
+                Assert.DoesNotContain("TitleController/PolicyPanel [panel]", screen);
+            }
+        }
+
+        [Fact]
         public void ConsentIsAskedOnceAndKeptAfterARestart()
         {
             using (Play play = new Play())
