@@ -235,12 +235,12 @@ public class AutoSortMembers
                         // Passes 5, 6 and 7 rank by the outfielder aptitude, so left, right and
                         // center field go to its top three in turn.
                         case 5:
-                            calc1 = subMember1FielderList[i].StatusList[19]; //is_speed_ball
-                            calc2 = subMember1FielderList[j].StatusList[19];  //is_speed_ball
+                            calc1 = subMember1FielderList[i].StatusList[19]; //Outfielder
+                            calc2 = subMember1FielderList[j].StatusList[19];  //Outfielder
                             break;
                         case 6:
-                            calc1 = subMember1FielderList[i].StatusList[19]; //is_speed_ball
-                            calc2 = subMember1FielderList[j].StatusList[19];  //is_speed_ball
+                            calc1 = subMember1FielderList[i].StatusList[19]; //Outfielder
+                            calc2 = subMember1FielderList[j].StatusList[19];  //Outfielder
                             break;
                         case 7:
                             calc1 = subMember1FielderList[i].StatusList[19]; //Outfielder

@@ -570,7 +570,7 @@ public class Match : MonoBehaviour
 							int skillRandomNumValue1 = UnityEngine.Random.Range(memberSkill.RandomNumAttackMin, memberSkill.RandomNumAttackMax + 1);
 							AppendSkillMessage("打撃安定感", skillRandomNumValue1);
 							// These totals build up across every triggered skill and are never
-							// reset, so they apply to every half-inning of this match.
+							// reset; setScore adds them to the player's half-innings only.
 							rndNum_Attack += skillRandomNumValue1;
 							
 							//守備スタッツの計算
@@ -2312,11 +2312,11 @@ public class Match : MonoBehaviour
 		int defencePoint = UnityEngine.Random.Range(1,31);
 		
 		//スキル効果を攻撃力と守備力に加算する（回を跨がないようにスキル結果はリセットしない）
-		if (value % 2 == 0) attackPoint += rndNum_Attack;
+		if (value % 2 == 0) { attackPoint += rndNum_Attack; }
 		// The early and late correction comes from pitching stats. It is added only to the
 		// defending side's percentage, and half-innings 7 to 12 get 0.
 		defencePoint += getInningCorrectValue(value);
-		if (value % 2 == 1) defencePoint += rndNum_Defence;
+		if (value % 2 == 1) { defencePoint += rndNum_Defence; }
 		
 		//攻撃力の計算を行う
 		double totalFirstPower = 0; //こちらのチーム攻撃力

@@ -11,8 +11,7 @@ public class PurchaseProduct
     public ProductType Type;
 
     /// <summary>
-    /// 購入完了時に呼ばれる。A plain field, so callers may also assign it through
-    /// Delegate.Combine/Remove.
+    /// 購入完了時に呼ばれる。ただのフィールドなので Delegate.Combine/Remove でも付け外しできる。
     /// </summary>
     public Action OnPurchaseComplete;
 

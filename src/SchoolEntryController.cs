@@ -107,7 +107,6 @@ public class SchoolEntryController : MonoBehaviour
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
 		
 		EntryButton.interactable = true;
-		// Clears the last result, so Update stops reopening the warning.
 		mailStatus = MailController.MailSendResult.None;
 		NetworkWarningPanel.SetActive(false);
 		isButtonPressed = false;

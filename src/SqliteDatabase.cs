@@ -1,4 +1,4 @@
-// Stand-in for the SQLite wrapper asset the game was built with, over Microsoft.Data.Sqlite.
+// The project's SQLite access class (DbData and DbUtil query through it), over Microsoft.Data.Sqlite.
 using System.IO;
 using Microsoft.Data.Sqlite;
 using UnityEngine;

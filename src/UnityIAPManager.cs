@@ -4,8 +4,8 @@ using UnityEngine.Purchasing;
 
 /// <summary>
 /// アプリ内課金 (Unity IAP) の窓口。商品の並びは ConstValue.Purchase と同じ。
-/// A completed purchase runs that product's OnPurchaseComplete; a failed or cancelled one runs
-/// OnPurchaseFailedDelegate and grants nothing.
+/// 購入完了でその商品の OnPurchaseComplete を呼び、失敗・キャンセルでは
+/// OnPurchaseFailedDelegate を呼んで何も付与しない。
 /// </summary>
 public class UnityIAPManager : SingletonMonoBehaviour<UnityIAPManager>, IStoreListener
 {
@@ -44,7 +44,7 @@ public class UnityIAPManager : SingletonMonoBehaviour<UnityIAPManager>, IStoreLi
     }
 
     /// <summary>
-    /// 購入開始。The result arrives in ProcessPurchase or OnPurchaseFailed.
+    /// 購入開始。結果は ProcessPurchase か OnPurchaseFailed に届く。
     /// </summary>
     public void Purchase(int index)
     {
@@ -58,8 +58,7 @@ public class UnityIAPManager : SingletonMonoBehaviour<UnityIAPManager>, IStoreLi
     }
 
     /// <summary>
-    /// 購入の復元。Google Play restores owned items by itself when the store initializes, so there
-    /// is nothing to ask here.
+    /// 購入の復元。Google Play はストア初期化時に所有アイテムを自ら復元するので、ここで頼むことはない。
     /// </summary>
     public void RestorePurchases()
     {

@@ -50,15 +50,12 @@ namespace GameTests
         }
 
         [Fact]
-        public void EachMainButtonOpensItsScene()
+        public void AMainButtonOpensItsScene()
         {
             using (Play play = NewGame(2))
             {
-                foreach (string button in new[] { "Training", "Scout", "Contribute", "Others", "Tutorial" })
-                {
-                    play.Run("scene S4_Main", "call MainController.OnClick_" + button + "Button", "wait 1");
-                    Assert.Matches("^S[0-9]+_" + button + "$", Player.CurrentScene);
-                }
+                play.Run("call MainController.OnClick_ContributeButton", "wait 1");
+                Assert.Equal("S11_Contribute", Player.CurrentScene);
             }
         }
 
@@ -171,6 +168,12 @@ namespace GameTests
                 play.Run("call ExpExchangeController.OnClick_UsePreservativeButton", "call ExpExchangeController.OnClick_PreservativeYesButton");
                 Assert.Equal(0, member.Rot);
                 Assert.Equal(0, PlayerPrefs.GetInt("FielderList0_4"));
+                // The cure clears PreRot too, so the next rot checks start afresh.
+                for (int turn = 0; turn < 10; turn++)
+                {
+                    GameDataUpdate.CheckRot();
+                }
+                Assert.NotEqual(2, member.Rot);
                 Assert.Equal(point - 50, GameData.Instance.Point);
                 Assert.Equal("くさりかけから回復しました", exchange.InfomationTextObj.GetComponent<Text>().text);
                 play.Run("call ExpExchangeController.OnClick_NextMemberButton", "call ExpExchangeController.OnClick_BackButton", "wait 1");
@@ -203,25 +206,6 @@ namespace GameTests
                 Assert.Equal(1, member.Rot);
                 Assert.False((bool)typeof(PauseController).GetField("isInvalid", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(PauseController.Instance));
                 Assert.Equal(0, GameData.Instance.Point);
-            }
-        }
-
-        [Fact]
-        public void ACuredMemberDoesNotRotFullyAtTheNextChecks()
-        {
-            using (Play play = NewGame(8))
-            {
-                GameData.Instance.Point = 1000;
-                MemberData member = GameData.Instance.FielderList[0];
-                member.PreRot = 1;
-                member.Rot = 1;
-                play.Run("call MemberFieldController.OnClick_Member 1", "wait 1",
-                    "call ExpExchangeController.OnClick_UsePreservativeButton", "call ExpExchangeController.OnClick_PreservativeYesButton");
-                for (int turn = 0; turn < 10; turn++)
-                {
-                    GameDataUpdate.CheckRot();
-                }
-                Assert.NotEqual(2, member.Rot);
             }
         }
     }

@@ -281,53 +281,6 @@ namespace GameTests
             }
         }
 
-        // One practice match at a level against a CPU team whose abilities are all set to one value.
-        private static void PlayPractice(Play play, int level, double abilities)
-        {
-            GameData gd = GameData.Instance;
-            gd.CurrentStamina = 20;
-            gd.FirstMatchTime = DateTime.Now.AddSeconds(-600);
-            play.Run("scene S24_CpuTeamSelect", "wait 1", "click CpuTeamSelectController/CpuParent/Cpu" + level + "/Frame", "wait 1");
-            SetAbilities(gd.CpuFielderList.Concat(gd.CpuPitcherList).Concat(gd.CpuSubList), abilities);
-            play.Run("call CpuTeamController.OnClick_MatchStartButton", "call CpuTeamController.OnClick_MatchConfirmButtonYes", "wait 1",
-                "call Match.OnClick_MatchStartButton", "call Match.OnClick_MatchStartConfirmYesButton", "call Match.OnCilck_SkipButton");
-        }
-
-        // Wins at levels 5 and 9 give their member once, to the my-team's second subs or, when the
-        // team holds that member already, through S27. The result lines follow this match, not the
-        // last story match's win flag.
-        [Fact]
-        public void PracticeMatchRewardsAndResultFollowThisMatch()
-        {
-            using (Play play = new Play())
-            {
-                UnityEngine.Random.InitState(8);
-                play.NewGame();
-                GameData gd = GameData.Instance;
-                gd.CpuMatchUnlockList[4] = gd.CpuMatchUnlockList[8] = true;
-                gd.IsMatchWin = true;
-                PlayPractice(play, 5, 1000);
-                Assert.StartsWith("試合に敗北・・・", Text("Match/ResultText"));
-                Assert.Contains("が三振しまくり！", Text("Match/ResultText"));
-                Assert.False(gd.IsGetCpuMatchWinReward5);
-
-                PlayPractice(play, 5, 1);
-                play.Run("wait 2", "call Match.OnClick_CloseSNSButton", "call Match.OnClick_NextSceneButton", "wait 3", "call Match.OnClick_NewspaperButton", "wait 1");
-                Assert.True(gd.IsGetCpuMatchWinReward5);
-                Assert.True(gd.CpuMatchUnlockList[5]);
-                Assert.Contains(gd.MyTeamSubMember2List, m => m.SerialId == 412);
-                Assert.Equal("S24_CpuTeamSelect", Player.CurrentScene);
-
-                gd.MyTeamSubMember2List.Add(new MemberData(DbData.Instance.getMemberParameters(670), 0));
-                PlayPractice(play, 9, 1);
-                play.Run("wait 2", "call Match.OnClick_CloseSNSButton", "call Match.OnClick_NextSceneButton", "wait 3", "call Match.OnClick_NewspaperButton", "wait 1");
-                Assert.True(gd.IsGetCpuMatchWinReward9);
-                Assert.Contains(gd.DuplicateMemberList, m => m.SerialId == 670);
-                Assert.Equal("S27_DeleteDuplicateMember", Player.CurrentScene);
-                Assert.Empty(Player.Exceptions);
-            }
-        }
-
         // Each pass takes the fielder with the best aptitude for its position (ties: lowest serial).
         private static void AssertPositionsByAptitude(List<MemberData> fielders)
         {

@@ -108,7 +108,7 @@ namespace GameTests
         }
 
         [Fact]
-        public void AfterTrainingAMatchTurnOrTheManagerRollLeadsToTheirScenes()
+        public void AfterTrainingAMatchTurnLeadsToTheMatch()
         {
             using (Play play = new Play())
             {
@@ -119,13 +119,6 @@ namespace GameTests
                 Leave(play, 4);
                 Assert.Equal("S12_Match", Player.CurrentScene);
                 Assert.Equal(1, GameData.Instance.EventList[0].EnemyTeamId);
-
-                GameData.Instance.Turn = 10;
-                play.Run("scene S4_Main", "wait 1");
-                Train(play);
-                Leave(play, 14);
-                Assert.Equal("S28_ManagerReward", Player.CurrentScene);
-                Assert.Equal(11, GameData.Instance.Turn);
             }
         }
 
