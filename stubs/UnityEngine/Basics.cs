@@ -62,9 +62,6 @@ namespace UnityEngine
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
         public static float unscaledTime { get; private set; }
-        public static float unscaledDeltaTime { get; private set; }
-        public static float realtimeSinceStartup { get { return unscaledTime; } }
-        public static float timeSinceLevelLoad { get { return time; } }
         public static float fixedDeltaTime { get; set; } = Player.FrameStep;
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get { return Player.FrameCount; } }
@@ -73,37 +70,19 @@ namespace UnityEngine
         {
             deltaTime = step * timeScale;
             time += deltaTime;
-            unscaledDeltaTime = step;
             unscaledTime += step;
         }
 
         internal static void Reset()
         {
-            time = deltaTime = unscaledTime = unscaledDeltaTime = 0f;
+            time = deltaTime = unscaledTime = 0f;
             timeScale = 1f;
         }
-    }
-
-    public enum TouchPhase
-    {
-        Began,
-        Moved,
-        Stationary,
-        Ended,
-        Canceled
-    }
-
-    public struct Touch
-    {
-        public TouchPhase phase;
-        public Vector2 position;
-        public int fingerId;
     }
 
     public static class Input
     {
         public static bool multiTouchEnabled { get; set; } = true;
-        public static Vector3 mousePosition { get; set; }
 
         public static bool GetMouseButtonDown(int button)
         {
@@ -114,32 +93,6 @@ namespace UnityEngine
         {
             return button == 0 && Player.MouseUp;
         }
-
-        public static bool GetMouseButton(int button)
-        {
-            return button == 0 && Player.MouseDown;
-        }
-
-        public static int touchCount
-        {
-            get { return Player.MouseDown || Player.MouseUp ? 1 : 0; }
-        }
-
-        public static Touch GetTouch(int index)
-        {
-            return new Touch { phase = Player.MouseDown ? TouchPhase.Began : TouchPhase.Ended };
-        }
-
-        public static bool GetKeyDown(KeyCode key)
-        {
-            return false;
-        }
-    }
-
-    public enum KeyCode
-    {
-        None,
-        Escape = 27
     }
 
     public static class Debug
@@ -147,16 +100,6 @@ namespace UnityEngine
         public static void Log(object message)
         {
             Console.WriteLine("[log] " + message);
-        }
-
-        public static void LogWarning(object message)
-        {
-            Console.WriteLine("[log] warning: " + message);
-        }
-
-        public static void LogError(object message)
-        {
-            Console.WriteLine("[log] error: " + message);
         }
 
         public static void LogException(Exception exception)
@@ -178,20 +121,12 @@ namespace UnityEngine
     {
         public static string persistentDataPath { get; set; } = Path.GetFullPath("save");
         public static string streamingAssetsPath { get; set; } = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
-        public static string dataPath { get { return AppContext.BaseDirectory; } }
         public static int targetFrameRate { get; set; }
         public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
-        public static bool isEditor { get { return false; } }
-        public static string version { get; set; } = "2.0";
 
         public static void OpenURL(string url)
         {
             Console.WriteLine("[url] " + url);
-        }
-
-        public static void Quit()
-        {
-            Console.WriteLine("[log] quit");
         }
     }
 
@@ -263,16 +198,6 @@ namespace UnityEngine
             return Values.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
         }
 
-        public static void SetFloat(string key, float value)
-        {
-            Values[key] = value;
-        }
-
-        public static float GetFloat(string key, float defaultValue = 0f)
-        {
-            return Values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
-        }
-
         public static void SetString(string key, string value)
         {
             Values[key] = value;
@@ -286,11 +211,6 @@ namespace UnityEngine
         public static bool HasKey(string key)
         {
             return Values.ContainsKey(key);
-        }
-
-        public static void DeleteKey(string key)
-        {
-            Values.Remove(key);
         }
 
         public static void DeleteAll()
@@ -337,10 +257,6 @@ namespace UnityEngine
         {
         }
 
-        public void SetPixel(int x, int y, Color color)
-        {
-        }
-
         // A blank picture still encodes as a valid image file: a one-pixel PNG.
         public byte[] EncodeToPNG()
         {
@@ -373,10 +289,6 @@ namespace UnityEngine
     }
 
     public class Material : Object
-    {
-    }
-
-    public class Font : Object
     {
     }
 

@@ -50,11 +50,6 @@ namespace UnityEngine
             return base.GetHashCode();
         }
 
-        public int GetInstanceID()
-        {
-            return base.GetHashCode();
-        }
-
         public override string ToString()
         {
             return name + " (" + GetType().Name + ")";
@@ -68,12 +63,6 @@ namespace UnityEngine
         public static void Destroy(Object obj, float t)
         {
             Player.Destroy(obj);
-        }
-
-        public static void DestroyImmediate(Object obj)
-        {
-            Player.Destroy(obj);
-            Player.FlushDestroyed();
         }
 
         public static void DontDestroyOnLoad(Object target)
@@ -112,13 +101,8 @@ namespace UnityEngine
 
         public static Object FindObjectOfType(Type type)
         {
-            return FindObjectsOfType(type).FirstOrDefault();
-        }
-
-        public static Object[] FindObjectsOfType(Type type)
-        {
             return Player.AllObjects().Where(g => g.activeInHierarchy)
-                .SelectMany(g => g.components).Where(c => type.IsInstanceOfType(c) && !c.destroyed).ToArray();
+                .SelectMany(g => g.components).FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed);
         }
     }
 
@@ -164,8 +148,6 @@ namespace UnityEngine
 
         public string tag { get; set; } = "Untagged";
 
-        public int layer { get; set; }
-
         public bool activeSelf
         {
             get { return active; }
@@ -185,11 +167,6 @@ namespace UnityEngine
             bool before = activeInHierarchy;
             active = value;
             Player.ActiveChanged(this, before);
-        }
-
-        public bool CompareTag(string t)
-        {
-            return tag == t;
         }
 
         public T AddComponent<T>() where T : Component
@@ -281,19 +258,6 @@ namespace UnityEngine
             }
         }
 
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = transform; t != null; t = t.parent)
-            {
-                T c = t.gameObject.components.OfType<T>().FirstOrDefault();
-                if (c != null)
-                {
-                    return c;
-                }
-            }
-            return default(T);
-        }
-
         public void SendMessage(string methodName)
         {
             SendMessage(methodName, null);
@@ -307,27 +271,14 @@ namespace UnityEngine
             }
         }
 
-        public void BroadcastMessage(string methodName, object value = null)
-        {
-            foreach (MonoBehaviour b in GetComponentsInChildren<MonoBehaviour>(true))
-            {
-                Player.CallMethod(b, methodName, value);
-            }
-        }
-
         public static GameObject Find(string name)
         {
             return Player.FindPath(name);
         }
 
-        public static GameObject FindWithTag(string tag)
-        {
-            return Player.AllObjects().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
-        }
-
         public static GameObject FindGameObjectWithTag(string tag)
         {
-            return FindWithTag(tag);
+            return Player.AllObjects().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
         }
     }
 
@@ -356,11 +307,6 @@ namespace UnityEngine
         {
             get { return gameObject.tag; }
             set { gameObject.tag = value; }
-        }
-
-        public bool CompareTag(string t)
-        {
-            return gameObject.CompareTag(t);
         }
 
         public T GetComponent<T>()
@@ -413,19 +359,9 @@ namespace UnityEngine
             return gameObject.GetComponentsInChildren(type, includeInactive);
         }
 
-        public T GetComponentInParent<T>()
-        {
-            return gameObject.GetComponentInParent<T>();
-        }
-
         public void SendMessage(string methodName, object value = null)
         {
             gameObject.SendMessage(methodName, value);
-        }
-
-        public void BroadcastMessage(string methodName, object value = null)
-        {
-            gameObject.BroadcastMessage(methodName, value);
         }
     }
 
@@ -454,17 +390,6 @@ namespace UnityEngine
         {
             get { return localRotation.eulerAngles; }
             set { localRotation = Quaternion.Euler(value); }
-        }
-
-        public Vector3 localEulerAngles
-        {
-            get { return localRotation.eulerAngles; }
-            set { localRotation = Quaternion.Euler(value); }
-        }
-
-        public Vector3 lossyScale
-        {
-            get { return localScale; }
         }
 
         public Transform parent
@@ -512,68 +437,9 @@ namespace UnityEngine
             Player.ActiveChanged(gameObject, before);
         }
 
-        public int GetSiblingIndex()
-        {
-            return parentTransform == null ? 0 : parentTransform.children.IndexOf(this);
-        }
-
-        public void SetSiblingIndex(int index)
-        {
-            if (parentTransform != null)
-            {
-                parentTransform.children.Remove(this);
-                parentTransform.children.Insert(Math.Min(Math.Max(index, 0), parentTransform.children.Count), this);
-            }
-        }
-
-        public void SetAsFirstSibling()
-        {
-            SetSiblingIndex(0);
-        }
-
-        public void SetAsLastSibling()
-        {
-            SetSiblingIndex(int.MaxValue);
-        }
-
         public Transform Find(string path)
         {
             return Player.FindUnder(this, path)?.transform;
-        }
-
-        public Transform FindChild(string path)
-        {
-            return Find(path);
-        }
-
-        public bool IsChildOf(Transform p)
-        {
-            for (Transform t = this; t != null; t = t.parentTransform)
-            {
-                if (t == p)
-                {
-                    return true;
-                }
-            }
-            return false;
-        }
-
-        public void DetachChildren()
-        {
-            foreach (Transform child in children.ToList())
-            {
-                child.SetParent(null);
-            }
-        }
-
-        public void Translate(Vector3 v)
-        {
-            localPosition += v;
-        }
-
-        public void Rotate(Vector3 euler)
-        {
-            eulerAngles += euler;
         }
 
         public IEnumerator GetEnumerator()
@@ -586,15 +452,12 @@ namespace UnityEngine
     {
         public Vector2 anchoredPosition { get; set; }
         public Vector2 sizeDelta { get; set; } = new Vector2(100f, 100f);
-        public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
-        public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
-        public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 offsetMin { get; set; }
         public Vector2 offsetMax { get; set; }
 
         public Rect rect
         {
-            get { return new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y); }
+            get { return new Rect(-sizeDelta.x * 0.5f, -sizeDelta.y * 0.5f, sizeDelta.x, sizeDelta.y); }
         }
     }
 
@@ -629,8 +492,6 @@ namespace UnityEngine
         internal readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal readonly List<Player.Invocation> invocations = new List<Player.Invocation>();
 
-        public bool useGUILayout { get; set; }
-
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             return Player.StartCoroutine(this, routine, null);
@@ -662,39 +523,9 @@ namespace UnityEngine
             routine?.Stop();
         }
 
-        public void StopAllCoroutines()
-        {
-            coroutines.ToList().ForEach(c => c.Stop());
-        }
-
         public void Invoke(string methodName, float time)
         {
-            invocations.Add(new Player.Invocation(methodName, Time.time + time, -1f));
-        }
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            invocations.Add(new Player.Invocation(methodName, Time.time + time, repeatRate));
-        }
-
-        public void CancelInvoke()
-        {
-            invocations.Clear();
-        }
-
-        public void CancelInvoke(string methodName)
-        {
-            invocations.RemoveAll(i => i.MethodName == methodName);
-        }
-
-        public bool IsInvoking(string methodName)
-        {
-            return invocations.Any(i => i.MethodName == methodName);
-        }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
+            invocations.Add(new Player.Invocation(methodName, Time.time + time));
         }
     }
 

@@ -143,14 +143,6 @@ namespace UnityEngine
             return objects.Where(g => !g.destroyed).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
         }
 
-        public static void ApplicationPause(bool pause)
-        {
-            foreach (MonoBehaviour b in Behaviours().Where(b => b.isActiveAndEnabled))
-            {
-                CallMethod(b, "OnApplicationPause", pause);
-            }
-        }
-
         // Scenes ---------------------------------------------------------------------------------
 
         internal static void RequestScene(string name)
@@ -221,7 +213,7 @@ namespace UnityEngine
             {
                 foreach (FieldInfo f in t.GetFields(AnyInstance | BindingFlags.DeclaredOnly))
                 {
-                    if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null || f.IsInitOnly || f.IsNotSerialized)
+                    if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null || f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false))
                     {
                         continue;
                     }
@@ -276,7 +268,7 @@ namespace UnityEngine
         // What Unity's serializer keeps: an empty list of these is made for a field left null.
         private static bool Serializable(Type t)
         {
-            return t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t) || t.IsSerializable;
+            return t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t) || t.IsDefined(typeof(SerializableAttribute), false);
         }
 
         private static int Count(Type owner, FieldInfo f, int had)
@@ -629,13 +621,11 @@ namespace UnityEngine
         {
             public readonly string MethodName;
             public float Due;
-            public readonly float Repeat;
 
-            public Invocation(string methodName, float due, float repeat)
+            public Invocation(string methodName, float due)
             {
                 MethodName = methodName;
                 Due = due;
-                Repeat = repeat;
             }
         }
 
@@ -647,14 +637,7 @@ namespace UnityEngine
                 {
                     continue;
                 }
-                if (i.Repeat > 0f)
-                {
-                    i.Due += i.Repeat;
-                }
-                else
-                {
-                    b.invocations.Remove(i);
-                }
+                b.invocations.Remove(i);
                 Call(b, i.MethodName);
             }
         }

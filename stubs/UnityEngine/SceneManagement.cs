@@ -1,21 +1,11 @@
 // Stand-in for Unity's SceneManager: a load asks the host's scene table (Player) for the scene.
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene
-    {
-        public string name { get; internal set; }
-    }
-
     public static class SceneManager
     {
         public static void LoadScene(string sceneName)
         {
             Player.RequestScene(sceneName);
-        }
-
-        public static Scene GetActiveScene()
-        {
-            return new Scene { name = Player.CurrentScene };
         }
     }
 }

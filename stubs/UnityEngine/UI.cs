@@ -19,7 +19,6 @@ namespace UnityEngine.Events
         private readonly List<UnityAction> listeners = new List<UnityAction>();
 
         public void AddListener(UnityAction call) { listeners.Add(call); }
-        public void RemoveListener(UnityAction call) { listeners.Remove(call); }
         public void RemoveAllListeners() { listeners.Clear(); }
 
         public void Invoke()
@@ -36,7 +35,6 @@ namespace UnityEngine.Events
         private readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
 
         public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
-        public void RemoveListener(UnityAction<T0> call) { listeners.Remove(call); }
         public void RemoveAllListeners() { listeners.Clear(); }
 
         public void Invoke(T0 arg0)
@@ -119,13 +117,6 @@ namespace UnityEngine
         public int sortingOrder { get; set; }
     }
 
-    public class CanvasGroup : Component
-    {
-        public float alpha { get; set; } = 1f;
-        public bool interactable { get; set; } = true;
-        public bool blocksRaycasts { get; set; } = true;
-    }
-
     public class SpriteRenderer : Behaviour
     {
         public Sprite sprite { get; set; }
@@ -140,15 +131,6 @@ namespace UnityEngine
         public void Play(string stateName)
         {
             LastPlayed = stateName;
-        }
-
-        public void SetTrigger(string name)
-        {
-            LastPlayed = name;
-        }
-
-        public void SetBool(string name, bool value)
-        {
         }
     }
 }
@@ -173,22 +155,8 @@ namespace UnityEngine.UI
     public class Text : MaskableGraphic
     {
         public string text { get; set; } = "";
-        public int fontSize { get; set; } = 14;
         public FontStyle fontStyle { get; set; }
         public TextAnchor alignment { get; set; }
-        public Font font { get; set; }
-        public float lineSpacing { get; set; } = 1f;
-        public bool resizeTextForBestFit { get; set; }
-
-        public float preferredWidth
-        {
-            get { return (text ?? "").Length * fontSize; }
-        }
-
-        public float preferredHeight
-        {
-            get { return fontSize * (1 + (text ?? "").Split('\n').Length - 1); }
-        }
     }
 
     public class Image : MaskableGraphic
@@ -203,18 +171,8 @@ namespace UnityEngine.UI
 
         public Sprite sprite { get; set; }
         public Sprite overrideSprite { get; set; }
-        public float fillAmount { get; set; } = 1f;
         public Type type { get; set; }
         public bool preserveAspect { get; set; }
-
-        public void SetNativeSize()
-        {
-        }
-    }
-
-    public class RawImage : MaskableGraphic
-    {
-        public Texture texture { get; set; }
     }
 
     public struct ColorBlock
@@ -334,7 +292,6 @@ namespace UnityEngine.UI
 
         public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
         public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
-        public int characterLimit { get; set; }
         public Text textComponent { get; set; }
         public Graphic placeholder { get; set; }
 
@@ -367,13 +324,6 @@ namespace UnityEngine.UI
     public class Mask : MonoBehaviour
     {
         public bool showMaskGraphic { get; set; } = true;
-    }
-
-    public class ScrollRect : MonoBehaviour
-    {
-        public RectTransform content { get; set; }
-        public float verticalNormalizedPosition { get; set; } = 1f;
-        public float horizontalNormalizedPosition { get; set; }
     }
 }
 
@@ -409,13 +359,12 @@ namespace UnityEngine
         public AudioClip clip { get; set; }
         public bool loop { get; set; }
         public float volume { get; set; } = 1f;
-        public bool mute { get; set; }
         public bool isPlaying { get; private set; }
 
         public void Play()
         {
             isPlaying = loop;
-            if (clip != null && volume > 0f && !mute)
+            if (clip != null && volume > 0f)
             {
                 Console.WriteLine((loop ? "[bgm] " : "[se] ") + clip.name);
             }
@@ -423,7 +372,7 @@ namespace UnityEngine
 
         public void PlayOneShot(AudioClip oneShot)
         {
-            if (oneShot != null && volume > 0f && !mute)
+            if (oneShot != null && volume > 0f)
             {
                 Console.WriteLine("[se] " + oneShot.name);
             }

@@ -28,10 +28,4 @@ public class ComboBox : MonoBehaviour
         list.CopyTo(added, items.Length);
         items = added;
     }
-
-    /// <summary>The player taps the item at index in the open list.</summary>
-    public void OnItemClicked(int index)
-    {
-        SelectedIndex = index;
-    }
 }
