@@ -200,7 +200,7 @@ x AS (
     SELECT (k - 1) * 17 + b AS s,
         CASE WHEN k <= 56 THEN k ELSE 100 + k - 56 END AS team,
         b,
-        CASE WHEN k <= 56 THEN 20 + (k - 1) ELSE 30 + (k - 57) * 7 END + (k * 7 + b * 5) % 9 - 4 AS v,
+        CASE WHEN k <= 56 THEN 20 + (k - 1) ELSE 15 + (k - 57) * 2 END + (k * 7 + b * 5) % 9 - 4 AS v,
         b BETWEEN 9 AND 12 AS isp,
         CASE b WHEN 1 THEN 7 WHEN 2 THEN 3 WHEN 3 THEN 5 WHEN 4 THEN 2 WHEN 5 THEN 4 WHEN 6 THEN 8 WHEN 7 THEN 6 WHEN 8 THEN 1 WHEN 9 THEN 0 WHEN 10 THEN 0 WHEN 11 THEN 0 WHEN 12 THEN 0 ELSE 10 END AS pos
     FROM tm, o)

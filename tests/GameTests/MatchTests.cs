@@ -228,7 +228,6 @@ namespace GameTests
                 Assert.Equal("S25_CpuTeam", Player.CurrentScene);
                 Assert.Contains("Detail/Name: " + DbData.Instance.getEnemyTeamList(101).First(e => e.BattingOrder == 1).Name, team);
                 Assert.Contains("TeamPower/TeamPowerText: ", team);
-                SetAbilities(gd.CpuFielderList.Concat(gd.CpuPitcherList).Concat(gd.CpuSubList), 1);
                 play.Run("call CpuTeamController.OnClick_MatchStartButton", "call CpuTeamController.OnClick_MatchConfirmButtonYes", "wait 1");
                 Assert.Equal("S26_CpuMatch", Player.CurrentScene);
                 Assert.Equal(10, gd.CurrentStamina);
