@@ -187,6 +187,7 @@ namespace Host
             main._MemberFieldController = Field(MemberFieldController.SceneType.MainScene,
                 MemberFieldController.TeamType.MainTeam, true, true, true, power);
             main._TutorialPanelController = Add<TutorialPanelController>("TutorialPanel");
+            main.InfomationText = Hidden(main, "InfomationPanel").AddComponent<UnityEngine.UI.Text>();
             Add<HeaderController>("Header");
             Hidden(Add<StaminaPanelController>("StaminaPanel"), "StaminaOfferPanel", "Result");
             Add<TipsController>("Tips");

@@ -1315,10 +1315,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
         PlayerPrefs.SetInt(keyCurrentStamina, CurrentStamina);
 
         //初めてスタミナを減らしたときの時刻
-        if(FirstStaminaLostTime != null)
-        {
-            GameDataUtil.SaveDateTimeData(keyFirstStaminaLostTime, FirstStaminaLostTime);
-        }
+        GameDataUtil.SaveDateTimeData(keyFirstStaminaLostTime, FirstStaminaLostTime);
 
         //周回数
         PlayerPrefs.SetInt(keyRoundCount, RoundCount);

@@ -27,39 +27,35 @@ public static class GameDataDisplay
 
     /// <summary>
     /// 能力値 (0-100) のランク。区切りは ExpExchangeController.getDefenceExchangePoint と
-    /// MemberData.GetTotalPowerCorrectValue の 20/40/50/60/70/80、S はチーム力 S (900) と同じ 90
+    /// MemberData.GetTotalPowerCorrectValue と同じ F 20 未満、E 40、D 50、C 60、B 70、A 80 未満、S それ以上
     /// </summary>
     public static string ValueToSg(double value)
     {
-        if (90 <= value)
+        if (80 <= value)
         {
             return "S";
         }
-        else if (80 <= value)
+        else if (70 <= value)
         {
             return "A";
         }
-        else if (70 <= value)
+        else if (60 <= value)
         {
             return "B";
         }
-        else if (60 <= value)
+        else if (50 <= value)
         {
             return "C";
         }
-        else if (50 <= value)
+        else if (40 <= value)
         {
             return "D";
         }
-        else if (40 <= value)
+        else if (20 <= value)
         {
             return "E";
         }
-        else if (20 <= value)
-        {
-            return "F";
-        }
-        return "G";
+        return "F";
     }
 
     /// <summary>

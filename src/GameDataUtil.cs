@@ -81,10 +81,12 @@ public class GameDataUtil
 
 	public static void SaveDateTimeData (string key, DateTime? time)
 	{
-		// A null time leaves any earlier saved value untouched instead of clearing it.
+		// A null time clears the saved value.
 		if (time != null) {
 			// ToBinary keeps the DateTimeKind, so FromBinary restores local and UTC times exactly.
 			PlayerPrefs.SetString (key, ((DateTime)time).ToBinary ().ToString ());
+		} else {
+			PlayerPrefs.DeleteKey (key);
 		}
 	}
 

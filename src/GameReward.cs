@@ -179,4 +179,22 @@ public static class GameReward
 		}
 		return resultPoint;
 	}
+	
+	// 動画報酬 (ポイント・チケット・鮮度・練習レベル) を与え、与えたものの文を返す。保存は呼び出し側
+	public static string GiveMovieReward(int point, int ticket, int stamina, int trainingType)
+	{
+		GameData gameData = SingletonMonoBehaviour<GameData>.Instance;
+		gameData.Point += point;
+		gameData.Ticket += ticket;
+		string text = "動画広告視聴をして" + point + "ポイント" + (0 < ticket ? "、ちゅうせん券" + ticket + "枚" : "");
+		if (trainingType != -1) {
+			gameData.TrainingLevelList [trainingType]++;
+			text += "、" + new string[] { "打撃", "守備", "走りこみ", "座学", "遠投", "ピッチング" } [trainingType] + "練習レベル+1";
+		}
+		text += "を獲得しました。";
+		if (SingletonMonoBehaviour<StaminaController>.Instance.AddStamina (stamina)) {
+			text += "\n鮮度が" + SingletonMonoBehaviour<StaminaController>.Instance.GetAddStamina + "回復しました。";
+		}
+		return text;
+	}
 }

@@ -1,17 +1,24 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
-/// メイン画面。メンバー表示を始め、練習・スカウト・支援・その他・チュートリアルへ進み、動画報酬を受け取る
+/// メイン画面。ターンのお知らせを一度見せ、メンバー表示を始め、練習・スカウト・支援・その他・チュートリアルへ進み、動画報酬を受け取る
 /// </summary>
 public class MainController : MonoBehaviour
 {
     public MemberFieldController _MemberFieldController;
     public TeamPowerController _TeamPowerController;
     public TutorialPanelController _TutorialPanelController;
+    public GameObject InfomationPanel;
+    public Text InfomationText;
+    public Text RewardText;
 
     // 連打防止チェック
     bool isButtonPressed = false;
+    // この画面の動画ボタンで見た動画か (スタミナ回復の動画なら報酬を出さない)
+    bool isMoviePlaying = false;
 
     void OnEnable()
     {
@@ -29,6 +36,20 @@ public class MainController : MonoBehaviour
     {
         GameData.Instance.CurrentScenesId = (int)ScenesId.S4_Main;
         GameData.Instance.PreviousScenesId = (int)ScenesId.S4_Main;
+
+        // ターン中のお知らせ (くさり・限界突破・勧誘) は一度だけ見せて消す
+        List<string> infomations = new List<string>();
+        foreach (List<string> list in new[] { GameData.Instance.RotInfomationList, GameData.Instance.RotInfomation2List,
+            GameData.Instance.LimitBreakImfomationList, GameData.Instance.NewMemberAndStaffInfomationList })
+        {
+            infomations.AddRange(list);
+            list.Clear();
+        }
+        if (0 < infomations.Count)
+        {
+            InfomationText.text = string.Join("\n", infomations);
+            InfomationPanel.SetActive(true);
+        }
         GameData.Instance.Save();
 
         _MemberFieldController.DisplayStart();
@@ -41,8 +62,12 @@ public class MainController : MonoBehaviour
         AdManager.ShowBanner(AdManager.BannerPosition.Bottom);
     }
 
+    /// <summary>
+    /// 鮮度が足りなければ Main に残る (StaminaPanelController が回復を勧める)
+    /// </summary>
     public void OnClick_TrainingButton()
     {
+        if (GameData.Instance.CurrentStamina < ConstValue.UseStaminaByTurn) { return; }
         changeScene(ScenesId.S5_Training);
     }
 
@@ -86,6 +111,12 @@ public class MainController : MonoBehaviour
         _MemberFieldController.OnClick_AutoSortInfomationYes();
     }
 
+    public void OnClick_InfomationOkButton()
+    {
+        SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_cancel");
+        InfomationPanel.SetActive(false);
+    }
+
     /// <summary>
     /// 動画ボタン。MovieTimer が押せるようにしたときだけ押せる
     /// </summary>
@@ -93,12 +124,16 @@ public class MainController : MonoBehaviour
     {
         if (isButtonPressed) { return; }
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
+        isMoviePlaying = true;
         AdManager.ShowMovie();
     }
 
     public void MovieRewardCallbackAdClose()
     {
-        GameData.Instance.Point += GameReward.GetMovieRewardPoint();
+        if (!isMoviePlaying) { return; }
+        isMoviePlaying = false;
+        RewardText.text = GameReward.GiveMovieReward(GameReward.GetMovieRewardPoint(), GameReward.GetMovieRewardTicket(),
+            GameReward.GetMovieRewardStamina(), GameReward.GetMovieRewardTrainingType());
         GameData.Instance.PreShowMovieTime = DateTime.Now;
         GameData.Instance.Save();
         SingletonMonoBehaviour<SoundManager>.Instance.ResumBGM();
@@ -107,6 +142,7 @@ public class MainController : MonoBehaviour
 
     public void MovieRewardCallbackFailedPlaying()
     {
+        isMoviePlaying = false;
         SingletonMonoBehaviour<SoundManager>.Instance.ResumBGM();
     }
 }

@@ -17,6 +17,8 @@ public class StaminaPanelController : MonoBehaviour
     public Button StaminaMovieButton;
     bool isActiveStaminaOffer;
     bool wait;
+    // この StaminaMovieButton で見た動画か (Main の動画ボタンの動画なら報酬を出さない)
+    bool isMoviePlaying;
 
     /// <summary>
     /// StoreControllerが有効化しているか
@@ -28,6 +30,8 @@ public class StaminaPanelController : MonoBehaviour
     /// </summary>
     private void OnEnable()
     {
+        AdManager.SetDelegate(AdfurikunMovieRewardUtility.ADF_MovieStatus.AdClose, MovieRewardCallbackAdClose);
+        AdManager.SetDelegate(AdfurikunMovieRewardUtility.ADF_MovieStatus.FailedPlaying, MovieRewardCallbackFailedPlaying);
         if (IsActivationStoreController)
         {
             // The same index and handlers must be removed in OnDisable, so a disabled panel gets
@@ -38,6 +42,8 @@ public class StaminaPanelController : MonoBehaviour
     }
     private void OnDisable()
     {
+        AdManager.RemoveDelegate(AdfurikunMovieRewardUtility.ADF_MovieStatus.AdClose, MovieRewardCallbackAdClose);
+        AdManager.RemoveDelegate(AdfurikunMovieRewardUtility.ADF_MovieStatus.FailedPlaying, MovieRewardCallbackFailedPlaying);
         if (IsActivationStoreController)
         {
             SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[4].OnPurchaseComplete -= OnMarketPurchase;
@@ -106,6 +112,7 @@ public class StaminaPanelController : MonoBehaviour
     public void OnPurchaseFailed()
     {
         SingletonMonoBehaviour<PauseController>.Instance.SetInvalid(false);
+        wait = false;
     }
 
 
@@ -138,6 +145,37 @@ public class StaminaPanelController : MonoBehaviour
         }
     }
 
+
+    /// <summary>
+    /// 動画を見て鮮度を回復。結果は購入と同じく Result に出す
+    /// </summary>
+    public void OnClick_StaminaMovieButton()
+    {
+        wait = true;
+        isMoviePlaying = true;
+        SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click", 0.0f);
+        AdManager.ShowMovie();
+    }
+
+    public void MovieRewardCallbackAdClose()
+    {
+        if (!isMoviePlaying) { return; }
+        isMoviePlaying = false;
+        ResultText.text = GameReward.GiveMovieReward(GameReward.GetStaminaMovieRewardPoint(), GameReward.GetStaminaMovieRewardTicket(),
+            GameReward.GetStaminaMovieRewardStamina(), GameReward.GetStaminaMovieRewardTrainingType());
+        SingletonMonoBehaviour<GameData>.Instance.Save();
+        HeaderController header = FindObjectOfType<HeaderController>();
+        if (header != null) { header.DisplayPoint(); }
+        Result.SetActive(true);
+        SingletonMonoBehaviour<SoundManager>.Instance.ResumBGM();
+    }
+
+    public void MovieRewardCallbackFailedPlaying()
+    {
+        isMoviePlaying = false;
+        wait = false;
+        SingletonMonoBehaviour<SoundManager>.Instance.ResumBGM();
+    }
 
     public void OnClick_ResultButon()
     {

@@ -63,19 +63,76 @@ namespace GameTests
         }
 
         [Fact]
-        public void MovieRewardAddsPointsRestartsTheCooldownAndSaves()
+        public void MovieRewardGrantsItsFourRewardsSaysWhatAndRestartsTheCooldown()
         {
             using (Play play = NewGame(3))
             {
+                GameData gd = GameData.Instance;
+                gd.CurrentStamina = 15;
+                gd.FirstStaminaLostTime = DateTime.Now;
+                int ticket = gd.Ticket, level = gd.TrainingLevelList[1];
                 MovieTimer timer = Object.FindObjectOfType<MovieTimer>();
                 Assert.True(timer.MovieButton.interactable);
+                // This seed draws both 5% rewards: a ticket and the fielding drill (1).
+                UnityEngine.Random.InitState(437);
                 string printed = play.Run("call MainController.OnClick_MovieButton", "wait 1");
                 Assert.Contains("[ad] movie", printed);
-                Assert.Equal(GameReward.GetMovieRewardPoint(), GameData.Instance.Point);
-                Assert.Equal(GameData.Instance.Point, PlayerPrefs.GetInt("Point"));
-                Assert.Equal(GameData.Instance.Point.ToString(), Object.FindObjectOfType<HeaderController>().Point.text);
+                Assert.Equal(new[] { GameReward.GetMovieRewardPoint(), ticket + 1, 20, level + 1 }, new[] { gd.Point, gd.Ticket, gd.CurrentStamina, gd.TrainingLevelList[1] });
+                Assert.Equal(new[] { gd.Point, gd.Ticket, 20 }, new[] { PlayerPrefs.GetInt("Point"), PlayerPrefs.GetInt("Ticket"), PlayerPrefs.GetInt("CurrentStamina") });
+                Assert.Equal("動画広告視聴をして" + gd.Point + "ポイント、ちゅうせん券1枚、守備練習レベル+1を獲得しました。\n鮮度が5回復しました。",
+                    Object.FindObjectOfType<MainController>().RewardText.text);
+                Assert.Equal(gd.Point.ToString(), Object.FindObjectOfType<HeaderController>().Point.text);
                 Assert.False(timer.MovieButton.interactable);
                 Assert.StartsWith("あと 14 : 5", timer.MoviewText.text);
+            }
+        }
+
+        // Training needs the turn's stamina; below it Main stays and the offer's movie gives only its own reward.
+        [Fact]
+        public void BelowTheTurnsStaminaTrainingStaysOnMainAndTheOfferMovieRestoresIt()
+        {
+            using (Play play = NewGame(9))
+            {
+                GameData gd = GameData.Instance;
+                gd.CurrentStamina = 1;
+                gd.FirstStaminaLostTime = DateTime.Now;
+                play.Run("call MainController.OnClick_TrainingButton", "wait 1");
+                Assert.Equal("S4_Main", Player.CurrentScene);
+                StaminaPanelController panel = Object.FindObjectOfType<StaminaPanelController>();
+                Assert.True(panel.StaminaOfferPanel.activeSelf);
+                Assert.True(panel.StaminaMovieButton.interactable);
+                Assert.Contains("[ad] movie", play.Run("call StaminaPanelController.OnClick_StaminaMovieButton"));
+                Assert.Equal(new[] { 20, 20 }, new[] { gd.CurrentStamina, PlayerPrefs.GetInt("CurrentStamina") });
+                Assert.Equal(GameReward.GetStaminaMovieRewardPoint(), gd.Point);
+                Assert.True(panel.Result.activeSelf);
+                Assert.Equal("動画広告視聴をして" + gd.Point + "ポイントを獲得しました。\n鮮度が19回復しました。", panel.ResultText.text);
+                Assert.Equal("", Object.FindObjectOfType<MainController>().RewardText.text);
+                Assert.True(Object.FindObjectOfType<MovieTimer>().MovieButton.interactable);
+                play.Run("call StaminaPanelController.OnClick_ResultButon", "call MainController.OnClick_TrainingButton", "wait 1");
+                Assert.Equal("S5_Training", Player.CurrentScene);
+            }
+        }
+
+        // The turn's notices are shown once on Main, then emptied in the save.
+        [Fact]
+        public void TurnNoticesAreShownOnceOnMain()
+        {
+            using (Play play = NewGame(10))
+            {
+                GameData gd = GameData.Instance;
+                gd.RotInfomation2List.Add("部員Aがくさりかけになりました。");
+                gd.LimitBreakImfomationList.Add("部員Bのミートが限界突破可能になりました。");
+                MainController main = Object.FindObjectOfType<MainController>();
+                Assert.False(main.InfomationPanel.activeSelf);
+                play.Run("scene S4_Main", "wait 0.1");
+                main = Object.FindObjectOfType<MainController>();
+                Assert.True(main.InfomationPanel.activeSelf);
+                Assert.Equal("部員Aがくさりかけになりました。\n部員Bのミートが限界突破可能になりました。", main.InfomationText.text);
+                Assert.Equal(new[] { 0, 0 }, new[] { PlayerPrefs.GetInt("RotInfomation2Count"), PlayerPrefs.GetInt("LimitBreakImfomationCount") });
+                play.Run("call MainController.OnClick_InfomationOkButton");
+                Assert.False(main.InfomationPanel.activeSelf);
+                play.Run("scene S4_Main", "wait 0.1");
+                Assert.False(Object.FindObjectOfType<MainController>().InfomationPanel.activeSelf);
             }
         }
 
@@ -176,6 +233,30 @@ namespace GameTests
                 play.Run("call ExpExchangeController.OnClick_NextMemberButton", "call ExpExchangeController.OnClick_BackButton", "wait 1");
                 Assert.Equal("S4_Main", Player.CurrentScene);
                 Assert.Empty(Player.Exceptions);
+            }
+        }
+
+        // Rank letters use the bands of the defence costs: F <20, E <40, D <50, C <60, B <70, A <80, S.
+        [Fact]
+        public void ExpExchangeRankLettersUseTheGamesBands()
+        {
+            using (Play play = NewGame(11))
+            {
+                GameData.Instance.Point = 1000;
+                MemberData member = GameData.Instance.FielderList[0];
+                double[] values = { 19, 20, 45, 79, 80 };
+                for (int i = 0; i < 5; i++)
+                {
+                    member.StatusList[i] = values[i];
+                }
+                member.StatusList[13] = 45;
+                play.Run("call MemberFieldController.OnClick_Member 1", "wait 1");
+                ExpExchangeController exchange = Object.FindObjectOfType<ExpExchangeController>();
+                Assert.Equal("F,E,D,A,S", string.Join(",", exchange.FieldList.GetRange(0, 5).ConvertAll(f => f.transform.Find("Sg").GetComponent<Text>().text)));
+                play.Run("call ExpExchangeController.OnClick_DisplayStatusChangeButton", "call ExpExchangeController.OnClick_DisplayStatusChangeButton");
+                Assert.Equal("D", exchange.FieldList[0].transform.Find("Sg").GetComponent<Text>().text);
+                play.Run("call ExpExchangeController.OnClick_ExpExchangeButton 1");
+                Assert.Equal(1000 - DbData.Instance.DefenseLevelupPointList[0].D, GameData.Instance.Point);
             }
         }
 

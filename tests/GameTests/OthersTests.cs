@@ -293,6 +293,31 @@ namespace GameTests
                 Assert.Contains("[log] Purchase failed: freezing", output);
                 Assert.Equal(1, GameData.Instance.CurrentStamina);
                 Assert.False(panel.Result.activeSelf);
+                // Once stamina is back above 2 the declined offer goes.
+                GameData.Instance.CurrentStamina = 3;
+                play.Run("wait 0.1");
+                Assert.True(panel == null);
+            }
+        }
+
+        // A full stamina leaves no old countdown start in the save, so after a restart one training costs 2.
+        [Fact]
+        public void AFullStaminaKeepsNoOldCountdownAcrossARestart()
+        {
+            using (Play play = new Play())
+            {
+                play.NewGame();
+                GameData.Instance.CurrentStamina = 18;
+                GameData.Instance.FirstStaminaLostTime = DateTime.Now.AddMinutes(-12);
+                GameData.Instance.Save();
+                play.Run("wait 0.1");
+                Assert.Equal(20, GameData.Instance.CurrentStamina);
+                Host.Program.Start(play.SaveFolder);
+                UnityEngine.Random.InitState(1);
+                play.Run("wait 3", "call TitleController.OnClick_ContinueButton", "wait 1", "call MainController.OnClick_TrainingButton", "wait 1",
+                    "call TrainingController.OnClick_TrainingA1Button", "call TrainingController.OnClick_TrainingA2Button", "wait 0.3",
+                    "call TrainingController.OnClick_TapButton", "wait 0.5");
+                Assert.Equal(18, GameData.Instance.CurrentStamina);
             }
         }
 
