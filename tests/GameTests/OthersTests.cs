@@ -286,9 +286,10 @@ namespace GameTests
                 play.NewGame();
                 GameData.Instance.CurrentStamina = 1;
                 GameData.Instance.FirstStaminaLostTime = DateTime.Now;
-                play.Run("wait 0.1");
+                play.Run("scene S4_Main", "wait 0.1");
                 StaminaPanelController panel = Find<StaminaPanelController>();
                 Assert.True(panel.StaminaOfferPanel.activeSelf);
+                Assert.True(panel.FreezingButton.interactable);
                 string output = play.Run("call StaminaPanelController.OnClick_FreezingButton 4");
                 Assert.Contains("[log] Purchase failed: freezing", output);
                 Assert.Equal(1, GameData.Instance.CurrentStamina);
