@@ -213,6 +213,11 @@ namespace UnityEngine
             return Values.ContainsKey(key);
         }
 
+        public static void DeleteKey(string key)
+        {
+            Values.Remove(key);
+        }
+
         public static void DeleteAll()
         {
             Values.Clear();
