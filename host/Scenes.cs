@@ -191,11 +191,21 @@ namespace Host
             return field;
         }
 
-        // The stamina bar, its refill offer and result hidden until stamina runs low.
-        private static void Stamina(Component owner, string field)
+        // The stamina bar, its refill offer (with its two buttons) and result (with its text) hidden until stamina runs low.
+        private static void Stamina(GameObject go)
         {
-            StaminaPanelController stamina = Hidden(owner, field).AddComponent<StaminaPanelController>();
+            StaminaPanelController stamina = go.AddComponent<StaminaPanelController>();
             Hidden(stamina, "StaminaOfferPanel", "Result");
+            stamina.FreezingButton = Under<Button>(stamina.StaminaOfferPanel, "FreezingButton");
+            stamina.StaminaMovieButton = Under<Button>(stamina.StaminaOfferPanel, "StaminaMovieButton");
+            stamina.ResultText = Under<Text>(stamina.Result, "ResultText");
+        }
+
+        private static T Under<T>(GameObject parent, string name) where T : Component
+        {
+            T child = Add<T>(name);
+            child.transform.SetParent(parent.transform, false);
+            return child;
         }
 
         // The first scene, with the singletons that live on through every scene.
@@ -260,7 +270,7 @@ namespace Host
             main._TutorialPanelController = Add<TutorialPanelController>("TutorialPanel");
             main.InfomationText = Hidden(main, "InfomationPanel").AddComponent<UnityEngine.UI.Text>();
             Add<HeaderController>("Header");
-            Hidden(Add<StaminaPanelController>("StaminaPanel"), "StaminaOfferPanel", "Result");
+            Stamina(new GameObject("StaminaPanel"));
             Add<TipsController>("Tips");
             Add<ClubroomTimer>("ClubroomTimer");
             ButtonTo(Add<MovieTimer>("MovieTimer"), "MovieButton", main, "OnClick_MovieButton");
@@ -404,7 +414,7 @@ namespace Host
             Count("DeleteMemberController.AbilityImageList", 9);
             DeleteMemberController delete = Add<DeleteMemberController>("DeleteMemberController");
             Hidden(delete, "Header").AddComponent<HeaderController>();
-            Stamina(delete, "StaminaPanel");
+            Stamina(Hidden(delete, "StaminaPanel"));
             Hidden(delete, "MemberChangeConfirmPanel", "MemberChangeFinishPanel");
         }
 
@@ -412,7 +422,7 @@ namespace Host
         {
             OthersController others = Add<OthersController>("OthersController");
             others.headerController = Hidden(others, "Head").AddComponent<HeaderController>();
-            Stamina(others, "StaminaPanel");
+            Stamina(Hidden(others, "StaminaPanel"));
         }
 
         // One tab per album page: members, coaches, managers, titles (CollectionController.cs:52-58).
@@ -424,7 +434,7 @@ namespace Host
             Count("CollectionController.TabSpriteList2", 4);
             CollectionController collection = Add<CollectionController>("CollectionController");
             Hidden(collection, "Head").AddComponent<HeaderController>();
-            Stamina(collection, "StaminaPanel");
+            Stamina(Hidden(collection, "StaminaPanel"));
         }
 
         private static void TutorialList()

@@ -100,13 +100,14 @@ namespace GameTests
             }
         }
 
-        // Training needs the turn's stamina; below it Main stays and the offer's movie gives only its own reward.
+        // The offer's movie is refused at full stamina; training needs the turn's stamina; below it Main stays and the offer's movie gives only its own reward.
         [Fact]
         public void BelowTheTurnsStaminaTrainingStaysOnMainAndTheOfferMovieRestoresIt()
         {
             using (Play play = NewGame(9))
             {
                 GameData gd = GameData.Instance;
+                Assert.Contains("[host] nothing to tap at StaminaPanel/StaminaOfferPanel/StaminaMovieButton", play.Run("call StaminaPanelController.OnClick_StaminaMovieButton"));
                 gd.CurrentStamina = 1;
                 gd.FirstStaminaLostTime = DateTime.Now;
                 play.Run("call MainController.OnClick_TrainingButton", "wait 1");
