@@ -119,8 +119,7 @@ namespace Host
         // A Button field's object wired to a handler that sits on another component.
         private static Button ButtonTo(Component owner, string field, Component target, string handler)
         {
-            Button button = new GameObject(field).AddComponent<Button>();
-            button.transform.SetParent(owner.transform, false);
+            Button button = Under<Button>(owner.gameObject, field);
             owner.GetType().GetField(field).SetValue(owner, button);
             return Wire(button, target, handler);
         }
@@ -128,6 +127,14 @@ namespace Host
         private static T Add<T>(string name) where T : Component
         {
             return new GameObject(name).AddComponent<T>();
+        }
+
+        // A child object with that component, under the parent.
+        private static T Under<T>(GameObject parent, string name) where T : Component
+        {
+            T child = Add<T>(name);
+            child.transform.SetParent(parent.transform, false);
+            return child;
         }
 
         private static T With<T>(Component on) where T : Component
@@ -201,13 +208,6 @@ namespace Host
             stamina.ResultText = Under<Text>(stamina.Result, "ResultText");
         }
 
-        private static T Under<T>(GameObject parent, string name) where T : Component
-        {
-            T child = Add<T>(name);
-            child.transform.SetParent(parent.transform, false);
-            return child;
-        }
-
         // The first scene, with the singletons that live on through every scene.
         private static void Logo()
         {
@@ -238,8 +238,7 @@ namespace Host
             GameObject web = Hidden(title, "WebViewPanel");
             web.AddComponent<WebViewObject>();
             // The close button is held disabled until WaitAndEnableButton enables it (TitleController.cs:294).
-            title.WebViewCloseButton = new GameObject("WebViewCloseButton").AddComponent<UnityEngine.UI.Button>();
-            title.WebViewCloseButton.transform.SetParent(web.transform, false);
+            title.WebViewCloseButton = Under<Button>(web, "WebViewCloseButton");
             title.WebViewCloseButton.interactable = false;
         }
 
@@ -372,10 +371,9 @@ namespace Host
         // A running total label of the match screen: the replay adds each inning onto its text, so it starts at "0" (Match.cs:1144-1156).
         private static GameObject ScoreLabel(Match match, string name)
         {
-            GameObject go = new GameObject(name);
-            go.transform.SetParent(match.MatchObj.transform, false);
-            go.AddComponent<UnityEngine.UI.Text>().text = "0";
-            return go;
+            Text label = Under<Text>(match.MatchObj, name);
+            label.text = "0";
+            return label.gameObject;
         }
 
         private static void EnemyMatch()
@@ -538,11 +536,8 @@ namespace Host
             {
                 GameObject prefab = new GameObject(field);
                 prefab.transform.SetParent(edit.transform, false);
-                GameObject value = new GameObject("Value");
-                value.transform.SetParent(prefab.transform, false);
-                GameObject text = new GameObject("Text");
-                text.transform.SetParent(value.transform, false);
-                value.AddComponent<UnityEngine.UI.InputField>().textComponent = text.AddComponent<UnityEngine.UI.Text>();
+                InputField value = Under<InputField>(prefab, "Value");
+                value.textComponent = Under<Text>(value.gameObject, "Text");
                 typeof(DbDataEditController).GetField(field).SetValue(edit, prefab);
             }
         }
