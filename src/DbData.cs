@@ -1029,7 +1029,7 @@ public class DbData : SingletonMonoBehaviour<DbData> {
 
         List<int> harmonyList = new List<int>();
         SqliteDatabase sqlDB = new SqliteDatabase(dbFileName);
-        string selectSql = "SELECT DISTINCT T3.harmony_id FROM (m_member T1 INNER JOIN m_harmony2 T2 ON T1.member_id = T2.member_id) INNER JOIN m_marmony T3 ON T2.harmony_id = T3.harmony_id WHERE T1.member_id = " + memberId + ";";
+        string selectSql = "SELECT DISTINCT T3.harmony_id FROM (m_member T1 INNER JOIN m_harmony2 T2 ON T1.member_id = T2.member_id) INNER JOIN m_harmony T3 ON T2.harmony_id = T3.harmony_id WHERE T1.member_id = " + memberId + ";";
         DataTable result = sqlDB.ExecuteQuery(selectSql);
 
         foreach (DataRow row in result.Rows)
@@ -1045,7 +1045,7 @@ public class DbData : SingletonMonoBehaviour<DbData> {
         List<int> harmonyList = new List<int>();
         
         SqliteDatabase sqlDB = new SqliteDatabase(dbFileName);
-        string selectSql = "SELECT member_id from harmony2 WHERE harmony_id = " + id;
+        string selectSql = "SELECT member_id from m_harmony2 WHERE harmony_id = " + id;
         DataTable result = sqlDB.ExecuteQuery(selectSql);
         
         foreach (DataRow row in result.Rows)
@@ -1059,7 +1059,7 @@ public class DbData : SingletonMonoBehaviour<DbData> {
     public HarmonyEntitiy getHarmony(int harmonyId)
     {
         SqliteDatabase sqlDB = new SqliteDatabase(dbFileName);
-        string selectSql = "SELECT * FROM m_good_match WHERE harmony_id = " + harmonyId + " ORDER BY harmony_id";
+        string selectSql = "SELECT * FROM m_harmony WHERE harmony_id = " + harmonyId + " ORDER BY harmony_id";
         DataTable result = sqlDB.ExecuteQuery(selectSql);
 
         HarmonyEntitiy entity = null;
