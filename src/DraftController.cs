@@ -103,9 +103,9 @@ public class DraftController : MonoBehaviour
             notDraftConfirm = true;
         }
 
-        // This needs the whole story to be shown and selectFlg to be set. selectFlg is cleared at
-        // once, so the acquisition runs only once per pick.
-        if (Input.GetMouseButtonDown(0) && setFlg && textController.IsCompleteDisplayAllTexts && selectFlg)
+        // This needs the whole story, if the turn has one, to be shown and selectFlg to be set.
+        // selectFlg is cleared at once, so the acquisition runs only once per pick.
+        if (Input.GetMouseButtonDown(0) && setFlg && (textController == null || textController.IsCompleteDisplayAllTexts) && selectFlg)
         {
             if (Input.GetMouseButtonDown(0)) //誤タッチで飛ばされないための対策
             {
