@@ -79,9 +79,9 @@ public class EventController : MonoBehaviour
 
     private void Update()
     {
-        // textController is only assigned when there is something to show, so an empty EventList
-        // leaves it null here.
-        if (textController.IsCompleteDisplayAllTexts)
+        // textController is only assigned when there is something to show, so with an empty
+        // EventList it stays null and a tap moves on at once.
+        if (textController == null || textController.IsCompleteDisplayAllTexts)
         {
             if (Input.GetMouseButtonDown(0))
             {
