@@ -326,7 +326,8 @@ public class ExpExchangeController : MonoBehaviour
 			isButtonPressed = true;
 			SoundManager.Instance.PlaySE("se_click");
 			// Stepping back from slot 1 wraps to the last member of the previous non-empty list,
-			// in the cycle 0→3→2→1→0. If every other list is empty, the slot drops to 0.
+			// in the cycle 0→3→2→1→0. If every other list is empty, it wraps to the last member of
+			// its own list.
 			switch (UpdateMemberPosition [0])
 			{
 			case 0:
@@ -349,7 +350,7 @@ public class ExpExchangeController : MonoBehaviour
 					}
 					else
 					{
-						UpdateMemberPosition [1] = UpdateMemberPosition [1] - 1;
+						UpdateMemberPosition [1] = GameData.Instance.FielderList.Count;
 					}
 				}
 				else
@@ -377,7 +378,7 @@ public class ExpExchangeController : MonoBehaviour
 					}
 					else
 					{
-						UpdateMemberPosition [1] = UpdateMemberPosition [1] - 1;
+						UpdateMemberPosition [1] = GameData.Instance.PitcherList.Count;
 					}
 				}
 				else
@@ -405,7 +406,7 @@ public class ExpExchangeController : MonoBehaviour
 					}
 					else
 					{
-						UpdateMemberPosition [1] = UpdateMemberPosition [1] - 1;
+						UpdateMemberPosition [1] = GameData.Instance.SubMember1List.Count;
 					}
 				}
 				else
@@ -433,7 +434,7 @@ public class ExpExchangeController : MonoBehaviour
 					}
 					else
 					{
-						UpdateMemberPosition [1] = UpdateMemberPosition [1] - 1;
+						UpdateMemberPosition [1] = GameData.Instance.SubMember2List.Count;
 					}
 				}
 				else
@@ -472,7 +473,7 @@ public class ExpExchangeController : MonoBehaviour
 			isButtonPressed = true;
 			SoundManager.Instance.PlaySE("se_click");
 			// Stepping past the end wraps to slot 1 of the next non-empty list, in the cycle
-			// 0→1→2→3→0.
+			// 0→1→2→3→0; if every other list is empty, to slot 1 of its own list.
 			switch (UpdateMemberPosition [0])
 			{
 			case 0:
@@ -495,7 +496,7 @@ public class ExpExchangeController : MonoBehaviour
 					}
 					else
 					{
-						UpdateMemberPosition [1] = UpdateMemberPosition [1] + 1;
+						UpdateMemberPosition [1] = 1;
 					}
 				}
 				else
@@ -523,7 +524,7 @@ public class ExpExchangeController : MonoBehaviour
 					}
 					else
 					{
-						UpdateMemberPosition [1] = UpdateMemberPosition [1] + 1;
+						UpdateMemberPosition [1] = 1;
 					}
 				}
 				else
@@ -551,7 +552,7 @@ public class ExpExchangeController : MonoBehaviour
 					}
 					else
 					{
-						UpdateMemberPosition [1] = UpdateMemberPosition [1] + 1;
+						UpdateMemberPosition [1] = 1;
 					}
 				}
 				else
@@ -579,7 +580,7 @@ public class ExpExchangeController : MonoBehaviour
 					}
 					else
 					{
-						UpdateMemberPosition [1] = UpdateMemberPosition [1] + 1;
+						UpdateMemberPosition [1] = 1;
 					}
 				}
 				else
