@@ -37,9 +37,10 @@ public class FadeFilter : SingletonMonoBehaviour<FadeFilter> {
     {
         currentState = State.Non;
 
-        // A 1x1 texture whose color is never written. GUI.color tints it each frame to give the
+        // A 1x1 white texture. GUI.color tints it each frame to give the
         // fade color.
         fadeTexture = new Texture2D(1, 1, TextureFormat.RGB24, false);
+        fadeTexture.SetPixel(0, 0, Color.white);
         fadeTexture.Apply();
     }
 
@@ -67,11 +68,10 @@ public class FadeFilter : SingletonMonoBehaviour<FadeFilter> {
 	/// </summary>
 	public void Cancel()
 	{
-		// The string-based StopCoroutine only stops coroutines started by name. FadeIn and FadeOut
-		// start theirs from an IEnumerator, so these calls do not reach them. Nothing here resets
-		// currentState either.
-		StopCoroutine("_FadeOut");
-		StopCoroutine("_FadeIn");
+		// FadeIn and FadeOut start their coroutines from an IEnumerator, so all of this
+		// component's coroutines are stopped and the state is reset.
+		StopAllCoroutines();
+		currentState = State.Non;
 	}
 	
     /// <summary>

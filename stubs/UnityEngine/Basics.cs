@@ -258,6 +258,11 @@ namespace UnityEngine
         {
         }
 
+        // Nothing is drawn, so a pixel's colour is not kept.
+        public void SetPixel(int x, int y, Color color)
+        {
+        }
+
         public void Apply()
         {
         }

@@ -523,6 +523,11 @@ namespace UnityEngine
             routine?.Stop();
         }
 
+        public void StopAllCoroutines()
+        {
+            coroutines.ToList().ForEach(c => c.Stop());
+        }
+
         public void Invoke(string methodName, float time)
         {
             invocations.Add(new Player.Invocation(methodName, Time.time + time));
