@@ -419,10 +419,10 @@ public class MyTeamController : MonoBehaviour
 						// being visited; the loop is left at once by the return, so changing the
 						// list here does not break the iteration.
 						targetMemberDataList.RemoveAt (cnt);
-						// Only lists 0 to 2 are filled from the front of sub 2, which has to be
+						// Only lists 0 to 2 are filled from the front of sub 2, and only while it is
 						// non-empty; when a list is sub 2 itself, this moves its own first element
 						// to its end.
-						if (targetElem < 3) {
+						if (targetElem < 3 && 0 < SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Count) {
 							//オーダー中の項目から選手を移動した場合は、補欠選手を繰り上げる
 							targetMemberDataList.Add (SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List [0]);
 							SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.RemoveAt (0);
