@@ -1083,7 +1083,7 @@ public class ScoutController : MonoBehaviour
 
                 // スカウトリストから削除
                 SingletonMonoBehaviour<GameData>.Instance.ScoutList.Remove(SingletonMonoBehaviour<GameData>.Instance.ScoutList[currentScoutIndex - 1]);
-                SingletonMonoBehaviour<GameData>.Instance.ScoutMemberElapsedTurnList.Remove(SingletonMonoBehaviour<GameData>.Instance.ScoutMemberElapsedTurnList[currentScoutIndex - 1]);
+                SingletonMonoBehaviour<GameData>.Instance.ScoutMemberElapsedTurnList.RemoveAt(currentScoutIndex - 1);
                 break;
 
             case ScoutType.StarMember:
