@@ -81,7 +81,7 @@ public static class SocialUtil
 
     public static void SendAchievement(string achievementID, long score, System.Action OnSuccess = null, System.Action OnFauiled = null)
     {
-        Social.ReportProgress(achievementID, 0.0, success =>
+        Social.ReportProgress(achievementID, score, success =>
         {
             if (success)
             {
