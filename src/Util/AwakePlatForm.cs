@@ -13,7 +13,13 @@ namespace Util
         /// </summary>
         private void Awake()
         {
-            if (IsAwakeAndroid)
+            bool isAwake = IsAwakeAndroid;
+#if UNITY_EDITOR
+            isAwake = IsAwakeEditor;
+#elif UNITY_IOS
+            isAwake = IsAwakeiOS;
+#endif
+            if (isAwake)
             {
                 gameObject.SetActive(true);
             }
