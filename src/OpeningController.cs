@@ -20,8 +20,8 @@ public class OpeningController : MonoBehaviour
         SingletonMonoBehaviour<GameData>.Instance.Save();
 
         List<EventEntity> eventList = SingletonMonoBehaviour<DbData>.Instance.getEventDataList(SingletonMonoBehaviour<GameData>.Instance.Turn);
-        // When the current turn has no events, textController stays unset and Update will
-        // dereference null.
+        // When the current turn has no events, textController stays unset and a tap moves on at
+        // once.
         if (0 < eventList.Count)
         {
             List<string> scenarioList = new List<string>();
@@ -42,7 +42,7 @@ public class OpeningController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (textController.IsCompleteDisplayAllTexts)
+        if (textController == null || textController.IsCompleteDisplayAllTexts)
         {
             // Only a click after all the text has finished showing moves on; the flag stops repeat
             // clicks from starting a second scene change.
