@@ -73,13 +73,11 @@ public static class GameDataUpdate {
 		}
 
 		// Deletes from the highest index down so earlier removals don't shift the indices still
-		// pending. Remove(item) removes the first equal element; with duplicate ints in the turn
-		// list, that element and the one at the stored index can differ.
+		// pending.
 		for(int i = deleteIndexlist.Count ; 0 < i ; i--) {
 			SingletonMonoBehaviour<GameData>.Instance.ScoutList.Remove(
 				SingletonMonoBehaviour<GameData>.Instance.ScoutList[deleteIndexlist[i - 1]]);
-			SingletonMonoBehaviour<GameData>.Instance.ScoutMemberElapsedTurnList.Remove(
-				SingletonMonoBehaviour<GameData>.Instance.ScoutMemberElapsedTurnList[deleteIndexlist[i - 1]]);
+			SingletonMonoBehaviour<GameData>.Instance.ScoutMemberElapsedTurnList.RemoveAt(deleteIndexlist[i - 1]);
 		}
 	}
 
