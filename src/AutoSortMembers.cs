@@ -125,7 +125,7 @@ public class AutoSortMembers
     {
         // Sorts the pool by pitcher power, highest first. The top member becomes the ace, and the
         // next three become PitcherList.
-        List<MemberData> subMember1PitcherList = new List<MemberData>();
+        List<MemberData> pitcherList = new List<MemberData>();
         // パワーを算出
         for (int i = 0; i < allMemberList.Count - 1; i++)
         {
@@ -149,18 +149,18 @@ public class AutoSortMembers
         // Assumes at least 4 members remain. AutoSortStart's count check of 12 guarantees this.
         for (int i = 0; i < 3; i++)
         {
-            subMember1PitcherList.Add(allMemberList[0]);
-            subMember1PitcherList[i].Position = 0;
+            pitcherList.Add(allMemberList[0]);
+            pitcherList[i].Position = 0;
             allMemberList.Remove(allMemberList[0]);
         }
         // Replaces the whole pitcher list. With 12 or more members it always holds exactly 3.
         if (teamType == 0)
         {
-            SingletonMonoBehaviour<GameData>.Instance.PitcherList = subMember1PitcherList;
+            SingletonMonoBehaviour<GameData>.Instance.PitcherList = pitcherList;
         }
         else
         {
-            SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList = subMember1PitcherList;
+            SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList = pitcherList;
         }
     }
 
@@ -189,12 +189,12 @@ public class AutoSortMembers
             }
         }
         //パワーの高い野手を取得する
-        List<MemberData> subMember1FielderList = new List<MemberData>();
+        List<MemberData> fielderCandidateList = new List<MemberData>();
         // The 8 strongest fielders by fielder power go to the field. Positions are assigned among
         // only these 8.
         for (int i = 0; i < 8; i++)
         {
-            subMember1FielderList.Add(allMemberList[0]);
+            fielderCandidateList.Add(allMemberList[0]);
             allMemberList.Remove(allMemberList[0]);
         }
 
@@ -203,90 +203,90 @@ public class AutoSortMembers
         {
             // Going back to SerialId order each pass keeps ties independent of the previous pass's
             // sort.
-            subMember1FielderList = SortBySerialId(subMember1FielderList);
-            for (int i = 0; i < subMember1FielderList.Count - 1; i++)
+            fielderCandidateList = SortBySerialId(fielderCandidateList);
+            for (int i = 0; i < fielderCandidateList.Count - 1; i++)
             {
-                for (int j = i + 1; j < subMember1FielderList.Count; j++)
+                for (int j = i + 1; j < fielderCandidateList.Count; j++)
                 {
                     double calc1 = 0;
                     double calc2 = 0;
                     switch (positionCount)
                     {
                         case 0:
-                            calc1 = subMember1FielderList[i].StatusList[14]; //is_catcher_sense
-                            calc2 = subMember1FielderList[j].StatusList[14];  //is_catcher_sense
+                            calc1 = fielderCandidateList[i].StatusList[14]; //is_catcher_sense
+                            calc2 = fielderCandidateList[j].StatusList[14];  //is_catcher_sense
                             break;
                         case 1:
-                            calc1 = subMember1FielderList[i].StatusList[16]; //Second
-                            calc2 = subMember1FielderList[j].StatusList[16];  //Second
+                            calc1 = fielderCandidateList[i].StatusList[16]; //Second
+                            calc2 = fielderCandidateList[j].StatusList[16];  //Second
                             break;
                         case 2:
-                            calc1 = subMember1FielderList[i].StatusList[17]; //Third
-                            calc2 = subMember1FielderList[j].StatusList[17];  //Third
+                            calc1 = fielderCandidateList[i].StatusList[17]; //Third
+                            calc2 = fielderCandidateList[j].StatusList[17];  //Third
                             break;
                         case 3:
-                            calc1 = subMember1FielderList[i].StatusList[15]; //First
-                            calc2 = subMember1FielderList[j].StatusList[15];  //First
+                            calc1 = fielderCandidateList[i].StatusList[15]; //First
+                            calc2 = fielderCandidateList[j].StatusList[15];  //First
                             break;
                         case 4:
-                            calc1 = subMember1FielderList[i].StatusList[18]; //Short
-                            calc2 = subMember1FielderList[j].StatusList[18];  //Short
+                            calc1 = fielderCandidateList[i].StatusList[18]; //Short
+                            calc2 = fielderCandidateList[j].StatusList[18];  //Short
                             break;
                         // Passes 5, 6 and 7 rank by the outfielder aptitude, so left, right and
                         // center field go to its top three in turn.
                         case 5:
-                            calc1 = subMember1FielderList[i].StatusList[19]; //Outfielder
-                            calc2 = subMember1FielderList[j].StatusList[19];  //Outfielder
+                            calc1 = fielderCandidateList[i].StatusList[19]; //Outfielder
+                            calc2 = fielderCandidateList[j].StatusList[19];  //Outfielder
                             break;
                         case 6:
-                            calc1 = subMember1FielderList[i].StatusList[19]; //Outfielder
-                            calc2 = subMember1FielderList[j].StatusList[19];  //Outfielder
+                            calc1 = fielderCandidateList[i].StatusList[19]; //Outfielder
+                            calc2 = fielderCandidateList[j].StatusList[19];  //Outfielder
                             break;
                         case 7:
-                            calc1 = subMember1FielderList[i].StatusList[19]; //Outfielder
-                            calc2 = subMember1FielderList[j].StatusList[19];  //Outfielder
+                            calc1 = fielderCandidateList[i].StatusList[19]; //Outfielder
+                            calc2 = fielderCandidateList[j].StatusList[19];  //Outfielder
                             break;
                     }
                     if (calc1 < calc2)
                     {
-                        var temMember = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(subMember1FielderList)[i];
-                        var replaceMember = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(subMember1FielderList)[j];
-                        subMember1FielderList[i] = replaceMember;
-                        subMember1FielderList[j] = temMember;
+                        var temMember = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(fielderCandidateList)[i];
+                        var replaceMember = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(fielderCandidateList)[j];
+                        fielderCandidateList[i] = replaceMember;
+                        fielderCandidateList[j] = temMember;
                     }
                 }
             }
             switch (positionCount)
             {
                 case 0:
-                    subMember1FielderList[0].Position = (int)Constants.POSITION.CAT;
+                    fielderCandidateList[0].Position = (int)Constants.POSITION.CAT;
                     break;
                 case 1:
-                    subMember1FielderList[0].Position = (int)Constants.POSITION.SEC;
+                    fielderCandidateList[0].Position = (int)Constants.POSITION.SEC;
                     break;
                 case 2:
-                    subMember1FielderList[0].Position = (int)Constants.POSITION.THD;
+                    fielderCandidateList[0].Position = (int)Constants.POSITION.THD;
                     break;
                 case 3:
-                    subMember1FielderList[0].Position = (int)Constants.POSITION.FST;
+                    fielderCandidateList[0].Position = (int)Constants.POSITION.FST;
                     break;
                 case 4:
-                    subMember1FielderList[0].Position = (int)Constants.POSITION.SSH;
+                    fielderCandidateList[0].Position = (int)Constants.POSITION.SSH;
                     break;
                 case 5:
-                    subMember1FielderList[0].Position = (int)Constants.POSITION.SHT;
+                    fielderCandidateList[0].Position = (int)Constants.POSITION.SHT;
                     break;
                 case 6:
-                    subMember1FielderList[0].Position = (int)Constants.POSITION.RIT;
+                    fielderCandidateList[0].Position = (int)Constants.POSITION.RIT;
                     break;
                 case 7:
-                    subMember1FielderList[0].Position = (int)Constants.POSITION.CTR;
+                    fielderCandidateList[0].Position = (int)Constants.POSITION.CTR;
                     break;
             }
             // Starters build up in position-assignment order. The batting order is decided later,
             // and these fielders are not stored until then.
-            fielderMemberList.Add(subMember1FielderList[0]);
-            subMember1FielderList.Remove(subMember1FielderList[0]);
+            fielderMemberList.Add(fielderCandidateList[0]);
+            fielderCandidateList.Remove(fielderCandidateList[0]);
         }
     }
 
@@ -506,11 +506,11 @@ public class AutoSortMembers
         // SerialId, so the stored list holds the members with their original stats, in batting
         // order.
         List<MemberData> resultMemberList = new List<MemberData>();
-        for (int battingOrderName = 1; battingOrderName < batterList.Count + 1; battingOrderName++)
+        for (int battingOrder = 1; battingOrder < batterList.Count + 1; battingOrder++)
         {
             foreach (var tempMember in fielderMemberList)
             {
-                if (tempMember.SerialId == batterList[battingOrderName].SerialId)
+                if (tempMember.SerialId == batterList[battingOrder].SerialId)
                 {
                     resultMemberList.Add(tempMember);
                 }

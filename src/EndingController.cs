@@ -397,10 +397,10 @@ public class EndingController : MonoBehaviour
 
         // RoundCount past the end of RoundBonusList uses the last entry's rate, so late rounds
         // keep the final multiplier. An empty list would throw here.
-        double round = SingletonMonoBehaviour<GameData>.Instance.RoundCount < SingletonMonoBehaviour<DbData>.Instance.RoundBonusList.Count ? SingletonMonoBehaviour<DbData>.Instance.RoundBonusList[SingletonMonoBehaviour<GameData>.Instance.RoundCount].BonusRateEnding : SingletonMonoBehaviour<DbData>.Instance.RoundBonusList[SingletonMonoBehaviour<DbData>.Instance.RoundBonusList.Count - 1].BonusRateEnding;
+        double roundBonusRate = SingletonMonoBehaviour<GameData>.Instance.RoundCount < SingletonMonoBehaviour<DbData>.Instance.RoundBonusList.Count ? SingletonMonoBehaviour<DbData>.Instance.RoundBonusList[SingletonMonoBehaviour<GameData>.Instance.RoundCount].BonusRateEnding : SingletonMonoBehaviour<DbData>.Instance.RoundBonusList[SingletonMonoBehaviour<DbData>.Instance.RoundBonusList.Count - 1].BonusRateEnding;
         // The rate multiplies only the grade points, not the tickets; the cast truncates, e.g.
         // 2000 × 1.25 = 2500, 100 × 1.15 = 114.
-        this.bonusPoint = (int)(this.bonusPoint * round);
+        this.bonusPoint = (int)(this.bonusPoint * roundBonusRate);
 
         //表示させるセリフを取ってくる
         List<EventEntity> eventList = SingletonMonoBehaviour<DbData>.Instance.getEventDataList(SingletonMonoBehaviour<GameData>.Instance.Turn);
@@ -465,37 +465,37 @@ public class EndingController : MonoBehaviour
     /// <summary>
     /// スコア達成状況に応じて評価値を与える。
     /// </summary>
-    /// <param name="evaluation"></param>
+    /// <param name="score"></param>
     /// <returns></returns>
-    private Evaluation checkEvaluation(double evaluation)
+    private Evaluation checkEvaluation(double score)
     {
         // Lower bounds are inclusive: 15000 is S, 14999 is A, and anything below 2000, including
         // negative scores, is G.
-        if (evaluation >= 15000)
+        if (score >= 15000)
         {
             return Evaluation.S;
         }
-        if (evaluation >= 11000)
+        if (score >= 11000)
         {
             return Evaluation.A;
         }
-        if (evaluation >= 9000)
+        if (score >= 9000)
         {
             return Evaluation.B;
         }
-        if (evaluation >= 6000)
+        if (score >= 6000)
         {
             return Evaluation.C;
         }
-        if (evaluation >= 4000)
+        if (score >= 4000)
         {
             return Evaluation.D;
         }
-        if (evaluation >= 3000)
+        if (score >= 3000)
         {
             return Evaluation.E;
         }
-        if (evaluation >= 2000)
+        if (score >= 2000)
         {
             return Evaluation.F;
         }

@@ -119,8 +119,8 @@ public class ExpExchangeController : MonoBehaviour
 
 	private void OnDisable()
 	{
-		PurchaseProduct purchaseProduct2 = UnityIAPManager.Instance.PurchaseProductArray[3];
-		purchaseProduct2.OnPurchaseComplete = (System.Action)System.Delegate.Remove(purchaseProduct2.OnPurchaseComplete, new System.Action(OnMarketPurchase));
+		PurchaseProduct purchaseProduct = UnityIAPManager.Instance.PurchaseProductArray[3];
+		purchaseProduct.OnPurchaseComplete = (System.Action)System.Delegate.Remove(purchaseProduct.OnPurchaseComplete, new System.Action(OnMarketPurchase));
 		UnityIAPManager.Instance.OnPurchaseFailedDelegate -= OnPurchaseFailed;
 	}
 

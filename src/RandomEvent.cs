@@ -147,11 +147,11 @@ public class RandomEvent
         // (int)(60 * 0.7) = 42, so a roll of 0 to 41 out of 100 is positive. A result of 100 or
         // more always gives a positive event, and a result of 0 or less always gives a negative
         // one.
-        int randomOrder = (int)(fullOfLuckPoint * ((float)memberParameter.LuckPoint / 100f + getStaffLuckCorrectValue()));
+        int positiveEventPercentage = (int)(fullOfLuckPoint * ((float)memberParameter.LuckPoint / 100f + getStaffLuckCorrectValue()));
 
         RondomEventType rondomEventType;
         int rand = Random.Range(0, 100);
-        if (rand < randomOrder)
+        if (rand < positiveEventPercentage)
         {
             rondomEventType = RondomEventType.positiveEvent;
         }
@@ -190,11 +190,11 @@ public class RandomEvent
         // sum to less than 1000 and the roll lands past them, selectEvent stays the freshly
         // constructed entity.
         int randomEvent = Random.Range(0, 1000);
-        int variable = 0;
+        int cumulativePercentage = 0;
         for (int i = 0; i < targetEventDatas.Count; i++)
         {
-            variable += targetEventDatas[i].HappenPercentage;
-            if (randomEvent < variable)
+            cumulativePercentage += targetEventDatas[i].HappenPercentage;
+            if (randomEvent < cumulativePercentage)
             {
                 selectEvent = targetEventDatas[i];
                 break;

@@ -124,23 +124,23 @@ public class TutorialListController : MonoBehaviour
             var obj = Instantiate(TutorialPrefab);
             obj.transform.SetParent(tutorialObj.transform);
             obj.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
-            var tutorialRect2 = obj.GetComponent<RectTransform>();
-            tutorialRect2.offsetMax = new Vector2(0.0f, 0.0f);
-            tutorialRect2.offsetMin = new Vector2(0.0f, 0.0f);
+            var pageRect = obj.GetComponent<RectTransform>();
+            pageRect.offsetMax = new Vector2(0.0f, 0.0f);
+            pageRect.offsetMin = new Vector2(0.0f, 0.0f);
 
             obj.transform.Find("Image").GetComponent<Image>().sprite = (Resources.Load("Sprites/Common/Tutorial/" + tutorialList[i].PicturePath, typeof(Sprite)) as Sprite);
 
             // Each page's buttons get its own list index, which the Prev, Next and Close handlers
             // use to find neighbouring pages.
-            int index2 = i;
-            obj.transform.Find("PrevButton").GetComponent<Button>().onClick.AddListener(() => { this.OnClick_PrevButton(index2); });
+            int pageIndex = i;
+            obj.transform.Find("PrevButton").GetComponent<Button>().onClick.AddListener(() => { this.OnClick_PrevButton(pageIndex); });
             // 最初のページは前ページに戻る動作無し
             if (i == 0)
             {
                 obj.transform.Find("PrevButton").GetComponent<Button>().interactable = false;
             }
-            obj.transform.Find("NextButton").GetComponent<Button>().onClick.AddListener(() => { this.OnClick_NextButton(index2); });
-            obj.transform.Find("CloseButton").GetComponent<Button>().onClick.AddListener(() => { this.OnClick_CloseButton(index2); });
+            obj.transform.Find("NextButton").GetComponent<Button>().onClick.AddListener(() => { this.OnClick_NextButton(pageIndex); });
+            obj.transform.Find("CloseButton").GetComponent<Button>().onClick.AddListener(() => { this.OnClick_CloseButton(pageIndex); });
 
 
             objList.Add(obj);

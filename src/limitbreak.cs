@@ -17,18 +17,18 @@ public class LimitBreak
 		MemberParametersEntity limitBreakEntity = SingletonMonoBehaviour<DbData>.Instance.getMemberParameters( updateMember.SerialId );
 
 		//現在のメンバーの能力値マス、リミブレマスの解放状況から強化データを作成する
-		int[] num          = {-1,-1,-1,-1,-1,-1,-1,-1,-1,-1,-1,-1,-1};
+		int[] nextStep     = {-1,-1,-1,-1,-1,-1,-1,-1,-1,-1,-1,-1,-1};
 		// The count of unlocked flags seen so far in the current 4-flag group. It resets at every
 		// group boundary.
 		int consecutiveNum = 0;
 		// LimitterStatusList must hold at least 52 flags: 13 statuses of 4 steps each, in the same
 		// order as the cases below.
 		for( int i = 0; i < 52; ++i ){
-			// The first locked flag fixes the next step. Example: flags T,T,F,T give num = 2, and
+			// The first locked flag fixes the next step. Example: flags T,T,F,T give nextStep = 2, and
 			// the unlocked flag after the gap is ignored.
 			if( updateMember.LimitterStatusList[ i ] == false )
 			{
-				num[ i/4 ]     = consecutiveNum;
+				nextStep[ i/4 ] = consecutiveNum;
 				consecutiveNum = 0;
 				// Jumps to the last flag of the group so that ++i lands on the next group's first
 				// flag. Example: i = 5 becomes 7, then 8.
@@ -36,7 +36,7 @@ public class LimitBreak
 			}
 			else if( i%4 == 3 )
 			{
-				num[i/4]       = 3;
+				nextStep[i/4]  = 3;
 				consecutiveNum = 0;
 				i += 3 - i % 4;
 			}
@@ -56,7 +56,7 @@ public class LimitBreak
 					{
 						// At most one step is unlocked per status on each call. Further steps need
 						// further calls.
-						switch( num[i] )
+						switch( nextStep[i] )
 						{
 							case 0:
 								updateMember.StatusList[i]         = limitBreakEntity.Meet1;
@@ -82,7 +82,7 @@ public class LimitBreak
 				case 1:
 					if ( updateMember.IsCanUseSeasoning( MemberParametersEntity.StatusType.Power ) )		//該当ステータスの調味料が使われているか
 					{
-						switch( num[i] )
+						switch( nextStep[i] )
 						{
 							case 0:
 								updateMember.StatusList[i]         = limitBreakEntity.Power1;
@@ -108,7 +108,7 @@ public class LimitBreak
 				case 2:
 					if ( updateMember.IsCanUseSeasoning( MemberParametersEntity.StatusType.Run ) )		//該当ステータスの調味料が使われているか
 					{
-						switch( num[i] )
+						switch( nextStep[i] )
 						{
 							case 0:
 								updateMember.StatusList[i]         = limitBreakEntity.Run1;
@@ -134,7 +134,7 @@ public class LimitBreak
 				case 3:
 					if ( updateMember.IsCanUseSeasoning( MemberParametersEntity.StatusType.Throw ) )	//該当ステータスの調味料が使われているか
 					{
-						switch( num[i] )
+						switch( nextStep[i] )
 						{
 							case 0:
 								updateMember.StatusList[i]          = limitBreakEntity.Throw1;
@@ -160,7 +160,7 @@ public class LimitBreak
 				case 4:
 					if ( updateMember.IsCanUseSeasoning( MemberParametersEntity.StatusType.Defense ) )//該当ステータスの調味料が使われているか
 					{
-						switch( num[i] )
+						switch( nextStep[i] )
 						{
 							case 0:
 								updateMember.StatusList[i]          = limitBreakEntity.Defensive1;
@@ -186,7 +186,7 @@ public class LimitBreak
 				case 5:
 					if ( updateMember.IsCanUseSeasoning( MemberParametersEntity.StatusType.Speed ) )	//該当ステータスの調味料が使われているか
 					{
-						switch( num[i] )
+						switch( nextStep[i] )
 						{
 							case 0:
 								updateMember.StatusList[i]          = limitBreakEntity.Speed1;
@@ -212,7 +212,7 @@ public class LimitBreak
 				case 6:
 					if ( updateMember.IsCanUseSeasoning( MemberParametersEntity.StatusType.Control ) )	//該当ステータスの調味料が使われているか
 					{
-						switch( num[i] )
+						switch( nextStep[i] )
 						{
 							case 0:
 								updateMember.StatusList[i]          = limitBreakEntity.Control1;
@@ -238,7 +238,7 @@ public class LimitBreak
 				case 7:
 					if ( updateMember.IsCanUseSeasoning( MemberParametersEntity.StatusType.Stamina ) )	//該当ステータスの調味料が使われているか
 					{
-						switch( num[i] )
+						switch( nextStep[i] )
 						{
 							case 0:
 								updateMember.StatusList[i]          = limitBreakEntity.Stamina1;
@@ -264,7 +264,7 @@ public class LimitBreak
 				case 8:
 					if ( updateMember.IsCanUseSeasoning( MemberParametersEntity.StatusType.Slider ) )	//該当ステータスの調味料が使われているか
 					{
-						switch( num[i] )
+						switch( nextStep[i] )
 						{
 							case 0:
 								updateMember.StatusList[i]          = limitBreakEntity.Slider1;
@@ -290,7 +290,7 @@ public class LimitBreak
 				case 9:
 					if ( updateMember.IsCanUseSeasoning( MemberParametersEntity.StatusType.Curve ) )	//該当ステータスの調味料が使われているか
 					{
-						switch( num[i] )
+						switch( nextStep[i] )
 						{
 							case 0:
 								updateMember.StatusList[i]          = limitBreakEntity.Curve1;
@@ -316,7 +316,7 @@ public class LimitBreak
 				case 10:
 					if ( updateMember.IsCanUseSeasoning( MemberParametersEntity.StatusType.Fork ) )	//該当ステータスの調味料が使われているか
 					{
-						switch( num[i] )
+						switch( nextStep[i] )
 						{
 							case 0:
 								updateMember.StatusList[i]          = limitBreakEntity.Fork1;
@@ -342,7 +342,7 @@ public class LimitBreak
 				case 11:
 					if ( updateMember.IsCanUseSeasoning( MemberParametersEntity.StatusType.Sinker ) )	//該当ステータスの調味料が使われているか
 					{
-						switch( num[i] )
+						switch( nextStep[i] )
 						{
 							case 0:
 								updateMember.StatusList[i]          = limitBreakEntity.Sinker1;
@@ -368,7 +368,7 @@ public class LimitBreak
 				case 12:
 					if ( updateMember.IsCanUseSeasoning( MemberParametersEntity.StatusType.Shoot ) )	//該当ステータスの調味料が使われているか
 					{
-						switch( num[i] )
+						switch( nextStep[i] )
 						{
 							case 0:
 								updateMember.StatusList[i]          = limitBreakEntity.Shoot1;
