@@ -454,8 +454,7 @@ public class CollectionController : MonoBehaviour
 				if(index != 7)
 				{
 					var text = SingletonMonoBehaviour<DbData>.Instance.TitleList[index - 1].Comment;
-					var replaceText = text.Replace("{SchoolName}", SingletonMonoBehaviour<GameData>.Instance.SchoolName);
-					DetailText.text = replaceText;
+					DetailText.text = text.Replace("{SchoolName}", SingletonMonoBehaviour<GameData>.Instance.SchoolName);
 				}else{
 					DetailText.text = "おかず甲子園をSNSでシェアをした";
 				}

@@ -410,7 +410,7 @@ public class DeleteDuplicateMemberController : MonoBehaviour
 					}
 				}
 
-				dataGameObjectList[index][j].GetComponent<Text>().text = MemberFieldController.getStatusValue(displayType, j, member, MemberFieldController.TeamType.MainTeam).ToString();
+				dataGameObjectList[index][j].GetComponent<Text>().text = MemberFieldController.getStatusValue(displayType, j, member, MemberFieldController.TeamType.MainTeam);
 			}
 			//呼び値表示の場合
 			else
@@ -420,7 +420,7 @@ public class DeleteDuplicateMemberController : MonoBehaviour
 					dataGameObjectList[index][j].GetComponent<LayoutElement>().preferredWidth = 40;
 				}
 
-				dataGameObjectList[index][j].GetComponent<Text>().text = MemberFieldController.getStatusString(displayType, j, member, MemberFieldController.TeamType.MainTeam).ToString();
+				dataGameObjectList[index][j].GetComponent<Text>().text = MemberFieldController.getStatusString(displayType, j, member, MemberFieldController.TeamType.MainTeam);
 			}
 		}
 

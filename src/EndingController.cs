@@ -429,7 +429,7 @@ public class EndingController : MonoBehaviour
                 scenario = scenario.Replace("{3}", this.bonusLotteryTickets.ToString());
                 if (this.bonusTrainingLevel != 0)
                 {
-                    scenario = scenario.Replace("{4}", this.bonusTrainingLevelName.ToString());
+                    scenario = scenario.Replace("{4}", this.bonusTrainingLevelName);
                     scenario = scenario.Replace("{5}", this.bonusTrainingLevel.ToString());
 
                 } else {
@@ -655,9 +655,7 @@ public class EndingController : MonoBehaviour
         }
 
         //  小数点以下切り捨て整数最終スコア
-        int fixedLastScore = (int)System.Math.Floor(TeamPowerController.GetTeamPower() * rankCoefficient);
-
-        return fixedLastScore;
+        return (int)System.Math.Floor(TeamPowerController.GetTeamPower() * rankCoefficient);
     }
 
     /// <summary>

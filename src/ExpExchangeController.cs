@@ -138,8 +138,7 @@ public class ExpExchangeController : MonoBehaviour
 		useSesoning();
 		checkRotStatus();
 		Infomation.SetActive(true);
-		var infomationText = InfomationTextObj.GetComponent<Text>();
-		infomationText.text = "野手能力と投手能力全ての能力が１段階限界突破しました";
+		InfomationTextObj.GetComponent<Text>().text = "野手能力と投手能力全ての能力が１段階限界突破しました";
 		// Input was blocked when the purchase started, so both success and failure must unblock
 		// it.
 		PauseController.Instance.SetInvalid(false);
@@ -826,8 +825,7 @@ public class ExpExchangeController : MonoBehaviour
 				checkRotStatus();
 
 				Infomation.SetActive(true);
-				var infomationText = InfomationTextObj.GetComponent<Text>();
-				infomationText.text = "野手能力と投手能力全ての能力が１段階限界突破しました";
+				InfomationTextObj.GetComponent<Text>().text = "野手能力と投手能力全ての能力が１段階限界突破しました";
 			}
 			isButtonPressed = false;
 		}
@@ -909,8 +907,7 @@ public class ExpExchangeController : MonoBehaviour
 			{
 				SoundManager.Instance.PlaySE("se_click");
 				Infomation.SetActive(true);
-				var infomationText = InfomationTextObj.GetComponent<Text>();
-				infomationText.text = "ポイントが足りません";
+				InfomationTextObj.GetComponent<Text>().text = "ポイントが足りません";
 			}
 			else
 			{
@@ -927,8 +924,7 @@ public class ExpExchangeController : MonoBehaviour
 				_HeaderController.DisplayPoint();
 
 				Infomation.SetActive(true);
-				var infomationText = InfomationTextObj.GetComponent<Text>();
-				infomationText.text = "くさりかけから回復しました";
+				InfomationTextObj.GetComponent<Text>().text = "くさりかけから回復しました";
 				// The screen is redrawn so that limit-break rows locked while spoiled become
 				// usable again.
 				setData(displayType);

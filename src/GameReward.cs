@@ -29,8 +29,7 @@ public static class GameReward
 		// least one row. Example: a rate of 1.5 gives 75 points.
 		double bonusRate = ((SingletonMonoBehaviour<GameData>.Instance.RoundCount < SingletonMonoBehaviour<DbData>.Instance.RoundBonusList.Count) ? SingletonMonoBehaviour<DbData>.Instance.RoundBonusList[SingletonMonoBehaviour<GameData>.Instance.RoundCount].BonusRateSns : SingletonMonoBehaviour<DbData>.Instance.RoundBonusList[SingletonMonoBehaviour<DbData>.Instance.RoundBonusList.Count - 1].BonusRateSns);
 		// The cast truncates toward zero, so a fractional result is dropped.
-		int bonusPoint = (int)(GameReward.snsSharePoint * bonusRate);
-		return bonusPoint;
+		return (int)(GameReward.snsSharePoint * bonusRate);
 	}
 	public static int GetSnsShareTicket()
 	{

@@ -89,9 +89,7 @@ public class MemberData
 
         for (int i = 0; i <= 51; i++)
         {
-            bool flg = false;
-
-            LimitterStatusList.Add(flg);
+            LimitterStatusList.Add(false);
         }
 
         // A limitLevel outside 0 to 4 matches no case, so all 13 skill values stay 0, while
@@ -210,9 +208,7 @@ public class MemberData
 
         for (int i = 0; i <= 51; i++)
         {
-            bool flg = false;
-
-            LimitterStatusList.Add(flg);
+            LimitterStatusList.Add(false);
         }
 
         StatusList[13] = enemy.Pitcher;
@@ -260,18 +256,14 @@ public class MemberData
 
         for (int i = 0; i <= 22; i++)
         {
-            double status = 0.0f;
-
-            StatusList.Add(status);
+            StatusList.Add(0.0);
         }
 
         LimitterStatusList = new List<bool>();
 
         for (int i = 0; i <= 51; i++)
         {
-            bool flg = false;
-
-            LimitterStatusList.Add(flg);
+            LimitterStatusList.Add(false);
         }
 
         StatusList[13] = myTeamMember.Pitcher;

@@ -32,8 +32,7 @@ public class RandomEvent
     /// <returns>行われたランダムイベントのコメント群。</returns>
     public List<string> RandomEventStart()
     {
-        MemberData selectMember = chooseMember();
-        return updateStatus(selectMember);
+        return updateStatus(chooseMember());
     }
 
     /// <summary>
@@ -97,8 +96,7 @@ public class RandomEvent
         // The chosen list must not be empty. Random.Range(0, 0) returns 0, and indexing an empty
         // list throws.
         int selectMemberIndex = Random.Range(0, targetMemberData.Count);
-        MemberData selectMemeber = targetMemberData[selectMemberIndex];
-        return selectMemeber;
+        return targetMemberData[selectMemberIndex];
     }
 
     /// <summary>
