@@ -147,7 +147,7 @@ public class AutoSortMembers
         allMemberList.Remove(allMemberList[0]);
 
         // Assumes at least 4 members remain. AutoSortStart's count check of 12 guarantees this.
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < ConstValue.PitcherMemberCount; i++)
         {
             pitcherList.Add(allMemberList[0]);
             pitcherList[i].Position = 0;
@@ -316,7 +316,7 @@ public class AutoSortMembers
         List<MemberData> subMember1List = new List<MemberData>();
         // Up to 5 go to SubMember1 with Position 10. The count check allows a smaller pool. With
         // exactly 12 members this list ends up empty.
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < ConstValue.SubMemberCount; i++)
         {
             if (0 < allMemberList.Count)
             {
@@ -338,12 +338,12 @@ public class AutoSortMembers
         List<MemberData> subMember2aList = new List<MemberData>();
         // The next up to 9 go to SubMember2 with Position 11. Any members past the 14th reserve
         // are in neither list, so they drop out of the stored team.
-        for (int i = 0; i < 9; i++)
+        for (int i = 0; i < ConstValue.Sub2MemberCount; i++)
         {
             if (0 < allMemberList.Count)
             {
                 subMember2aList.Add(allMemberList[0]);
-                subMember2aList[i].Position = 11;
+                subMember2aList[i].Position = (int)MemberPosition.Waiting;
                 allMemberList.Remove(allMemberList[0]);
             }
         }

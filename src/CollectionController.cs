@@ -69,7 +69,7 @@ public class CollectionController : MonoBehaviour
 
         // Coming from scene 1 or 27 shows only the back-to-title button. Arriving from any other
         // scene shows the header, the stamina panel and an interstitial ad instead.
-        if(SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId != 1 && SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId != 27)
+        if(SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId != (int)ConstValue.SceneId.Title && SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId != (int)ConstValue.SceneId.SchoolEntry)
         {
 			BackToTitleButton.SetActive(false);
 			Head.SetActive(true);
@@ -219,17 +219,17 @@ public class CollectionController : MonoBehaviour
                 buttonAction = OnClick_Member;
                 break;
             case DisplayType.Coach:
-                ListLength = 39;
+                ListLength = ConstValue.CoachCount;
 				parentObject = CoachField;
                 buttonAction = OnClick_Coach;
                 break;
             case DisplayType.Manager:
-                ListLength = 39;
+                ListLength = ConstValue.ManagerCount;
 				parentObject = ManagerField;
                 buttonAction = OnClick_Manager;
                 break;
             default:
-                ListLength = 16;
+                ListLength = ConstValue.TitleCount;
 				parentObject = TitleField;
                 buttonAction = OnClick_Title;
                 break;
@@ -272,16 +272,16 @@ public class CollectionController : MonoBehaviour
 	private void setData(GameObject obj, int index, DisplayType type)
 	{
 		// じゃすりん例外処理
-		if(type == DisplayType.Member && 401 <= index )
+		if(type == DisplayType.Member && ConstValue.MemberCount <= index )
 		{
 			// じゃすりんの取得状態を確認
 			if(SingletonMonoBehaviour<GameData>.Instance.IsGetCollectionCompleteReward)
 			{
 				// じゃすりんの情報を取得
-				obj.transform.Find("Name").gameObject.GetComponent<Text>().text = SingletonMonoBehaviour<DbData>.Instance.getMemberBySerialId(2027).Name;
+				obj.transform.Find("Name").gameObject.GetComponent<Text>().text = SingletonMonoBehaviour<DbData>.Instance.getMemberBySerialId(ConstValue.CollectionCompleteRewardSerialId).Name;
 				
 				// 画像を取得
-				obj.transform.Find("BackImage/Image").gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite> ("Sprites/Common/Member/" + SingletonMonoBehaviour<DbData>.Instance.getMemberBySerialId(2027).PicturePath);
+				obj.transform.Find("BackImage/Image").gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite> ("Sprites/Common/Member/" + SingletonMonoBehaviour<DbData>.Instance.getMemberBySerialId(ConstValue.CollectionCompleteRewardSerialId).PicturePath);
 			}else{
 				// ロックの情報を生成
 				obj.transform.Find("BackImage/Image").gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite> ("Sprites/Common/Icon/icon_lock");
@@ -435,8 +435,8 @@ public class CollectionController : MonoBehaviour
 		{
 			case DisplayType.Member:
 				// じゃすりんの場合はデータベースから情報だけ取得
-				if(401 < index ){
-					DetailText.text = SingletonMonoBehaviour<DbData>.Instance.getMemberBySerialId(2027).Personality;
+				if(ConstValue.MemberCount < index ){
+					DetailText.text = SingletonMonoBehaviour<DbData>.Instance.getMemberBySerialId(ConstValue.CollectionCompleteRewardSerialId).Personality;
 				}else{
 					// The 1-based cell number becomes a 0-based list index here.
 					DetailText.text = SingletonMonoBehaviour<DbData>.Instance.MemberList[index -1].Personality;

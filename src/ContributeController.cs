@@ -45,9 +45,9 @@ public class ContributeController : MonoBehaviour {
 	private void OnEnable()
 	{
 		// コールバックをセット
-		SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[0].OnPurchaseComplete += buySponser;
-		SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[1].OnPurchaseComplete += facilityLevelUp;
-		SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[4].OnPurchaseComplete += useFreezingTechnology;
+		SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[(int)UnityIAPManager.ProductName.SponsorButton].OnPurchaseComplete += buySponser;
+		SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[(int)UnityIAPManager.ProductName.FacilityButton].OnPurchaseComplete += facilityLevelUp;
+		SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[(int)UnityIAPManager.ProductName.FreezingButton].OnPurchaseComplete += useFreezingTechnology;
 
 		SingletonMonoBehaviour<UnityIAPManager>.Instance.OnPurchaseFailedDelegate += OnMarketPurchaseCancelled;
 	}
@@ -55,9 +55,9 @@ public class ContributeController : MonoBehaviour {
 	private void OnDisable()
 	{
 		// コールバックを解除
-		SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[0].OnPurchaseComplete -= buySponser;
-		SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[1].OnPurchaseComplete -= facilityLevelUp;
-		SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[4].OnPurchaseComplete -= useFreezingTechnology;
+		SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[(int)UnityIAPManager.ProductName.SponsorButton].OnPurchaseComplete -= buySponser;
+		SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[(int)UnityIAPManager.ProductName.FacilityButton].OnPurchaseComplete -= facilityLevelUp;
+		SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[(int)UnityIAPManager.ProductName.FreezingButton].OnPurchaseComplete -= useFreezingTechnology;
 
 		SingletonMonoBehaviour<UnityIAPManager>.Instance.OnPurchaseFailedDelegate -= OnMarketPurchaseCancelled;
 	}
@@ -121,7 +121,7 @@ public class ContributeController : MonoBehaviour {
 	/// </summary>
 	private bool canFacilityLevelUp() {
 		foreach ( int trainingLevel in SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList ) {
-			if ( trainingLevel < 20 ) return true;
+			if ( trainingLevel < ConstValue.PaymentTrainingLevelMax ) return true;
 		}
 		return false;
 	}
@@ -136,8 +136,8 @@ public class ContributeController : MonoBehaviour {
 		resultList = new List<string>();
 		int trainingCount = 0;
 		foreach ( int trainingLevel in SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList ) {
-			if ( trainingLevel < 20 ) {
-				int value = ((trainingLevel + 4 <= 20) ? 4 : 20 - trainingLevel);
+			if ( trainingLevel < ConstValue.PaymentTrainingLevelMax ) {
+				int value = ((trainingLevel + 4 <= ConstValue.PaymentTrainingLevelMax) ? 4 : ConstValue.PaymentTrainingLevelMax - trainingLevel);
 				string trainingName = string.Empty;
 				// The list position sets the facility name; indexes past 5 get an empty name.
 				switch ( trainingCount ) {

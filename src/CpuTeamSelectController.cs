@@ -26,13 +26,13 @@ public class CpuTeamSelectController : MonoBehaviour {
 	private void OnEnable()
 	{
 		//アプリ内決済関連
-		SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[4].OnPurchaseComplete += OnMarketPurchase;
+		SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[(int)UnityIAPManager.ProductName.FreezingButton].OnPurchaseComplete += OnMarketPurchase;
         SingletonMonoBehaviour<UnityIAPManager>.Instance.OnPurchaseFailedDelegate += OnMarketPurchaseCancelled;
 	}
 	private void OnDisable()
 	{
 		//アプリ内決済関連
-		SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[4].OnPurchaseComplete -= OnMarketPurchase;
+		SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[(int)UnityIAPManager.ProductName.FreezingButton].OnPurchaseComplete -= OnMarketPurchase;
         SingletonMonoBehaviour<UnityIAPManager>.Instance.OnPurchaseFailedDelegate -= OnMarketPurchaseCancelled;
 	}
 
@@ -70,7 +70,7 @@ public class CpuTeamSelectController : MonoBehaviour {
 	/// items.
 	/// </summary>
 	void instantiateContentPrefab() {
-		for (int i = 0; i < 9; i++) {
+		for (int i = 0; i < ConstValue.CpuTeamCount; i++) {
 			var prefab = Instantiate(CpuPrefab);
 			prefab.transform.SetParent(CpuParent.transform);
 			prefab.transform.localScale = new Vector3(1, 1, 1);
@@ -103,7 +103,7 @@ public class CpuTeamSelectController : MonoBehaviour {
 		isButtonPressed = true;
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click", 0.0f);
 		//CPUのデータをセットしてから画面遷移する
-		SingletonMonoBehaviour<GameData>.Instance.SelectCpuTeamList = SingletonMonoBehaviour<DbData>.Instance.getEnemyTeamList(101 + index);
+		SingletonMonoBehaviour<GameData>.Instance.SelectCpuTeamList = SingletonMonoBehaviour<DbData>.Instance.getEnemyTeamList(ConstValue.CpuTeamStartTeamId + index);
 		SingletonMonoBehaviour<GameData>.Instance.SelectCpuTeamDetail = SingletonMonoBehaviour<DbData>.Instance.CpuTeamDetailList[index];
 		SingletonMonoBehaviour<GameData>.Instance.SelectCpuTeamIndex = index;
 
@@ -142,7 +142,7 @@ public class CpuTeamSelectController : MonoBehaviour {
 		// A value of 1 means the player arrived from the title screen, so the banner is hidden on
 		// the way back. Any other value returns to the team screen.
 		switch (previousScene) {
-			case 1:
+			case (int)ScenesId.S1_Title:
 				AdManager.HideBanner(AdManager.BannerPosition.Bottom);
 				SceneUtil.SceneChange("S1_Title", 0.2f, Color.black);
 				break;

@@ -172,7 +172,7 @@ public class DeleteDuplicateMemberController : MonoBehaviour
 		displayMemberList = new List<MemberData>();
 
 		//表示選手をリストに格納
-		if (SingletonMonoBehaviour<GameData>.Instance.PreviousDuplicateMemberScene == 20)
+		if (SingletonMonoBehaviour<GameData>.Instance.PreviousDuplicateMemberScene == (int)ScenesId.S20_MyTeam)
 		{
 			//マイチーム選手編集から遷移
 			//マイチーム内に存在する重複選手をセット
@@ -539,7 +539,7 @@ public class DeleteDuplicateMemberController : MonoBehaviour
 			//新たに獲得した選手を選択した場合
 			registMyTeamMember(selectIndex);
 		}
-		else if (SingletonMonoBehaviour<GameData>.Instance.PreviousDuplicateMemberScene == 20)
+		else if (SingletonMonoBehaviour<GameData>.Instance.PreviousDuplicateMemberScene == (int)ScenesId.S20_MyTeam)
 		{
 			//既存の選手を選択し、前シーンがマイチーム選手編集の場合
 			//重複選手リストから刈り取る選手（0番目）を削除
@@ -578,7 +578,7 @@ public class DeleteDuplicateMemberController : MonoBehaviour
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
 
 		//シーン遷移
-		if (SingletonMonoBehaviour<GameData>.Instance.PreviousDuplicateMemberScene == 20)
+		if (SingletonMonoBehaviour<GameData>.Instance.PreviousDuplicateMemberScene == (int)ScenesId.S20_MyTeam)
 		{
 			SceneUtil.SceneChange("S20_MyTeam");
 		}
@@ -593,7 +593,7 @@ public class DeleteDuplicateMemberController : MonoBehaviour
 	private void registMyTeamMember(int index)
 	{
 		//登録リスト選択
-		if (SingletonMonoBehaviour<GameData>.Instance.PreviousDuplicateMemberScene == 20)
+		if (SingletonMonoBehaviour<GameData>.Instance.PreviousDuplicateMemberScene == (int)ScenesId.S20_MyTeam)
 		{
 			//リスト取得
 			//重複選手が存在するリストを探索

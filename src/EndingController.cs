@@ -118,10 +118,10 @@ public class EndingController : MonoBehaviour
     {
 
         //エンディング画面になったら現在表示しているシーンのIDを反映する
-        SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = 20;
+        SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = (int)ConstValue.SceneId.Ending;
         // This fixed turn is also the key for the ending event lines loaded in setData, so it must
         // be set before setData runs.
-        SingletonMonoBehaviour<GameData>.Instance.Turn = 149;
+        SingletonMonoBehaviour<GameData>.Instance.Turn = ConstValue.EndingTurn;
         // Saving here means a restart during the ending brings the game back to this screen.
         SingletonMonoBehaviour<GameData>.Instance.Save();
 
@@ -225,7 +225,7 @@ public class EndingController : MonoBehaviour
                             SingletonMonoBehaviour<StaminaController>.Instance.SetMaxStamina(SingletonMonoBehaviour<DbData>.Instance.MaxFreshnessList[SingletonMonoBehaviour<GameData>.Instance.RoundCount + 1].MaxFreshness);
                         }
 
-                        SingletonMonoBehaviour<StaminaController>.Instance.AddStamina(1);
+                        SingletonMonoBehaviour<StaminaController>.Instance.AddStamina(ConstValue.AddStamina_Ending);
                         SingletonMonoBehaviour<GameData>.Instance.RoundCount += 1;
                         SingletonMonoBehaviour<GameData>.Instance.IsGetLastBonus = true;
 
@@ -237,7 +237,7 @@ public class EndingController : MonoBehaviour
                             SingletonMonoBehaviour<GameData>.Instance.BonusTrainingLevelUpPointList = new List<int>();
                             // The six slots line up with the six training names chosen in
                             // setBonusTrainingLevel (indices 0–4 plus the default "ピッチング").
-                            for (int ii = 0; ii < 6; ii++)
+                            for (int ii = 0; ii < ConstValue.TrainingTypeCount; ii++)
                             {
                                 if (ii == this.bonusTrainingLevelIndex)
                                 {
@@ -278,7 +278,7 @@ public class EndingController : MonoBehaviour
 
         // The tiers add up: 900 or more unlocks titles 3–5, 800–899 unlocks 3–4, and 700–799
         // unlocks 3 only. Titles already unlocked are never cleared.
-        if (teamPower >= 900)
+        if (teamPower >= ConstValue.TeamPowerS)
         {
             if (!SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[3])
             {
@@ -292,7 +292,7 @@ public class EndingController : MonoBehaviour
             {
                 SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[5] = true;
             }
-        } else if (teamPower >= 800)
+        } else if (teamPower >= ConstValue.TeamPowerA)
         {
             if (!SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[3])
             {
@@ -303,7 +303,7 @@ public class EndingController : MonoBehaviour
                 SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[4] = true;
             }
         }
-        else if (teamPower >= 700)
+        else if (teamPower >= ConstValue.TeamPowerB)
         { 
             if (!SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[3])
             {
@@ -589,10 +589,10 @@ public class EndingController : MonoBehaviour
         double teamPower = GameDataCalculate.CalculateTeamPower(SingletonMonoBehaviour<GameData>.Instance.FielderList, SingletonMonoBehaviour<GameData>.Instance.PitcherList, SingletonMonoBehaviour<GameData>.Instance.SubMember1List, GameDataCalculate.TeamType.MyTeam, true);
         // The two team-power achievements are exclusive: 800 or more sets only LastTeamPowerSorA,
         // 700–799 only LastTeamPowerB. A flag set on an earlier call is never cleared here.
-        if (teamPower >= 800)
+        if (teamPower >= ConstValue.TeamPowerA)
         {
             SingletonMonoBehaviour<GameData>.Instance.LastScoreAchievementList[(int)LastScoreAchievementType.LastTeamPowerSorA] = 1;
-        } else if (teamPower >= 700)
+        } else if (teamPower >= ConstValue.TeamPowerB)
         {
             SingletonMonoBehaviour<GameData>.Instance.LastScoreAchievementList[(int)LastScoreAchievementType.LastTeamPowerB] = 1;
         }
