@@ -91,7 +91,7 @@ public class ExpExchangeController : MonoBehaviour
 		setData (0);
 
 		// Arriving from scene 1, the spending buttons are hidden, so that screen is view-only.
-		if (GameData.Instance.PreviousScenesId == 1)
+		if (GameData.Instance.PreviousScenesId == (int)ConstValue.SceneId.Title)
 		{
 			UseButtonsObj.SetActive (false);
 		}
@@ -100,7 +100,7 @@ public class ExpExchangeController : MonoBehaviour
 
 		// The seasoning item is offered only if some stat can still take it, and never to a fully
 		// spoiled member.
-		if (!checkCanUseSeasoning () || updateMember.Rot == 2)
+		if (!checkCanUseSeasoning () || updateMember.Rot == MemberData.MemberRotType.Wow)
 		{
 			UseSeasoningButtonObj.GetComponent<Button> ().interactable = false;
 		}
@@ -112,14 +112,14 @@ public class ExpExchangeController : MonoBehaviour
 	{
 		// Product slot 3 is the seasoning purchase. The handler is added on enable and removed on
 		// disable, so repeated enables never fire it twice.
-		PurchaseProduct purchaseProduct = UnityIAPManager.Instance.PurchaseProductArray[3];
+		PurchaseProduct purchaseProduct = UnityIAPManager.Instance.PurchaseProductArray[(int)UnityIAPManager.ProductName.SeasoningButton];
 		purchaseProduct.OnPurchaseComplete = (System.Action)System.Delegate.Combine(purchaseProduct.OnPurchaseComplete, new System.Action(OnMarketPurchase));
 		UnityIAPManager.Instance.OnPurchaseFailedDelegate += OnPurchaseFailed;
 	}
 
 	private void OnDisable()
 	{
-		PurchaseProduct purchaseProduct = UnityIAPManager.Instance.PurchaseProductArray[3];
+		PurchaseProduct purchaseProduct = UnityIAPManager.Instance.PurchaseProductArray[(int)UnityIAPManager.ProductName.SeasoningButton];
 		purchaseProduct.OnPurchaseComplete = (System.Action)System.Delegate.Remove(purchaseProduct.OnPurchaseComplete, new System.Action(OnMarketPurchase));
 		UnityIAPManager.Instance.OnPurchaseFailedDelegate -= OnPurchaseFailed;
 	}
@@ -176,7 +176,7 @@ public class ExpExchangeController : MonoBehaviour
 			rotImage.sprite = Resources.Load<Sprite> ("Sprites/Common/Infomation/icon_rot_1");
 			break;
 		//赤色
-		case 2:
+		case MemberData.MemberRotType.Wow:
 			if (!RotObj.activeInHierarchy)
 			{
 				RotObj.SetActive (true);
@@ -453,7 +453,7 @@ public class ExpExchangeController : MonoBehaviour
 
 			// Both branches are set explicitly, because the previous member may have left the
 			// button disabled.
-			if (!checkCanUseSeasoning () || updateMember.Rot == 2)
+			if (!checkCanUseSeasoning () || updateMember.Rot == MemberData.MemberRotType.Wow)
 			{
 				UseSeasoningButtonObj.GetComponent<Button> ().interactable = false;
 			}
@@ -593,7 +593,7 @@ public class ExpExchangeController : MonoBehaviour
 			setData (displayType);
 			checkRotStatus ();
 
-			if (!checkCanUseSeasoning () || updateMember.Rot == 2)
+			if (!checkCanUseSeasoning () || updateMember.Rot == MemberData.MemberRotType.Wow)
 			{
 				UseSeasoningButtonObj.GetComponent<Button> ().interactable = false;
 			}
@@ -647,7 +647,7 @@ public class ExpExchangeController : MonoBehaviour
                 var img = buttonChildObj.GetComponent<Image>();
                 img.sprite = Resources.Load<Sprite>("Sprites/S7/S7_btn_4");
 			}
-			if (updateMember.Rot != 2)
+			if (updateMember.Rot != MemberData.MemberRotType.Wow)
 			{
 			checkCanLimitBreak ();
 			}
@@ -672,7 +672,7 @@ public class ExpExchangeController : MonoBehaviour
                 var img = buttonChildObj.GetComponent<Image>();
                 img.sprite = Resources.Load<Sprite>("Sprites/S7/S7_btn_4");
             }
-			if (updateMember.Rot != 2)
+			if (updateMember.Rot != MemberData.MemberRotType.Wow)
 			{
 				checkCanLimitBreak();
 			}
@@ -686,7 +686,7 @@ public class ExpExchangeController : MonoBehaviour
                 var cb = buttonChildObj.GetComponent<Button>();
 				var img = buttonChildObj.GetComponent<Image>();
 				img.sprite = Resources.Load<Sprite>("Sprites/S7/S7_btn_3");
-                if (updateMember.Rot != 2)
+                if (updateMember.Rot != MemberData.MemberRotType.Wow)
                 {
 						if (checkCanDefenseAbilityExpExchange(count))
 						{
@@ -867,7 +867,7 @@ public class ExpExchangeController : MonoBehaviour
 
 		GameData.Instance.Save ();
 		setData(displayType);
-		if (!checkCanUseSeasoning () || updateMember.Rot == 2)
+		if (!checkCanUseSeasoning () || updateMember.Rot == MemberData.MemberRotType.Wow)
 		{
 			UseSeasoningButtonObj.GetComponent<Button> ().interactable = false;
 		}
@@ -1509,7 +1509,7 @@ public class ExpExchangeController : MonoBehaviour
 				// earlier by IsCanLimitBreakWithPoint is the only guard against a negative balance
 				// here.
 				GameData.Instance.Point -= point;
-				if (!checkCanUseSeasoning () || updateMember.Rot == 2)
+				if (!checkCanUseSeasoning () || updateMember.Rot == MemberData.MemberRotType.Wow)
 				{
 					UseSeasoningButtonObj.GetComponent<Button> ().interactable = false;
 				}

@@ -81,10 +81,10 @@ public static class GameReward
 		// The values 0 to 4 trigger a draw, 5% in all. Range(0, 6) picks a type from 0 to 5, so
 		// TrainingLevelList needs at least six entries.
 		if (lottery < 5) {
-			int trainingType = UnityEngine.Random.Range (0, 6);
+			int trainingType = UnityEngine.Random.Range (0, ConstValue.TrainingTypeCount);
 			// A type at level 16 or higher is not awarded, and -1 is returned instead of rolling
 			// again.
-			if (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList [trainingType] < 16) {
+			if (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList [trainingType] < ConstValue.NomalTrainingLevelMax) {
 				return trainingType;
 			}
 		}
@@ -146,8 +146,8 @@ public static class GameReward
 	{
 		int lottery = UnityEngine.Random.Range (0, 100);
 		if (lottery < 1) {
-			int trainingType = UnityEngine.Random.Range (0, 6);
-			if (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList [trainingType] < 16) {
+			int trainingType = UnityEngine.Random.Range (0, ConstValue.TrainingTypeCount);
+			if (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList [trainingType] < ConstValue.NomalTrainingLevelMax) {
 				return trainingType;
 			}
 		}

@@ -229,7 +229,7 @@ public class RandomEvent
 
         int minTrainingLevel = 1;
 
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < ConstValue.TrainingTypeCount; i++)
         {
             int up = 0;
             switch (i)
@@ -245,15 +245,15 @@ public class RandomEvent
             // Training levels are kept between 1 and 16. A raise at 16 or a drop at 1 is skipped
             // with no text. Otherwise the change is cut to fit; for example, level 15 with +3
             // becomes +1 and shows 15→16, and level 2 with -4 becomes -1.
-            if(( 0 < up && SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i] < 16) || (up < 0 && minTrainingLevel < SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i]))
+            if(( 0 < up && SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i] < ConstValue.NomalTrainingLevelMax) || (up < 0 && minTrainingLevel < SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i]))
             {
                 if (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i] + up < minTrainingLevel)
                 {
                     up = (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i] - minTrainingLevel) * -1;
                 }
-                else if (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i] < 16 && 16 < SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i] + up)
+                else if (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i] < ConstValue.NomalTrainingLevelMax && ConstValue.NomalTrainingLevelMax < SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i] + up)
                 {
-                    up = 16 - SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i];
+                    up = ConstValue.NomalTrainingLevelMax - SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i];
                 }
                 switch (i)
                 {
@@ -355,7 +355,7 @@ public class RandomEvent
         // Points, training levels, tickets and the lottery level have already been applied above,
         // so a member with Rot 2 still triggers those. Only that member's abilities are left
         // unchanged.
-        if(targetMember.Rot == 2)
+        if(targetMember.Rot == MemberData.MemberRotType.Wow)
         {
             //画像を指定するメンバーがリザーブ選手だったら能力は更新しない。
             return allText;

@@ -36,7 +36,7 @@ public class SchoolEntryController : MonoBehaviour
 	void Start()
 	{
 		// Records this screen as the one to return to.
-		GameData.Instance.PreviousScenesId = 27;
+		GameData.Instance.PreviousScenesId = (int)ConstValue.SceneId.SchoolEntry;
 
 		TeamPower.text = "：" + TeamPowerController.GetTeamPower();
 		Coach.text = "：" + DbData.Instance.CoachList[GameData.Instance.Coach - 1].Name;

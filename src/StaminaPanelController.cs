@@ -36,7 +36,7 @@ public class StaminaPanelController : MonoBehaviour
         {
             // The same index and handlers must be removed in OnDisable, so a disabled panel gets
             // no purchase callbacks.
-            SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[4].OnPurchaseComplete += OnMarketPurchase;
+            SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[(int)UnityIAPManager.ProductName.FreezingButton].OnPurchaseComplete += OnMarketPurchase;
             SingletonMonoBehaviour<UnityIAPManager>.Instance.OnPurchaseFailedDelegate += OnPurchaseFailed;
         }
     }
@@ -46,7 +46,7 @@ public class StaminaPanelController : MonoBehaviour
         AdManager.RemoveDelegate(AdfurikunMovieRewardUtility.ADF_MovieStatus.FailedPlaying, MovieRewardCallbackFailedPlaying);
         if (IsActivationStoreController)
         {
-            SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[4].OnPurchaseComplete -= OnMarketPurchase;
+            SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[(int)UnityIAPManager.ProductName.FreezingButton].OnPurchaseComplete -= OnMarketPurchase;
             SingletonMonoBehaviour<UnityIAPManager>.Instance.OnPurchaseFailedDelegate -= OnPurchaseFailed;
         }
     }

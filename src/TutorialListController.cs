@@ -37,7 +37,7 @@ public class TutorialListController : MonoBehaviour
 
         // Builds exactly nine tutorial buttons, named Tutorial1 to Tutorial9; button i uses
         // GroupId i + 1 and TutorialUnlockList[i], so that list needs at least nine entries.
-        for (int i = 0; i < 9; i++)
+        for (int i = 0; i < ConstValue.TutorialUnlockListCount; i++)
         {
             var obj = Instantiate(ContentPrefab);
             obj.transform.SetParent(ContentParent);
