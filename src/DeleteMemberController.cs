@@ -52,7 +52,7 @@ public class DeleteMemberController : MonoBehaviour {
     // 現在のセレクトメンバータイプ
     private MemberFieldController.DisplayMemberType? curentSelectMember;
     // 現在のセレクトメンバータイプのインデックス
-    private int? selectMember2;
+    private int? selectedRowIndex;
     // カレントの表示メンバータイプ
     private MemberFieldController.DisplayMemberType currentDisplayMemberType;
     // 削除する人の仮のリスト
@@ -808,24 +808,24 @@ public class DeleteMemberController : MonoBehaviour {
     private void deselectMember () {
         // The frame is cleared only when both the group and the row are set. Both fields are then
         // nulled together.
-        if (this.curentSelectMember != null && this.selectMember2 != null) {
-            UnityEngine.UI.Image image = MemberGameObjectList[this.selectMember2.Value].transform.Find("SelectFrame").GetComponent<UnityEngine.UI.Image>();
+        if (this.curentSelectMember != null && this.selectedRowIndex != null) {
+            UnityEngine.UI.Image image = MemberGameObjectList[this.selectedRowIndex.Value].transform.Find("SelectFrame").GetComponent<UnityEngine.UI.Image>();
             image.color = new Color(image.color.r, image.color.g, image.color.b, 0);
         }
         this.curentSelectMember = null;
-        this.selectMember2 = null;
+        this.selectedRowIndex = null;
     }
 
     private void setSelectMember (MemberFieldController.DisplayMemberType displayMemberType, int index) {
         curentSelectMember = displayMemberType;
         // The highlight index is stored 0-based, while the caller passes the 1-based row number.
-        selectMember2 = index - 1;
+        selectedRowIndex = index - 1;
         selectMember(displayMemberType);
     }
 
     private void selectMember (MemberFieldController.DisplayMemberType displayMemberType) {
-        if ((curentSelectMember != null) && (selectMember2 != null)) {
-            UnityEngine.UI.Image image = MemberGameObjectList[selectMember2.Value].transform.Find("SelectFrame").GetComponent<UnityEngine.UI.Image>();
+        if ((curentSelectMember != null) && (selectedRowIndex != null)) {
+            UnityEngine.UI.Image image = MemberGameObjectList[selectedRowIndex.Value].transform.Find("SelectFrame").GetComponent<UnityEngine.UI.Image>();
             // The frame is shown only when the displayed group matches the group where the
             // selection was made. After switching to another group the same row slot is shown
             // unhighlighted.

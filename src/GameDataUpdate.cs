@@ -118,7 +118,7 @@ public static class GameDataUpdate {
 		//星付いている選手を除く
 		for(int starLoop = 0 ; starLoop < 2 ; starLoop++) {
 			// LotteryLevel is 1-based; a value of 0 would index -1 and throw.
-			LotteryEntity lotteryLevel = SingletonMonoBehaviour<DbData>.Instance.LotteryList[SingletonMonoBehaviour<GameData>.Instance.LotteryLevel - 1];
+			LotteryEntity lottery = SingletonMonoBehaviour<DbData>.Instance.LotteryList[SingletonMonoBehaviour<GameData>.Instance.LotteryLevel - 1];
 
 			//どっち洗っているかのリスト
 			List<int> tmpMemberIdList = new List<int>();//ターゲットリスト（星付きか、通常の選手か）
@@ -138,19 +138,19 @@ public static class GameDataUpdate {
 					int persent;
 					switch(j) {
 						case 0:
-							persent = (starLoop == 0) ? lotteryLevel.N1 : lotteryLevel.N2;
+							persent = (starLoop == 0) ? lottery.N1 : lottery.N2;
 							break;
 						case 1:
-							persent = (starLoop == 0) ? lotteryLevel.R1 : lotteryLevel.R2;
+							persent = (starLoop == 0) ? lottery.R1 : lottery.R2;
 							break;
 						case 2:
-							persent = (starLoop == 0) ? lotteryLevel.SR1 : lotteryLevel.SR2;
+							persent = (starLoop == 0) ? lottery.SR1 : lottery.SR2;
 							break;
 						case 3:
-							persent = (starLoop == 0) ? lotteryLevel.SSR1 : lotteryLevel.SSR2;
+							persent = (starLoop == 0) ? lottery.SSR1 : lottery.SSR2;
 							break;
 						default:
-							persent = (starLoop == 0) ? lotteryLevel.UR1 : lotteryLevel.UR2;
+							persent = (starLoop == 0) ? lottery.UR1 : lottery.UR2;
 							break;
 					}
 
@@ -198,7 +198,7 @@ public static class GameDataUpdate {
 		}
 
 		List<MemberData> tmpMemberList = new List<MemberData>();
-		List<int> tmpList = new List<int>();
+		List<int> elapsedTurnList = new List<int>();
 
 
 		for(int i = 0 ; i < addMemberCount ; i++) {
@@ -234,21 +234,21 @@ public static class GameDataUpdate {
 
 					// Indexes by the Rare enum's integer value, so the enum order must match the
 					// five serials per member (0 = lowest).
-					MemberParametersEntity tmp = parameterlist[(int)rare];
+					MemberParametersEntity drawnParameters = parameterlist[(int)rare];
 					//レアリティの解放済みでなければやり直し
-					if(SingletonMonoBehaviour<GameData>.Instance.Turn < tmp.UnlockTurn) {
+					if(SingletonMonoBehaviour<GameData>.Instance.Turn < drawnParameters.UnlockTurn) {
 						continue;
 					}
 
 					// A member already on the team row for this serial is copied from that record
 					// instead of built fresh with growth rate 0.
-					var myTeamMemberData = SingletonMonoBehaviour<DbData>.Instance.GetMyTeamMember(tmp.SerialId);
+					var myTeamMemberData = SingletonMonoBehaviour<DbData>.Instance.GetMyTeamMember(drawnParameters.SerialId);
 					if(myTeamMemberData != null) {
-						MemberParametersEntity mpe = SingletonMonoBehaviour<DbData>.Instance.getMemberParameters(tmp.SerialId);
+						MemberParametersEntity mpe = SingletonMonoBehaviour<DbData>.Instance.getMemberParameters(drawnParameters.SerialId);
 						Debug.Log("Use Registered Data. SerialId : " + mpe.SerialId + " , Name : " + SingletonMonoBehaviour<DbData>.Instance.getMember(mpe.MemberId).Name);
 						memberData = new MemberData(myTeamMemberData);
 					} else {
-						memberData = new MemberData(tmp, defaultGrowthRate);
+						memberData = new MemberData(drawnParameters, defaultGrowthRate);
 					}
 
 					memberData.Grade = grade;
@@ -257,7 +257,7 @@ public static class GameDataUpdate {
 					tmpMemberList.Add(memberData);
 					// Each new scout entry starts with 10 turns before it expires; this list must
 					// stay index-aligned with ScoutList.
-					tmpList.Add(10);
+					elapsedTurnList.Add(10);
 
 					SingletonMonoBehaviour<GameData>.Instance.UsedMemberIdList.Add(scoutableMemberIdList[id]);
 					SingletonMonoBehaviour<GameData>.Instance.CycleMemberList.Remove(scoutableMemberIdList[id]);
@@ -280,14 +280,14 @@ public static class GameDataUpdate {
 			tmpMemberList.Add(member);
 		}
 		foreach(int turn in SingletonMonoBehaviour<GameData>.Instance.ScoutMemberElapsedTurnList) {
-			tmpList.Add(turn);
+			elapsedTurnList.Add(turn);
 		}
 
 		// The lists are swapped only if something was added; otherwise ScoutList and its turn list
 		// stay untouched.
 		if(addFlg) {
 			SingletonMonoBehaviour<GameData>.Instance.ScoutList = tmpMemberList;
-			SingletonMonoBehaviour<GameData>.Instance.ScoutMemberElapsedTurnList = tmpList;
+			SingletonMonoBehaviour<GameData>.Instance.ScoutMemberElapsedTurnList = elapsedTurnList;
 			SingletonMonoBehaviour<GameData>.Instance.NewMemberAndStaffInfomationList.Add("勧誘できる選手が増えました。");
 			SingletonMonoBehaviour<GameData>.Instance.CanNewMemberScout = true;
 			addFlg = false;
@@ -297,7 +297,7 @@ public static class GameDataUpdate {
 	//ドラフト選択時用に単一の選手の追加
 	public static bool AddMember(int memberId) {
 		List<MemberData> tmpMemberList = new List<MemberData>();
-		List<int> tmpList = new List<int>();
+		List<int> elapsedTurnList = new List<int>();
 
 		List<MemberParametersEntity> parameterlist = new List<MemberParametersEntity>();
 		for(int rareIndex = 0 ; rareIndex < 5 ; rareIndex++) {
@@ -318,27 +318,27 @@ public static class GameDataUpdate {
 		DecideRare decideRare = new DecideRare();
 		DecideRare.Rare rare = decideRare.GetRare(DecideRare.ScoutType.Scout);
 
-		MemberParametersEntity tmp = parameterlist[(int)rare];
-		if(SingletonMonoBehaviour<GameData>.Instance.Turn < tmp.UnlockTurn) {
+		MemberParametersEntity drawnParameters = parameterlist[(int)rare];
+		if(SingletonMonoBehaviour<GameData>.Instance.Turn < drawnParameters.UnlockTurn) {
 			return false;
 		}
 
 		MemberData memberData = null;
 
-		var myTeamMemberData = SingletonMonoBehaviour<DbData>.Instance.GetMyTeamMember(tmp.SerialId);
+		var myTeamMemberData = SingletonMonoBehaviour<DbData>.Instance.GetMyTeamMember(drawnParameters.SerialId);
 		if(myTeamMemberData != null) {
-			MemberParametersEntity mpe = SingletonMonoBehaviour<DbData>.Instance.getMemberParameters(tmp.SerialId);
+			MemberParametersEntity mpe = SingletonMonoBehaviour<DbData>.Instance.getMemberParameters(drawnParameters.SerialId);
 			Debug.Log("Use Registered Data. SerialId : " + mpe.SerialId + " , Name : " + SingletonMonoBehaviour<DbData>.Instance.getMember(mpe.MemberId).Name);
 			memberData = new MemberData(myTeamMemberData);
 		} else {
-			memberData = new MemberData(tmp, defaultGrowthRate);
+			memberData = new MemberData(drawnParameters, defaultGrowthRate);
 		}
 
 		memberData.Grade = grade;
 		memberData.Position = 11;
 
 		tmpMemberList.Add(memberData);
-		tmpList.Add(10);
+		elapsedTurnList.Add(10);
 
 		// Records the member id behind the actual serial, which may come from the saved team
 		// record.
@@ -350,11 +350,11 @@ public static class GameDataUpdate {
 			tmpMemberList.Add(member);
 		}
 		foreach(int turn in SingletonMonoBehaviour<GameData>.Instance.ScoutMemberElapsedTurnList) {
-			tmpList.Add(turn);
+			elapsedTurnList.Add(turn);
 		}
 
 		SingletonMonoBehaviour<GameData>.Instance.ScoutList = tmpMemberList;
-		SingletonMonoBehaviour<GameData>.Instance.ScoutMemberElapsedTurnList = tmpList;
+		SingletonMonoBehaviour<GameData>.Instance.ScoutMemberElapsedTurnList = elapsedTurnList;
 		// The first addition in a turn raises the notice; later ones in the same turn only raise
 		// the count.
 		if(!SingletonMonoBehaviour<GameData>.Instance.CanNewMemberScout) {
@@ -432,7 +432,7 @@ public static class GameDataUpdate {
 
 		//星付いている選手を除く
 		for(int starLoop = 0 ; starLoop < 2 ; starLoop++) {
-			LotteryEntity lotteryLevel = SingletonMonoBehaviour<DbData>.Instance.LotteryList[SingletonMonoBehaviour<GameData>.Instance.LotteryLevel - 1];
+			LotteryEntity lottery = SingletonMonoBehaviour<DbData>.Instance.LotteryList[SingletonMonoBehaviour<GameData>.Instance.LotteryLevel - 1];
 
 			//どっち洗っているかのリスト
 			List<int> tmpMemberIdList = new List<int>();//ターゲットリスト（星付きか、通常の選手か）
@@ -448,19 +448,19 @@ public static class GameDataUpdate {
 					int persent;
 					switch(j) {
 						case 0:
-							persent = (starLoop == 0) ? lotteryLevel.N1 : lotteryLevel.N2;
+							persent = (starLoop == 0) ? lottery.N1 : lottery.N2;
 							break;
 						case 1:
-							persent = (starLoop == 0) ? lotteryLevel.R1 : lotteryLevel.R2;
+							persent = (starLoop == 0) ? lottery.R1 : lottery.R2;
 							break;
 						case 2:
-							persent = (starLoop == 0) ? lotteryLevel.SR1 : lotteryLevel.SR2;
+							persent = (starLoop == 0) ? lottery.SR1 : lottery.SR2;
 							break;
 						case 3:
-							persent = (starLoop == 0) ? lotteryLevel.SSR1 : lotteryLevel.SSR2;
+							persent = (starLoop == 0) ? lottery.SSR1 : lottery.SSR2;
 							break;
 						default:
-							persent = (starLoop == 0) ? lotteryLevel.UR1 : lotteryLevel.UR2;
+							persent = (starLoop == 0) ? lottery.UR1 : lottery.UR2;
 							break;
 					}
 
@@ -517,36 +517,36 @@ public static class GameDataUpdate {
 				// does not check the rolled rarity's UnlockTurn.
 				DecideRare.Rare rare = decideRare.GetRare(DecideRare.ScoutType.FirstMember);
 
-				MemberParametersEntity tmp;
+				MemberParametersEntity drawnParameters;
 				switch(rare) {
 					case DecideRare.Rare.N:
-						tmp = parameterlist[0];
+						drawnParameters = parameterlist[0];
 						break;
 					case DecideRare.Rare.R:
-						tmp = parameterlist[1];
+						drawnParameters = parameterlist[1];
 						break;
 					case DecideRare.Rare.SR:
-						tmp = parameterlist[2];
+						drawnParameters = parameterlist[2];
 						break;
 					case DecideRare.Rare.SSR:
-						tmp = parameterlist[3];
+						drawnParameters = parameterlist[3];
 						break;
 					default:
-						tmp = parameterlist[4];
+						drawnParameters = parameterlist[4];
 						break;
 				}
 
-				MyTeamEntity entityData = SingletonMonoBehaviour<DbData>.Instance.GetMyTeamMember(tmp.SerialId);
+				MyTeamEntity entityData = SingletonMonoBehaviour<DbData>.Instance.GetMyTeamMember(drawnParameters.SerialId);
 				if(entityData != null) {
 					isRegistered = true;
-					Debug.Log("Use Registered Data. SerialId : " + tmp.SerialId + " , Name : " + SingletonMonoBehaviour<DbData>.Instance.getMember(tmp.MemberId).Name);
+					Debug.Log("Use Registered Data. SerialId : " + drawnParameters.SerialId + " , Name : " + SingletonMonoBehaviour<DbData>.Instance.getMember(drawnParameters.MemberId).Name);
 				}
 
 				if(SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count < 5) {
 					if(isRegistered) {
 						SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Add(new MemberData(entityData));
 					} else {
-						SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Add(new MemberData(tmp, 0));
+						SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Add(new MemberData(drawnParameters, 0));
 					}
 					SingletonMonoBehaviour<GameData>.Instance.SubMember1List[SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count - 1].Grade = 1;
 					SingletonMonoBehaviour<GameData>.Instance.SubMember1List[SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count - 1].Position = 10;
@@ -554,7 +554,7 @@ public static class GameDataUpdate {
 					if(isRegistered) {
 						SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Add(new MemberData(entityData));
 					} else {
-						SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Add(new MemberData(tmp, 0));
+						SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Add(new MemberData(drawnParameters, 0));
 					}
 					SingletonMonoBehaviour<GameData>.Instance.SubMember2List[SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count - 1].Grade = 1;
 					SingletonMonoBehaviour<GameData>.Instance.SubMember2List[SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count - 1].Position = 11;
@@ -562,7 +562,7 @@ public static class GameDataUpdate {
 					if(isRegistered) {
 						SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Add(new MemberData(entityData));
 					} else {
-						SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Add(new MemberData(tmp, 0));
+						SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Add(new MemberData(drawnParameters, 0));
 					}
 					SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList[SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Count - 1].Grade = 1;
 					SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList[SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Count - 1].Position = 11;

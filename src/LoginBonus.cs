@@ -19,11 +19,11 @@ public class LoginBonus
 
         if (SingletonMonoBehaviour<GameData>.Instance.LastGetLoginBonusDay.HasValue)
         {
-            var s = SingletonMonoBehaviour<GameData>.Instance.LastGetLoginBonusDay.Value.ToString("yyyyMMdd");
+            var lastBonusDayText = SingletonMonoBehaviour<GameData>.Instance.LastGetLoginBonusDay.Value.ToString("yyyyMMdd");
 
             // A GameStartTime of DateTime.MinValue counts as not yet set and gives no bonus;
             // matching by yyyyMMdd text means one bonus per calendar day, whatever the time.
-            if (SingletonMonoBehaviour<GameData>.Instance.GameStartTime.Equals(DateTime.MinValue) || SingletonMonoBehaviour<GameData>.Instance.GameStartTime.ToString("yyyyMMdd").Equals(s))
+            if (SingletonMonoBehaviour<GameData>.Instance.GameStartTime.Equals(DateTime.MinValue) || SingletonMonoBehaviour<GameData>.Instance.GameStartTime.ToString("yyyyMMdd").Equals(lastBonusDayText))
             {
                 return false;
             }
@@ -89,31 +89,31 @@ public class LoginBonus
         // Tomorrow's line only appears if some bonus for ElapsedDay + 1 is nonzero.
         if (ConstValue.LoginBonusPoint(SingletonMonoBehaviour<GameData>.Instance.ElapsedDay + 1) != 0 || ConstValue.LoginBonusTicket(SingletonMonoBehaviour<GameData>.Instance.ElapsedDay + 1) != 0 || ConstValue.LoginBonusFacility(SingletonMonoBehaviour<GameData>.Instance.ElapsedDay + 1) != 0)
         {
-            var aaa = "明日は";
+            var tomorrowText = "明日は";
             if (ConstValue.LoginBonusPoint(SingletonMonoBehaviour<GameData>.Instance.ElapsedDay + 1) != 0)
             {
-                aaa += ConstValue.LoginBonusPoint(SingletonMonoBehaviour<GameData>.Instance.ElapsedDay + 1).ToString() + "ポイント";
+                tomorrowText += ConstValue.LoginBonusPoint(SingletonMonoBehaviour<GameData>.Instance.ElapsedDay + 1).ToString() + "ポイント";
                 // A comma is added only if a later item follows, so the list never ends with one.
                 if (ConstValue.LoginBonusTicket(SingletonMonoBehaviour<GameData>.Instance.ElapsedDay + 1) != 0 || ConstValue.LoginBonusFacility(SingletonMonoBehaviour<GameData>.Instance.ElapsedDay + 1) != 0)
                 {
-                    aaa += "、";
+                    tomorrowText += "、";
                 }
             }
             if (ConstValue.LoginBonusTicket(SingletonMonoBehaviour<GameData>.Instance.ElapsedDay + 1) != 0)
             {
-                aaa += "ちゅうせん券" + ConstValue.LoginBonusTicket(SingletonMonoBehaviour<GameData>.Instance.ElapsedDay + 1).ToString() + "枚";
+                tomorrowText += "ちゅうせん券" + ConstValue.LoginBonusTicket(SingletonMonoBehaviour<GameData>.Instance.ElapsedDay + 1).ToString() + "枚";
                 if (ConstValue.LoginBonusFacility(SingletonMonoBehaviour<GameData>.Instance.ElapsedDay + 1) != 0)
                 {
-                    aaa += "、";
+                    tomorrowText += "、";
                 }
             }
             if (ConstValue.LoginBonusFacility(SingletonMonoBehaviour<GameData>.Instance.ElapsedDay + 1) != 0)
             {
-                aaa += "練習レベル+" + ConstValue.LoginBonusFacility(SingletonMonoBehaviour<GameData>.Instance.ElapsedDay + 1).ToString();
+                tomorrowText += "練習レベル+" + ConstValue.LoginBonusFacility(SingletonMonoBehaviour<GameData>.Instance.ElapsedDay + 1).ToString();
             }
 
-            aaa += "がもらえるよ♪\n";
-            message2.Append(aaa);
+            tomorrowText += "がもらえるよ♪\n";
+            message2.Append(tomorrowText);
         }
         message2.Append("\n\n\n<size=18px>※ポイントと練習レベルは「新しくはじめる」をすると反映されます</size>");
         SingletonMonoBehaviour<GameData>.Instance.Save();

@@ -567,18 +567,18 @@ public class Match : MonoBehaviour
 							//よって1回追加で判定する
 							
 							//攻撃スタッツの計算
-							int skillRandomNumValue1 = UnityEngine.Random.Range(memberSkill.RandomNumAttackMin, memberSkill.RandomNumAttackMax + 1);
-							AppendSkillMessage("打撃安定感", skillRandomNumValue1);
+							int attackBonus = UnityEngine.Random.Range(memberSkill.RandomNumAttackMin, memberSkill.RandomNumAttackMax + 1);
+							AppendSkillMessage("打撃安定感", attackBonus);
 							// These totals build up across every triggered skill and are never
 							// reset; setScore adds them to the player's half-innings only.
-							rndNum_Attack += skillRandomNumValue1;
+							rndNum_Attack += attackBonus;
 							
 							//守備スタッツの計算
-							int skillRandomNumValue2 = UnityEngine.Random.Range(memberSkill.RandomNumDefenseMin, memberSkill.RandomNumDefenseMax + 1);
-							AppendSkillMessage("守備安定感", skillRandomNumValue2);
-							rndNum_Defence += skillRandomNumValue2;
+							int defenceBonus = UnityEngine.Random.Range(memberSkill.RandomNumDefenseMin, memberSkill.RandomNumDefenseMax + 1);
+							AppendSkillMessage("守備安定感", defenceBonus);
+							rndNum_Defence += defenceBonus;
 							
-							if(skillRandomNumValue1 != 0 || skillRandomNumValue2 != 0) {
+							if(attackBonus != 0 || defenceBonus != 0) {
 								SkillText.text += "\n";
 							}
 						}
@@ -765,10 +765,10 @@ public class Match : MonoBehaviour
 				if(memberDb.PrefectureId == SingletonMonoBehaviour<GameData>.Instance.PrefectureId)
 				{
 					//ご当地効果の取得
-					PrefectureEntity pre = SingletonMonoBehaviour<DbData>.Instance.PrefectureList[SingletonMonoBehaviour<GameData>.Instance.PrefectureId];
+					PrefectureEntity prefecture = SingletonMonoBehaviour<DbData>.Instance.PrefectureList[SingletonMonoBehaviour<GameData>.Instance.PrefectureId];
 					
 					//ステータスに変化があるかチェック（ひとつでも100以外が含まれていれば通過）
-					if (pre.Meet != 100 || pre.Power != 100 || pre.Run != 100 || pre.Throw != 100 || pre.Defensive != 100 || pre.Speed != 100 || pre.Control != 100 || pre.Stamina != 100 || pre.Slider != 100 || pre.Curve != 100 || pre.Fork != 100 || pre.Sinker != 100 || pre.Shoot != 100)
+					if (prefecture.Meet != 100 || prefecture.Power != 100 || prefecture.Run != 100 || prefecture.Throw != 100 || prefecture.Defensive != 100 || prefecture.Speed != 100 || prefecture.Control != 100 || prefecture.Stamina != 100 || prefecture.Slider != 100 || prefecture.Curve != 100 || prefecture.Fork != 100 || prefecture.Sinker != 100 || prefecture.Shoot != 100)
 					{
 						//ご当地効果の表示
 						SkillText.text += memberDb.Name + "がご当地<color=#ff7800>" + SingletonMonoBehaviour<GameData>.Instance.PrefectureName + "</color>を発動！\n";
@@ -803,19 +803,19 @@ public class Match : MonoBehaviour
 							foreach (MemberData memberTemp in allMemberListTemp)
 							{
 								//成長率を考慮
-								memberTemp.StatusList[0] = memberTemp.StatusList[0] * (pre.Meet / 100d); //SpecialPlay1
-								memberTemp.StatusList[1] = memberTemp.StatusList[1] * (pre.Power / 100d); //SpecialPlay2
-								memberTemp.StatusList[2] = memberTemp.StatusList[2] * (pre.Run / 100d); //走力
-								memberTemp.StatusList[3] = memberTemp.StatusList[3] * (pre.Throw / 100d); //肩力
-								memberTemp.StatusList[4] = memberTemp.StatusList[4] * (pre.Defensive / 100d); //守備範囲
-								memberTemp.StatusList[5] = memberTemp.StatusList[5] * (pre.Speed / 100d); //捕球
-								memberTemp.StatusList[6] = memberTemp.StatusList[6] * (pre.Control / 100d); //送球術
-								memberTemp.StatusList[7] = memberTemp.StatusList[7] * (pre.Stamina / 100d); //スタミナ
-								memberTemp.StatusList[8] = memberTemp.StatusList[8] * (pre.Slider / 100d); //SpecialPlay3
-								memberTemp.StatusList[9] = memberTemp.StatusList[9] * (pre.Curve / 100d); //SpecialPlay4
-								memberTemp.StatusList[10] = memberTemp.StatusList[10] * (pre.Fork / 100d); //制球力
-								memberTemp.StatusList[11] = memberTemp.StatusList[11] * (pre.Sinker / 100d); //緩急
-								memberTemp.StatusList[12] = memberTemp.StatusList[12] * (pre.Shoot / 100d); //変化球
+								memberTemp.StatusList[0] = memberTemp.StatusList[0] * (prefecture.Meet / 100d); //SpecialPlay1
+								memberTemp.StatusList[1] = memberTemp.StatusList[1] * (prefecture.Power / 100d); //SpecialPlay2
+								memberTemp.StatusList[2] = memberTemp.StatusList[2] * (prefecture.Run / 100d); //走力
+								memberTemp.StatusList[3] = memberTemp.StatusList[3] * (prefecture.Throw / 100d); //肩力
+								memberTemp.StatusList[4] = memberTemp.StatusList[4] * (prefecture.Defensive / 100d); //守備範囲
+								memberTemp.StatusList[5] = memberTemp.StatusList[5] * (prefecture.Speed / 100d); //捕球
+								memberTemp.StatusList[6] = memberTemp.StatusList[6] * (prefecture.Control / 100d); //送球術
+								memberTemp.StatusList[7] = memberTemp.StatusList[7] * (prefecture.Stamina / 100d); //スタミナ
+								memberTemp.StatusList[8] = memberTemp.StatusList[8] * (prefecture.Slider / 100d); //SpecialPlay3
+								memberTemp.StatusList[9] = memberTemp.StatusList[9] * (prefecture.Curve / 100d); //SpecialPlay4
+								memberTemp.StatusList[10] = memberTemp.StatusList[10] * (prefecture.Fork / 100d); //制球力
+								memberTemp.StatusList[11] = memberTemp.StatusList[11] * (prefecture.Sinker / 100d); //緩急
+								memberTemp.StatusList[12] = memberTemp.StatusList[12] * (prefecture.Shoot / 100d); //変化球
 							}
 						}
 						
@@ -1635,7 +1635,7 @@ public class Match : MonoBehaviour
 		// Each entry is a percent chance for one outcome slot, and its position matches the
 		// message case in the loop below (0 is modest play, 1 is big play and so on). count
 		// advances even for slots that don't fire, so positions never shift.
-		List<int> random = new List<int>(); //該当選手を格納するためのリスト
+		List<int> outcomeChanceList = new List<int>(); //該当選手を格納するためのリスト
 		int randomTemp = UnityEngine.Random.Range(1,101);
 		int trainingLevelMove = 0;
 		int addRanking = 0;
@@ -1646,13 +1646,13 @@ public class Match : MonoBehaviour
 			// totalScore2 is the player's team, so this branch is a win by 10 or more.
 			if(10 <= totalScore2 - totalScore1)
 			{
-				random.Add(100); //大勝記録者3
-				random.Add(90); //大勝記録者2
-				random.Add(80); //大勝記録者1
-				random.Add(1); //活躍した選手　紅白の転校生
-				random.Add(1);//活躍した選手　紅白の幼馴染
-				random.Add(1); //活躍した選手　紅白の御曹司
-				random.Add(1); //活躍した選手　紅白の新入生
+				outcomeChanceList.Add(100); //大勝記録者3
+				outcomeChanceList.Add(90); //大勝記録者2
+				outcomeChanceList.Add(80); //大勝記録者1
+				outcomeChanceList.Add(1); //活躍した選手　紅白の転校生
+				outcomeChanceList.Add(1);//活躍した選手　紅白の幼馴染
+				outcomeChanceList.Add(1); //活躍した選手　紅白の御曹司
+				outcomeChanceList.Add(1); //活躍した選手　紅白の新入生
 				
 				if(_MatchType == MatchType.Enemy)
 				{
@@ -1672,13 +1672,13 @@ public class Match : MonoBehaviour
 			}
 			else
 			{
-				random.Add(100); //得点者
-				random.Add(50); //得点者
-				random.Add(20); //得点発生後のクリーンプレイ
-				random.Add(5); //失点者
-				random.Add(5); //ミスプレイ発生
-				random.Add(5); //失点者
-				random.Add(5); //ミスプレイ発生
+				outcomeChanceList.Add(100); //得点者
+				outcomeChanceList.Add(50); //得点者
+				outcomeChanceList.Add(20); //得点発生後のクリーンプレイ
+				outcomeChanceList.Add(5); //失点者
+				outcomeChanceList.Add(5); //ミスプレイ発生
+				outcomeChanceList.Add(5); //失点者
+				outcomeChanceList.Add(5); //ミスプレイ発生
 				
 				if(_MatchType == MatchType.Enemy)
 				{
@@ -1699,13 +1699,13 @@ public class Match : MonoBehaviour
 		{
 			if(10 <= totalScore1 - totalScore2)
 			{
-				random.Add(5); //失点者2
-				random.Add(1); //失点者1
-				random.Add(1); //ミスプレイ被発生後の失点者
-				random.Add(80); //失点発生後のクリーンプレイ
-				random.Add(40); //得点発生後のクリーンプレイ
-				random.Add(100); //活躍した選手　紅白の先輩
-				random.Add(90); //活躍した選手　紅白の元生徒会長
+				outcomeChanceList.Add(5); //失点者2
+				outcomeChanceList.Add(1); //失点者1
+				outcomeChanceList.Add(1); //ミスプレイ被発生後の失点者
+				outcomeChanceList.Add(80); //失点発生後のクリーンプレイ
+				outcomeChanceList.Add(40); //得点発生後のクリーンプレイ
+				outcomeChanceList.Add(100); //活躍した選手　紅白の先輩
+				outcomeChanceList.Add(90); //活躍した選手　紅白の元生徒会長
 
 				if(_MatchType == MatchType.Enemy)
 				{
@@ -1723,13 +1723,13 @@ public class Match : MonoBehaviour
 			}
 			else
 			{
-				random.Add(30); //失点者
-				random.Add(5); //失点者2
-				random.Add(1); //失点者1
-				random.Add(20); //ミスプレイ　被発生
-				random.Add(10); //失点発生後のミスプレイ
-				random.Add(60); //失点発生後のクリーンプレイ
-				random.Add(50); //得点発生後のクリーンプレイ
+				outcomeChanceList.Add(30); //失点者
+				outcomeChanceList.Add(5); //失点者2
+				outcomeChanceList.Add(1); //失点者1
+				outcomeChanceList.Add(20); //ミスプレイ　被発生
+				outcomeChanceList.Add(10); //失点発生後のミスプレイ
+				outcomeChanceList.Add(60); //失点発生後のクリーンプレイ
+				outcomeChanceList.Add(50); //得点発生後のクリーンプレイ
 
 				if(_MatchType == MatchType.Enemy)
 				{
@@ -1752,7 +1752,7 @@ public class Match : MonoBehaviour
 			//試合得点処理
 			SingletonMonoBehaviour<GameData>.Instance.MatchGetPoint = 0; //試合得点獲得結果リセット
 			// RoundCount picks the bonus row. Rounds past the end of the table reuse the last row.
-			double allpRate = SingletonMonoBehaviour<GameData>.Instance.RoundCount < SingletonMonoBehaviour<DbData>.Instance.RoundBonusList.Count ? SingletonMonoBehaviour<DbData>.Instance.RoundBonusList[SingletonMonoBehaviour<GameData>.Instance.RoundCount].BonusRateMatch : SingletonMonoBehaviour<DbData>.Instance.RoundBonusList[SingletonMonoBehaviour<DbData>.Instance.RoundBonusList.Count - 1].BonusRateMatch; //ボーナス倍率を取得（設定が無い場合は、最終行のデータを使用）
+			double matchBonusRate = SingletonMonoBehaviour<GameData>.Instance.RoundCount < SingletonMonoBehaviour<DbData>.Instance.RoundBonusList.Count ? SingletonMonoBehaviour<DbData>.Instance.RoundBonusList[SingletonMonoBehaviour<GameData>.Instance.RoundCount].BonusRateMatch : SingletonMonoBehaviour<DbData>.Instance.RoundBonusList[SingletonMonoBehaviour<DbData>.Instance.RoundBonusList.Count - 1].BonusRateMatch; //ボーナス倍率を取得（設定が無い場合は、最終行のデータを使用）
 
 			int matchAttribute = -1;
 			foreach (EventEntity eventEntity in SingletonMonoBehaviour<GameData>.Instance.EventList)
@@ -1766,7 +1766,7 @@ public class Match : MonoBehaviour
 
 			// Points are the rank reward scaled by the round bonus and truncated. For example, 150
 			// × 1.5 gives 225.
-			SingletonMonoBehaviour<GameData>.Instance.MatchGetPoint = (int)(addRanking * allpRate);
+			SingletonMonoBehaviour<GameData>.Instance.MatchGetPoint = (int)(addRanking * matchBonusRate);
 			setLastScoreAchievement(matchAttribute);
 			
 			if(SingletonMonoBehaviour<GameData>.Instance.MatchGetPoint != 0)
@@ -1874,12 +1874,12 @@ public class Match : MonoBehaviour
 				break;
 		}
 		
-		foreach (int no in random)
+		foreach (int chancePercent in outcomeChanceList)
 		{
-			bool gameOverFlg = false;
-			int noTemp = UnityEngine.Random.Range(0,100);
+			bool isNewMemberPicked = false;
+			int roll = UnityEngine.Random.Range(0,100);
 			
-			if (noTemp < no)
+			if (roll < chancePercent)
 			{
 				MemberData member = new MemberData();
 				MemberParametersEntity playerData = new MemberParametersEntity();
@@ -1928,9 +1928,9 @@ public class Match : MonoBehaviour
 					{
 						playerData = playerDataTemp;
 						serialIdList.Add(playerData.SerialId);
-						gameOverFlg = true;
+						isNewMemberPicked = true;
 					}
-				} while (gameOverFlg == false);
+				} while (isNewMemberPicked == false);
 				
 				switch (count)
 				{
@@ -2084,7 +2084,7 @@ public class Match : MonoBehaviour
 		double changeParamNum = 0;
 		
 		//変動値をランダムな数値にするためのリストを用意
-		List<int> random = new List<int>();
+		List<int> statusIndexList = new List<int>();
 		
 		//変動値のベース値を取得
 		switch(type)
@@ -2137,11 +2137,11 @@ public class Match : MonoBehaviour
 			do 
 			{
 				randomNum = UnityEngine.Random.Range(0,13);
-				if(random.Contains(randomNum) == false)
+				if(statusIndexList.Contains(randomNum) == false)
 				{
-					random.Add(randomNum);
+					statusIndexList.Add(randomNum);
 				}
-			} while(random.Count < Math.Abs(statusCount));
+			} while(statusIndexList.Count < Math.Abs(statusCount));
 			
 			// GrowthSpeed is applied here and again when movePoint is computed, so it affects the
 			// result twice. For example, at GrowthSpeed 120 with base 2.0, this gives 2.4, and
@@ -2158,7 +2158,7 @@ public class Match : MonoBehaviour
 					return;
 				}
 				
-				foreach (int no in random)
+				foreach (int no in statusIndexList)
 				{
 					//上限値取得
 					double upperLimit = member.GetLimitStatusValue((MemberParametersEntity.StatusType)no, 1);
@@ -2199,7 +2199,7 @@ public class Match : MonoBehaviour
 			}
 			else
 			{
-				foreach (int no in random)
+				foreach (int no in statusIndexList)
 				{
 					//下限値取得
 					double lowerLimit = member.GetLimitStatusValue((MemberParametersEntity.StatusType)no, 0);
@@ -2524,7 +2524,7 @@ public class Match : MonoBehaviour
 		// runs for 70-99. If the weights sum to less than 100, the leftover rolls fall through to
 		// 0.
 		int rnd = UnityEngine.Random.Range(0,100);
-		int temp = 0;
+		int cumulativePercent = 0;
 		for(int i=0; i<10; i++)
 		{
 			switch(i)
@@ -2534,79 +2534,79 @@ public class Match : MonoBehaviour
 					{
 						return 0;
 					}
-					temp += matchScoreDb.Score_0;
+					cumulativePercent += matchScoreDb.Score_0;
 					break;
 					
 				case 1:
-					if(rnd < temp + matchScoreDb.Score_1)
+					if(rnd < cumulativePercent + matchScoreDb.Score_1)
 					{
 						return 1;
 					}
-					temp +=  matchScoreDb.Score_1;
+					cumulativePercent +=  matchScoreDb.Score_1;
 					break;
 					
 				case 2:
-					if(rnd < temp + matchScoreDb.Score_2)
+					if(rnd < cumulativePercent + matchScoreDb.Score_2)
 					{
 						return 2;
 					}
-					temp +=  matchScoreDb.Score_2;
+					cumulativePercent +=  matchScoreDb.Score_2;
 					break;
 					
 				case 3:
-					if(rnd < temp + matchScoreDb.Score_3)
+					if(rnd < cumulativePercent + matchScoreDb.Score_3)
 					{
 						return 3;
 					}
-					temp +=  matchScoreDb.Score_3;
+					cumulativePercent +=  matchScoreDb.Score_3;
 					break;
 					
 				case 4:
-					if(rnd < temp + matchScoreDb.Score_4)
+					if(rnd < cumulativePercent + matchScoreDb.Score_4)
 					{
 						return 4;
 					}
-					temp +=  matchScoreDb.Score_4;
+					cumulativePercent +=  matchScoreDb.Score_4;
 					break;
 					
 				case 5:
-					if(rnd < temp + matchScoreDb.Score_5)
+					if(rnd < cumulativePercent + matchScoreDb.Score_5)
 					{
 						return 5;
 					}
-					temp +=  matchScoreDb.Score_5;
+					cumulativePercent +=  matchScoreDb.Score_5;
 					break;
 				
 				case 6:
-					if(rnd < temp + matchScoreDb.Score_6)
+					if(rnd < cumulativePercent + matchScoreDb.Score_6)
 					{
 						return 6;
 					}
-					temp +=  matchScoreDb.Score_6;
+					cumulativePercent +=  matchScoreDb.Score_6;
 					break;
 					
 				case 7:
-					if(rnd < temp + matchScoreDb.Score_7)
+					if(rnd < cumulativePercent + matchScoreDb.Score_7)
 					{
 						return 7;
 					}
-					temp +=  matchScoreDb.Score_7;
+					cumulativePercent +=  matchScoreDb.Score_7;
 					break;
 					
 				case 8:
-					if(rnd < temp + matchScoreDb.Score_8)
+					if(rnd < cumulativePercent + matchScoreDb.Score_8)
 					{
 						return 8;
 					}
-					temp +=  matchScoreDb.Score_8;
+					cumulativePercent +=  matchScoreDb.Score_8;
 					break;
 					
 				default:
-					if(rnd < temp + matchScoreDb.Score_9)
+					if(rnd < cumulativePercent + matchScoreDb.Score_9)
 					{
 						return 9;
 					}
-					temp +=  matchScoreDb.Score_9;
+					cumulativePercent +=  matchScoreDb.Score_9;
 					break;
 			}
 		}

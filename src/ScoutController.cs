@@ -405,13 +405,13 @@ public class ScoutController : MonoBehaviour
                 // CycleCoachList is indexed in step with DbData.CoachList and CoachScoutList. A
                 // true entry means already recruited and shows "勧誘済". Otherwise CoachScoutList
                 // decides whether the entry is recruitable or locked.
-                foreach (bool enableScout in SingletonMonoBehaviour<GameData>.Instance.CycleCoachList)
+                foreach (bool isRecruited in SingletonMonoBehaviour<GameData>.Instance.CycleCoachList)
                 {
                     GameObject coachObject = coachGameObjectList[index];
                     if (coachObject != null)
                     {
                         CoachEntity entity = SingletonMonoBehaviour<DbData>.Instance.CoachList[index];
-                        if (enableScout)
+                        if (isRecruited)
                         {
                             coachObject.transform.Find("Image").gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/Common/Coach/" + entity.PictureId);
                             coachObject.transform.Find("Name").gameObject.GetComponent<Text>().text = entity.Name;
@@ -447,13 +447,13 @@ public class ScoutController : MonoBehaviour
 
                 int mIndex = 0;
                 // Mirrors the coach branch, using the manager lists at the same index.
-                foreach (bool enableScout in SingletonMonoBehaviour<GameData>.Instance.CycleManagerList)
+                foreach (bool isRecruited in SingletonMonoBehaviour<GameData>.Instance.CycleManagerList)
                 {
                     GameObject managerObject = managerGameObjectList[mIndex];
                     if (managerObject != null)
                     {
                         ManagerEntity entity = SingletonMonoBehaviour<DbData>.Instance.ManagerList[mIndex];
-                        if (enableScout)
+                        if (isRecruited)
                         {
                             managerObject.transform.Find("Image").gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/Common/Manager/" + entity.PictureId);
                             managerObject.transform.Find("Name").gameObject.GetComponent<Text>().text = entity.Name;
@@ -505,13 +505,13 @@ public class ScoutController : MonoBehaviour
         }
 
         int cIndex = 0;
-        foreach (bool enableScout in SingletonMonoBehaviour<GameData>.Instance.CycleCoachList)
+        foreach (bool isRecruited in SingletonMonoBehaviour<GameData>.Instance.CycleCoachList)
         {
             GameObject coachObject = coachGameObjectList[cIndex];
             if (coachObject != null)
             {
                 CoachEntity entity = SingletonMonoBehaviour<DbData>.Instance.CoachList[cIndex];
-                if (enableScout)
+                if (isRecruited)
                 {
                     coachObject.GetComponent<Button>().interactable = false;
                 }
@@ -540,13 +540,13 @@ public class ScoutController : MonoBehaviour
         }
 
         int mIndex = 0;
-        foreach (bool enableScout in SingletonMonoBehaviour<GameData>.Instance.CycleManagerList)
+        foreach (bool isRecruited in SingletonMonoBehaviour<GameData>.Instance.CycleManagerList)
         {
             GameObject managerObject = managerGameObjectList[mIndex];
             if (managerObject != null)
             {
                 ManagerEntity entity = SingletonMonoBehaviour<DbData>.Instance.ManagerList[mIndex];
-                if (enableScout)
+                if (isRecruited)
                 {
                     managerObject.GetComponent<Button>().interactable = false;
                 }
