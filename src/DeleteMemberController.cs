@@ -483,10 +483,10 @@ public class DeleteMemberController : MonoBehaviour {
 
                 switch (deleteTeamType) {
                     case DeleteTeamType.MainTeam:
-                        dataGameObjectList[index][paramCount].GetComponent<Text>().text = MemberFieldController.getStatusValue(displayType, paramCount, member, MemberFieldController.TeamType.MainTeam).ToString();
+                        dataGameObjectList[index][paramCount].GetComponent<Text>().text = MemberFieldController.getStatusValue(displayType, paramCount, member, MemberFieldController.TeamType.MainTeam);
                         break;
                     case DeleteTeamType.MyTeam:
-                        dataGameObjectList[index][paramCount].GetComponent<Text>().text = MemberFieldController.getStatusValue(displayType, paramCount, member, MemberFieldController.TeamType.MyTeam).ToString();
+                        dataGameObjectList[index][paramCount].GetComponent<Text>().text = MemberFieldController.getStatusValue(displayType, paramCount, member, MemberFieldController.TeamType.MyTeam);
                         break;
                 }
 			} else {
@@ -495,10 +495,10 @@ public class DeleteMemberController : MonoBehaviour {
                 }
                 switch (deleteTeamType) {
                     case DeleteTeamType.MainTeam:
-                        dataGameObjectList[index][paramCount].GetComponent<Text>().text = MemberFieldController.getStatusString(displayType, paramCount, member, MemberFieldController.TeamType.MainTeam).ToString();
+                        dataGameObjectList[index][paramCount].GetComponent<Text>().text = MemberFieldController.getStatusString(displayType, paramCount, member, MemberFieldController.TeamType.MainTeam);
                         break;
                     case DeleteTeamType.MyTeam:
-                        dataGameObjectList[index][paramCount].GetComponent<Text>().text = MemberFieldController.getStatusString(displayType, paramCount, member, MemberFieldController.TeamType.MyTeam).ToString();
+                        dataGameObjectList[index][paramCount].GetComponent<Text>().text = MemberFieldController.getStatusString(displayType, paramCount, member, MemberFieldController.TeamType.MyTeam);
                         break;
                 }
             }

@@ -89,8 +89,7 @@ public class EventController : MonoBehaviour
                 if (lockFlg == false)
                 {
                     lockFlg = true;
-                    EventNextScenesProcess eventNextScenesProcess = gameObject.GetComponent<EventNextScenesProcess>();
-                    eventNextScenesProcess.NextScenesProcess();
+                    gameObject.GetComponent<EventNextScenesProcess>().NextScenesProcess();
 
                     if (SingletonMonoBehaviour<GameData>.Instance.IsRandomEvent)
                     {

@@ -118,7 +118,6 @@ public class LoginBonus
         message2.Append("\n\n\n<size=18px>※ポイントと練習レベルは「新しくはじめる」をすると反映されます</size>");
         SingletonMonoBehaviour<GameData>.Instance.Save();
 
-        var ssss = new List<string> { message1.ToString(), message2.ToString() };
-        return ssss;
+        return new List<string> { message1.ToString(), message2.ToString() };
     }
 }

@@ -1220,7 +1220,7 @@ public class Match : MonoBehaviour
 		if ((0 < useAttributeIndexList.Count && useAttributeIndexList[0] == ((scoreNum + 1) / 2))
             || (0 < useHarmonySkillIndexList.Count && useHarmonySkillIndexList[0] == ((scoreNum + 1) / 2)))
 		{
-			DialogueObj = Instantiate(DialoguePrefab) as GameObject;
+			DialogueObj = Instantiate(DialoguePrefab);
 			DialogueObj.GetComponent<PanelController>().FadeInDelay = dialogueFadeInDelay;
 			DialogueObj.GetComponent<PanelController>().FadeOutDelay = dialogueFadeOutDelay;
 			DialogueObj.transform.SetParent(DialoguePanel.transform);

@@ -279,7 +279,7 @@ public class ScoutController : MonoBehaviour
                 // Button indexes are 1-based, so callers subtract 1 before indexing lists.
                 for (int i = 0; i < SingletonMonoBehaviour<GameData>.Instance.ScoutList.Count; i++)
                 {
-                    GameObject memberObject = Instantiate(MemberObjectPrefab) as GameObject;
+                    GameObject memberObject = Instantiate(MemberObjectPrefab);
                     memberObject.transform.SetParent(ParentList[(int)scoutType]);
                     memberObject.transform.localScale = new Vector3(1, 1, 1);
 
@@ -301,7 +301,7 @@ public class ScoutController : MonoBehaviour
 
                 for (int i = 0; i < SingletonMonoBehaviour<GameData>.Instance.CycleCoachList.Count; i++)
                 {
-                    GameObject coachObject = Instantiate(StaffObjectPrefab) as GameObject;
+                    GameObject coachObject = Instantiate(StaffObjectPrefab);
                     coachObject.transform.SetParent(ParentList[(int)scoutType]);
                     coachObject.transform.localScale = new Vector3(1, 1, 1);
 
@@ -317,7 +317,7 @@ public class ScoutController : MonoBehaviour
 
                 for (int i = 0; i < SingletonMonoBehaviour<GameData>.Instance.CycleManagerList.Count; i++)
                 {
-                    GameObject managerObject = Instantiate(StaffObjectPrefab) as GameObject;
+                    GameObject managerObject = Instantiate(StaffObjectPrefab);
                     managerObject.transform.SetParent(ParentList[(int)scoutType]);
                     managerObject.transform.localScale = new Vector3(1, 1, 1);
 
@@ -351,7 +351,7 @@ public class ScoutController : MonoBehaviour
             // setStatus blanks any unused cells.
             for (int data = 0; data < 9; data++)
             {
-                GameObject dataObject = Instantiate(DataPrefab) as GameObject;
+                GameObject dataObject = Instantiate(DataPrefab);
                 dataObject.transform.SetParent(memberGameObjectList[member].transform.Find("DataField"));
                 dataObject.transform.localScale = new Vector3(1, 1, 1);
 
@@ -756,7 +756,7 @@ public class ScoutController : MonoBehaviour
                         dataGameObjectList[index][j].GetComponent<LayoutElement>().preferredWidth = 40;
                     }
                 }
-                dataGameObjectList[index][j].GetComponent<Text>().text = getStatusValue(displayType, j, member).ToString();
+                dataGameObjectList[index][j].GetComponent<Text>().text = getStatusValue(displayType, j, member);
             }
             else
             {
@@ -764,7 +764,7 @@ public class ScoutController : MonoBehaviour
                 {
                     dataGameObjectList[index][j].GetComponent<LayoutElement>().preferredWidth = 40;
                 }
-                dataGameObjectList[index][j].GetComponent<Text>().text = getStatusString(displayType, j, member).ToString();
+                dataGameObjectList[index][j].GetComponent<Text>().text = getStatusString(displayType, j, member);
             }
 
         }
@@ -1438,7 +1438,7 @@ public class ScoutController : MonoBehaviour
                     // so it is re-enabled before Play.
                     LotteryImageAnimator.enabled = true;
                 }
-                LotteryImage.GetComponent<Animator>().Play("R");
+                LotteryImageAnimator.Play("R");
                 break;
 
             case 2:
@@ -1446,7 +1446,7 @@ public class ScoutController : MonoBehaviour
                 {
                     LotteryImageAnimator.enabled = true;
                 }
-                LotteryImage.GetComponent<Animator>().Play("R");
+                LotteryImageAnimator.Play("R");
                 break;
 
             case 3:
@@ -1454,7 +1454,7 @@ public class ScoutController : MonoBehaviour
                 {
                     LotteryImageAnimator.enabled = true;
                 }
-                LotteryImage.GetComponent<Animator>().Play("R2");
+                LotteryImageAnimator.Play("R2");
                 break;
 
             case 4:
@@ -1462,7 +1462,7 @@ public class ScoutController : MonoBehaviour
                 {
                     LotteryImageAnimator.enabled = true;
                 }
-                LotteryImage.GetComponent<Animator>().Play("R3");
+                LotteryImageAnimator.Play("R3");
                 break;
 
             case 5:
@@ -1470,7 +1470,7 @@ public class ScoutController : MonoBehaviour
                 {
                     LotteryImageAnimator.enabled = true;
                 }
-                LotteryImage.GetComponent<Animator>().Play("R4");
+                LotteryImageAnimator.Play("R4");
                 break;
 
             default:
@@ -1478,7 +1478,7 @@ public class ScoutController : MonoBehaviour
                 {
                     LotteryImageAnimator.enabled = false;
                 }
-                LotteryImage.GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
+                LotteryImage.color = new Color(1f, 1f, 1f, 1f);
                 iTween.ShakePosition(LotteryImageObject, iTween.Hash("amount", new Vector3(10f, 10f, 0f), "time", 1.5f));
                 break;
         }

@@ -211,8 +211,7 @@ public class TrainingNextScenesProcess : MonoBehaviour
         // 勝利数or引き分け数判定
         if (SingletonMonoBehaviour<GameData>.Instance.MatchTurnList.Contains(judgeTurn))
         {
-            bool matchResult = SingletonMonoBehaviour<GameData>.Instance.MatchResultList[SingletonMonoBehaviour<GameData>.Instance.MatchTurnList.IndexOf(judgeTurn)];
-            return matchResult;
+            return SingletonMonoBehaviour<GameData>.Instance.MatchResultList[SingletonMonoBehaviour<GameData>.Instance.MatchTurnList.IndexOf(judgeTurn)];
         }
 
         return false;

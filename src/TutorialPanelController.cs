@@ -83,7 +83,7 @@ public class TutorialPanelController : MonoBehaviour
         this.objList = new List<GameObject>();
 
         // チュートリアル用パネルのプレハブによって画面全体を覆う
-        wrapper = Instantiate(this.TutorialPanelPrefab) as GameObject;
+        wrapper = Instantiate(this.TutorialPanelPrefab);
         // The prefab's scale can change when it is parented, so scale is set back to 1 afterwards.
         wrapper.transform.SetParent(this.Parent);
         wrapper.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -97,7 +97,7 @@ public class TutorialPanelController : MonoBehaviour
         for (int i = this.tutorialList.Count - 1; 0 <= i; i--)
         {
             // チュートリアル用オブジェクトを格納する
-            GameObject obj = Instantiate(this.TutorialPrefab) as GameObject;
+            GameObject obj = Instantiate(this.TutorialPrefab);
             // Pages are created last-first, so page 0 is the last sibling and is drawn on top.
             // Each later page lies beneath the one before it.
             obj.transform.SetParent(wrapper.transform);
