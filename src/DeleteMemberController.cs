@@ -81,14 +81,14 @@ public class DeleteMemberController : MonoBehaviour {
         SingletonMonoBehaviour<GameData>.Instance.DeleteMemberSceneDisplayMemberType = MemberFieldController.DisplayMemberType.Fielder;
         // Scene id 14, or a previous scene of 1 or 20, selects the my-team lists. Every other
         // entry edits the main team.
-        if (SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId == 14 || SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == 1 || SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == 20) {
+        if (SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId == (int)ScenesId.S14_Draft || SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == (int)ScenesId.S1_Title || SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == (int)ScenesId.S20_MyTeam) {
             deleteTeamType = DeleteTeamType.MyTeam;
         } else {
             deleteTeamType = DeleteTeamType.MainTeam;
         }
         // The header and stamina panel are shown only when the screen was not reached from scene 1
         // or 20.
-        if (SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene != 1 && SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene != 20) {
+        if (SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene != (int)ScenesId.S1_Title && SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene != (int)ScenesId.S20_MyTeam) {
             Header.SetActive(true);
             StaminaPanel.SetActive(true);
         }
@@ -118,7 +118,7 @@ public class DeleteMemberController : MonoBehaviour {
                 this.copyPitcherList = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList);
                 this.copySubList     = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List);
                 this.copySub2List    = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List);
-                if (SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == 1 || SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == 20) {
+                if (SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == (int)ScenesId.S1_Title || SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == (int)ScenesId.S20_MyTeam) {
                     tempDeleteRewardMyTeamMemberList = new List<MemberData>();
                     // Moves every entry from position 9 onward out of RewardMyTeamMemberList into
                     // tempDeleteRewardMyTeamMemberList, keeping their order. The bound i is read
@@ -226,7 +226,7 @@ public class DeleteMemberController : MonoBehaviour {
                 pitcherList = SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList;
                 subList = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List;
                 sub2List = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List;
-                if (SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == 1 || SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == 20) {
+                if (SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == (int)ScenesId.S1_Title || SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == (int)ScenesId.S20_MyTeam) {
                     deleteMemberList = SingletonMonoBehaviour<GameData>.Instance.RewardMyTeamMemberList;
                 } else {
                     deleteMemberList = SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList;
@@ -349,7 +349,7 @@ public class DeleteMemberController : MonoBehaviour {
                 pitcherList = SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList;
                 subList = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List;
                 sub2List = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List;
-                if (SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == 1 || SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == 20) {
+                if (SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == (int)ScenesId.S1_Title || SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == (int)ScenesId.S20_MyTeam) {
                     deleteMemberList = SingletonMonoBehaviour<GameData>.Instance.RewardMyTeamMemberList;
                 } else {
                     deleteMemberList = SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList;
@@ -455,10 +455,10 @@ public class DeleteMemberController : MonoBehaviour {
 		int maxParameterCount;
 		switch (displayType) {
 			case MemberFieldController.DisplayType.Fielder:
-				maxParameterCount = 6;
+				maxParameterCount = ConstValue.FielderDisplayStatusCount;
 				break;
             case MemberFieldController.DisplayType.Pitcher:
-				maxParameterCount = 9;
+				maxParameterCount = ConstValue.PitcherDisplayStatusCount;
 				break;
 			case MemberFieldController.DisplayType.Defense:
 				maxParameterCount = 7;
@@ -616,7 +616,7 @@ public class DeleteMemberController : MonoBehaviour {
         }
         // The delete list is chosen from PreviousDeleteMyTeamMemberScene alone, for both team
         // types, in the same way as the other methods.
-        if (SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == 1 || SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == 20) {
+        if (SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == (int)ScenesId.S1_Title || SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == (int)ScenesId.S20_MyTeam) {
             deleteMemberList = SingletonMonoBehaviour<GameData>.Instance.RewardMyTeamMemberList;
         } else {
             deleteMemberList = SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList;
@@ -900,7 +900,7 @@ public class DeleteMemberController : MonoBehaviour {
                 SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(copySub2List);
                 // The restore target follows the same rule as the snapshot: the reward list for
                 // scenes 1 and 20, otherwise the delete list.
-                if (SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == 1 || SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == 20) {
+                if (SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == (int)ScenesId.S1_Title || SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == (int)ScenesId.S20_MyTeam) {
                     SingletonMonoBehaviour<GameData>.Instance.RewardMyTeamMemberList = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(copyDeleteMemberList);
                 } else {
                     SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(copyDeleteMemberList);
@@ -932,7 +932,7 @@ public class DeleteMemberController : MonoBehaviour {
         // The names are read into a separate list, so the text is built from the list as it is at
         // the moment of the click.
         List<MemberData> deleteMemberList = new List<MemberData>();
-        if (SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == 1 || SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == 20) {
+        if (SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == (int)ScenesId.S1_Title || SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == (int)ScenesId.S20_MyTeam) {
             foreach (MemberData member in SingletonMonoBehaviour<GameData>.Instance.RewardMyTeamMemberList) {
                 deleteMemberList.Add(member);
             }
@@ -972,7 +972,7 @@ public class DeleteMemberController : MonoBehaviour {
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
         // Only the list shown for deletion is cleared. The roster groups keep any swaps made on
         // this screen and are saved as they are.
-        if (SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == 1 || SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == 20) {
+        if (SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == (int)ScenesId.S1_Title || SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == (int)ScenesId.S20_MyTeam) {
             SingletonMonoBehaviour<GameData>.Instance.RewardMyTeamMemberList = new List<MemberData>();
             // On confirmation the reward list is cleared, and the held-back tail, if any, becomes
             // the new reward list. If the screen was opened from scene 1 or 20,
@@ -1012,21 +1012,21 @@ public class DeleteMemberController : MonoBehaviour {
                 // For the main team, turn 149 goes to the event scene before the previous-scene
                 // check, then the scout scene if the previous scene id is 10, otherwise the main
                 // scene.
-                if (SingletonMonoBehaviour<GameData>.Instance.Turn == 149) {
+                if (SingletonMonoBehaviour<GameData>.Instance.Turn == ConstValue.EndingTurn) {
                     SceneUtil.SceneChange("S6_Event", string.Empty, 0.2f, Color.black);
-                } else if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == 10) {
+                } else if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == (int)ScenesId.S10_Scout) {
                     SceneUtil.SceneChange("S10_Scout", 0.2f, Color.black);
                 } else {
                     SceneUtil.SceneChange("S4_Main", 0.2f, Color.black);
                 }
                 break;
             case DeleteTeamType.MyTeam:
-                if (SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == 20) {
+                if (SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == (int)ScenesId.S20_MyTeam) {
                     // PreviousDeleteMyTeamMemberScene is reset to 0 before leaving, so a later
                     // visit is not read as coming from that scene.
                     SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene = 0;
                     SceneUtil.SceneChange("S20_MyTeam", 0.2f, Color.black);
-                } else if (SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == 1) {
+                } else if (SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene == (int)ScenesId.S1_Title) {
                     SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene = 0;
                     SceneUtil.SceneChange("S1_Title", 0.2f, Color.black);
                 } else {

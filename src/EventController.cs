@@ -23,7 +23,7 @@ public class EventController : MonoBehaviour
 
         // Records this scene and saves with IsEndEvent false, so an interrupted load is known to
         // be mid-event.
-        SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = 6;
+        SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = (int)ScenesId.S6_Event;
         SingletonMonoBehaviour<GameData>.Instance.IsEndEvent = false;
         SingletonMonoBehaviour<GameData>.Instance.Save();
 

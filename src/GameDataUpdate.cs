@@ -219,9 +219,9 @@ public static class GameDataUpdate {
 					// Grade rises with the turn: only first years up to turn 62, first or second
 					// years up to 123, then any of 1..3 (Random.Range int upper bound is
 					// exclusive).
-					if(SingletonMonoBehaviour<GameData>.Instance.Turn <= 62) {
+					if(SingletonMonoBehaviour<GameData>.Instance.Turn <= ConstValue.SecondYearStartTurn) {
 						grade = 1;
-					} else if(SingletonMonoBehaviour<GameData>.Instance.Turn <= 123) {
+					} else if(SingletonMonoBehaviour<GameData>.Instance.Turn <= ConstValue.ThirdYearStartTurn) {
 						grade = Random.Range(1, 3);
 					} else {
 						grade = Random.Range(1, 4);
@@ -252,12 +252,12 @@ public static class GameDataUpdate {
 					}
 
 					memberData.Grade = grade;
-					memberData.Position = 11;
+					memberData.Position = (int)MemberPosition.Waiting;
 
 					tmpMemberList.Add(memberData);
 					// Each new scout entry starts with 10 turns before it expires; this list must
 					// stay index-aligned with ScoutList.
-					elapsedTurnList.Add(10);
+					elapsedTurnList.Add(ConstValue.ScoutMemberElapsedTurn);
 
 					SingletonMonoBehaviour<GameData>.Instance.UsedMemberIdList.Add(scoutableMemberIdList[id]);
 					SingletonMonoBehaviour<GameData>.Instance.CycleMemberList.Remove(scoutableMemberIdList[id]);
@@ -305,9 +305,9 @@ public static class GameDataUpdate {
 		}
 
 		int grade;
-		if(SingletonMonoBehaviour<GameData>.Instance.Turn <= 62) {
+		if(SingletonMonoBehaviour<GameData>.Instance.Turn <= ConstValue.SecondYearStartTurn) {
 			grade = 1;
-		} else if(SingletonMonoBehaviour<GameData>.Instance.Turn <= 123) {
+		} else if(SingletonMonoBehaviour<GameData>.Instance.Turn <= ConstValue.ThirdYearStartTurn) {
 			grade = Random.Range(1, 3);
 		} else {
 			grade = Random.Range(1, 4);
@@ -335,10 +335,10 @@ public static class GameDataUpdate {
 		}
 
 		memberData.Grade = grade;
-		memberData.Position = 11;
+		memberData.Position = (int)MemberPosition.Waiting;
 
 		tmpMemberList.Add(memberData);
-		elapsedTurnList.Add(10);
+		elapsedTurnList.Add(ConstValue.ScoutMemberElapsedTurn);
 
 		// Records the member id behind the actual serial, which may come from the saved team
 		// record.
@@ -374,7 +374,7 @@ public static class GameDataUpdate {
 		List<int> addableList = new List<int>();
 
 		//監督は、持っておらず、サイクル監督でも、スカウト可能な状態になってない監督の中で、解放ターンを超えているもの
-		for(int i = 0 ; i < 39 ; i++) {
+		for(int i = 0 ; i < ConstValue.CoachCount ; i++) {
 			if(!SingletonMonoBehaviour<GameData>.Instance.CycleCoachList[i] && !SingletonMonoBehaviour<GameData>.Instance.CoachScoutList[i] && SingletonMonoBehaviour<DbData>.Instance.CoachList[i].UnlockTurn <= SingletonMonoBehaviour<GameData>.Instance.Turn) {
 				addableList.Add(i);
 			}
@@ -397,7 +397,7 @@ public static class GameDataUpdate {
 		Debug.Log("AddManager");
 		List<int> addableList = new List<int>();
 		//マネージャーは、持っておらず、サイクルマネージャーでも、スカウト可能な状態になってない監督の中で、解放ターンを超えているもの
-		for(int i = 0 ; i < 39 ; i++) {
+		for(int i = 0 ; i < ConstValue.ManagerCount ; i++) {
 			if(!SingletonMonoBehaviour<GameData>.Instance.CycleManagerList[i] && !SingletonMonoBehaviour<GameData>.Instance.ManagerScoutList[i] && SingletonMonoBehaviour<DbData>.Instance.ManagerList[i].UnlockTurn <= SingletonMonoBehaviour<GameData>.Instance.Turn) {
 				addableList.Add(i);
 			}
@@ -542,7 +542,7 @@ public static class GameDataUpdate {
 					Debug.Log("Use Registered Data. SerialId : " + drawnParameters.SerialId + " , Name : " + SingletonMonoBehaviour<DbData>.Instance.getMember(drawnParameters.MemberId).Name);
 				}
 
-				if(SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count < 5) {
+				if(SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count < ConstValue.SubMemberCount) {
 					if(isRegistered) {
 						SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Add(new MemberData(entityData));
 					} else {
@@ -550,14 +550,14 @@ public static class GameDataUpdate {
 					}
 					SingletonMonoBehaviour<GameData>.Instance.SubMember1List[SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count - 1].Grade = 1;
 					SingletonMonoBehaviour<GameData>.Instance.SubMember1List[SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count - 1].Position = 10;
-				} else if(SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count < 9) {
+				} else if(SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count < ConstValue.Sub2MemberCount) {
 					if(isRegistered) {
 						SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Add(new MemberData(entityData));
 					} else {
 						SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Add(new MemberData(drawnParameters, 0));
 					}
 					SingletonMonoBehaviour<GameData>.Instance.SubMember2List[SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count - 1].Grade = 1;
-					SingletonMonoBehaviour<GameData>.Instance.SubMember2List[SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count - 1].Position = 11;
+					SingletonMonoBehaviour<GameData>.Instance.SubMember2List[SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count - 1].Position = (int)MemberPosition.Waiting;
 				} else {
 					if(isRegistered) {
 						SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Add(new MemberData(entityData));
@@ -565,7 +565,7 @@ public static class GameDataUpdate {
 						SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Add(new MemberData(drawnParameters, 0));
 					}
 					SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList[SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Count - 1].Grade = 1;
-					SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList[SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Count - 1].Position = 11;
+					SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList[SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Count - 1].Position = (int)MemberPosition.Waiting;
 				}
 
 				SingletonMonoBehaviour<GameData>.Instance.UsedMemberIdList.Add(scoutableMemberIdList[id]);
@@ -759,7 +759,7 @@ public static class GameDataUpdate {
 
 	//デフォルトデータ
 	public static void SetDefaultGameData() {
-		SingletonMonoBehaviour<GameData>.Instance.LotteryAdjustment = 0;
+		SingletonMonoBehaviour<GameData>.Instance.LotteryAdjustment = ConstValue.FirstLotteryAdjustment;
 		SingletonMonoBehaviour<GameData>.Instance.LotteryLevelCtyleCount = 0;
 
 		SingletonMonoBehaviour<GameData>.Instance.FielderList = new List<MemberData>();
@@ -783,12 +783,12 @@ public static class GameDataUpdate {
 
 		SingletonMonoBehaviour<GameData>.Instance.CoachScoutList = new List<bool>();
 		SingletonMonoBehaviour<GameData>.Instance.ManagerScoutList = new List<bool>();
-		for(int i = 0 ; i < 39 ; i++) {
+		for(int i = 0 ; i < ConstValue.CoachCount ; i++) {
 			SingletonMonoBehaviour<GameData>.Instance.CycleCoachList.Add(false);
 			SingletonMonoBehaviour<GameData>.Instance.CoachScoutList.Add(false);
 		}
 		SingletonMonoBehaviour<GameData>.Instance.CycleCoachList[0] = true;
-		for(int i = 0 ; i < 39 ; i++) {
+		for(int i = 0 ; i < ConstValue.ManagerCount ; i++) {
 			SingletonMonoBehaviour<GameData>.Instance.CycleManagerList.Add(false);
 			SingletonMonoBehaviour<GameData>.Instance.ManagerScoutList.Add(false);
 		}
@@ -805,7 +805,7 @@ public static class GameDataUpdate {
 
 		//練習レベル初期化
 		SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList = new List<int>();
-		for(int i = 0 ; i < 6 ; i++) {
+		for(int i = 0 ; i < ConstValue.TrainingTypeCount ; i++) {
 			SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList.Add(1);
 		}
 
@@ -814,10 +814,10 @@ public static class GameDataUpdate {
 			for(int i = 0 ; i < SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList.Count ; i++) {
 				// Login facility bonus is capped at level 16. The later shared bonus can raise
 				// levels up to 20.
-				if(SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i] + SingletonMonoBehaviour<GameData>.Instance.LoginBonusFacilityPoint <= 16) {
+				if(SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i] + SingletonMonoBehaviour<GameData>.Instance.LoginBonusFacilityPoint <= ConstValue.NomalTrainingLevelMax) {
 					SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i] += SingletonMonoBehaviour<GameData>.Instance.LoginBonusFacilityPoint;
 				} else {
-					SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i] = 16;
+					SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i] = ConstValue.NomalTrainingLevelMax;
 				}
 			}
 			SingletonMonoBehaviour<GameData>.Instance.LoginBonusFacilityPoint = 0;
@@ -830,17 +830,17 @@ public static class GameDataUpdate {
 		}
 
 		//共同効果加算
-		for(int facilityIndex = 0 ; facilityIndex < 6 ; facilityIndex++) {
-			if(SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[facilityIndex] + SingletonMonoBehaviour<GameData>.Instance.BonusTrainingLevelUpPointList[facilityIndex] <= 20) {
+		for(int facilityIndex = 0 ; facilityIndex < ConstValue.TrainingTypeCount ; facilityIndex++) {
+			if(SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[facilityIndex] + SingletonMonoBehaviour<GameData>.Instance.BonusTrainingLevelUpPointList[facilityIndex] <= ConstValue.PaymentTrainingLevelMax) {
 				SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[facilityIndex] += SingletonMonoBehaviour<GameData>.Instance.BonusTrainingLevelUpPointList[facilityIndex];
 			} else {
-				SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[facilityIndex] = 20;
+				SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[facilityIndex] = ConstValue.PaymentTrainingLevelMax;
 			}
 		}
 
 		// Shared bonus points are used once, then reset to six zeros.
 		SingletonMonoBehaviour<GameData>.Instance.BonusTrainingLevelUpPointList = new List<int>();
-		for(int i = 0 ; i < 6 ; i++) {
+		for(int i = 0 ; i < ConstValue.TrainingTypeCount ; i++) {
 			SingletonMonoBehaviour<GameData>.Instance.BonusTrainingLevelUpPointList.Add(0);
 		}
 
@@ -943,39 +943,39 @@ public static class GameDataUpdate {
 
 	//最初のゲーム初期データ
 	public static void SetFirstTimeData() {
-		SingletonMonoBehaviour<GameData>.Instance.Ticket = 365;
-		SingletonMonoBehaviour<GameData>.Instance.Ticket2 = 10;
-		SingletonMonoBehaviour<GameData>.Instance.LotteryAdjustment = 0;
+		SingletonMonoBehaviour<GameData>.Instance.Ticket = ConstValue.FirstHaveTicket;
+		SingletonMonoBehaviour<GameData>.Instance.Ticket2 = ConstValue.FirstHaveTicket2;
+		SingletonMonoBehaviour<GameData>.Instance.LotteryAdjustment = ConstValue.FirstLotteryAdjustment;
 		List<MemberData> tmpMemberList = new List<MemberData>();
-		int firstMemberSerialId = 2006;
+		int firstMemberSerialId = ConstValue.DefaultMyTeamStartId;
 		// Seeds the 17 rows at indices 2005..2021, 1-based serials 2006..2022. 9 go to fielders, 3
 		// to pitchers and 5 to sub team 1, using all 17.
-		for(int i = firstMemberSerialId - 1, cnt = 2022 ; i < cnt ; i++) {
+		for(int i = firstMemberSerialId - 1, cnt = ConstValue.DefaultMyTeamEndId ; i < cnt ; i++) {
 			tmpMemberList.Add(new MemberData(SingletonMonoBehaviour<DbData>.Instance.MemberParametersList[i], 0));
 		}
 
 		//野手、投手、補欠1に初期配置
 		int tmpMemberListCount = 0;
-		for(int i = 0 ; i < 9 ; i++) {
+		for(int i = 0 ; i < ConstValue.FielderMemberCount ; i++) {
 			SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList.Add(tmpMemberList[tmpMemberListCount]);
 			tmpMemberListCount++;
 		}
-		for(int i = 0 ; i < 3 ; i++) {
+		for(int i = 0 ; i < ConstValue.PitcherMemberCount ; i++) {
 			SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList.Add(tmpMemberList[tmpMemberListCount]);
 			tmpMemberListCount++;
 		}
-		for(int i = 0 ; i < 5 ; i++) {
+		for(int i = 0 ; i < ConstValue.SubMemberCount ; i++) {
 			SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List.Add(tmpMemberList[tmpMemberListCount]);
 			tmpMemberListCount++;
 		}
 
 		AutoSortMembers autoSort = new AutoSortMembers();
-		autoSort.AutoSortStart(1);
+		autoSort.AutoSortStart((int)TeamId.Home);
 
 		SingletonMonoBehaviour<GameData>.Instance.Turn = 0;
 
 		SingletonMonoBehaviour<GameData>.Instance.MemberCollectionList = new List<bool>();
-		for(int i = 0 ; i < 401 ; i++) {
+		for(int i = 0 ; i < ConstValue.MemberCount ; i++) {
 			SingletonMonoBehaviour<GameData>.Instance.MemberCollectionList.Add(false);
 		}
 
@@ -1013,7 +1013,7 @@ public static class GameDataUpdate {
 		SingletonMonoBehaviour<GameData>.Instance.CurrentStamina = SingletonMonoBehaviour<DbData>.Instance.MaxFreshnessList[SingletonMonoBehaviour<GameData>.Instance.RoundCount].MaxFreshness;
 
 		SingletonMonoBehaviour<GameData>.Instance.TutorialUnlockList = new List<bool>();
-		for(int i = 0 ; i < 9 ; i++) {
+		for(int i = 0 ; i < ConstValue.TutorialUnlockListCount ; i++) {
 			SingletonMonoBehaviour<GameData>.Instance.TutorialUnlockList.Add(false);
 		}
 
@@ -1023,7 +1023,7 @@ public static class GameDataUpdate {
 		}
 
 		SingletonMonoBehaviour<GameData>.Instance.CpuMatchUnlockList = new List<bool>();
-		for(int i = 0 ; i < 9 ; i++) {
+		for(int i = 0 ; i < ConstValue.CpuTeamCount ; i++) {
 			if(i == 0) {
 				SingletonMonoBehaviour<GameData>.Instance.CpuMatchUnlockList.Add(true);
 			} else {

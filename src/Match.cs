@@ -175,7 +175,7 @@ public class Match : MonoBehaviour
 			{
                 #region ゲームデータ設定
                 // 現在のシーンIDを、S12_Match(試合)に更新する
-                SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = 12;
+                SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = (int)ScenesId.S12_Match;
 				
 				// 盗塁成功時の試合中断時用データの削除
 				if (SingletonMonoBehaviour<GameData>.Instance.IsMoveMatchScene) {
@@ -184,7 +184,7 @@ public class Match : MonoBehaviour
 				
 				SingletonMonoBehaviour<GameData>.Instance.IsEndMatch = false;
 				SingletonMonoBehaviour<GameData>.Instance.TrainingSuccess = false;
-				SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = 12;
+				SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = (int)ScenesId.S12_Match;
                 #endregion
 			}
 				break;
@@ -267,17 +267,17 @@ public class Match : MonoBehaviour
 				int notDefaultMemberCount = 0;
 				// Enemy slots use BattingOrder: 1-9 are fielders, 10-12 are pitchers and 13-17 are
 				// subs. Only the first row for each order is taken, and empty orders are skipped.
-				for(int i=0; i<9+3+5; i++)
+				for(int i=0; i<ConstValue.FielderMemberCount+ConstValue.PitcherMemberCount+ConstValue.SubMemberCount; i++)
 				{
 					foreach (EnemyEntity enemyMember in enemyTeamDbList)
 					{
 						if(enemyMember.BattingOrder == i+1)
 						{
-							if(i < 9)
+							if(i < ConstValue.FielderMemberCount)
 							{
 								enemyTeamFielderList.Add(new MemberData(enemyMember));
 							}
-							else if(i < 12)
+							else if(i < ConstValue.FielderMemberCount + ConstValue.PitcherMemberCount)
 							{
 								enemyTeamPitcherList.Add(new MemberData(enemyMember));
 							}
@@ -436,11 +436,11 @@ public class Match : MonoBehaviour
 			int random = UnityEngine.Random.Range(0,100);
 			
 			// A 0-99 roll gives 2 dialogues 50% of the time, 1 dialogue 40% and 0 dialogues 10%.
-			if (random < 50)
+			if (random < ConstValue.Dialogue2Percentage)
 			{
 				dialogueCount = 2;
 			} 
-			else if (random < 90)
+			else if (random < ConstValue.Dialogue2Percentage + ConstValue.Dialogue1Percentage)
 			{
 				dialogueCount = 1;
 			}
@@ -898,7 +898,7 @@ public class Match : MonoBehaviour
 		foreach (int attributeCount in attributeCountList)
 		{
 			// 条件を満たしていたら発動
-			if(3 <= attributeCount)
+			if(ConstValue.MatchAttributeTriggerMinimumMemberCount <= attributeCount)
 			{
 				AttributeEntity attribute = SingletonMonoBehaviour<DbData>.Instance.AttributeList[checkCnt];
 				double rate = attribute.TriggerPercentage;
@@ -1777,7 +1777,7 @@ public class Match : MonoBehaviour
 			//トレーニング上昇処理
 			if(trainingLevelMove != 0)
 			{
-				int randomNum = UnityEngine.Random.Range(0,6);
+				int randomNum = UnityEngine.Random.Range(0,ConstValue.TrainingTypeCount);
 				// Only one of the six training categories, chosen at random, changes. Gains need
 				// level 15 or less and losses need level above 1, so the result stays within 1-16.
 				if( (0 < trainingLevelMove && SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[randomNum] <= 15) || //アップする場合は、レベル15以下のときのみ
@@ -1785,7 +1785,7 @@ public class Match : MonoBehaviour
 				{
 					//トレーニングレベルの変動幅の下限と上限
 					int minTrainingLevel = 1;
-					int maxTrainingLevel = 16;
+					int maxTrainingLevel = ConstValue.NomalTrainingLevelMax;
 
 					int overPointMove;
 					// This clamps the step at the bounds. For example, level 15 with +2 moves only
@@ -1807,22 +1807,22 @@ public class Match : MonoBehaviour
 					
 					switch(randomNum)
 					{
-						case 0:
+						case (int)TrainingData.TrainingType.Knock:
 							allResultText.Add("打撃練習レベルが");
 							break;
-						case 1:
+						case (int)TrainingData.TrainingType.Defense:
 							allResultText.Add("守備練習レベルが");
 							break;
-						case 2:
+						case (int)TrainingData.TrainingType.Run:
 							allResultText.Add("走りこみ練習レベルが");
 							break;
-						case 3:
+						case (int)TrainingData.TrainingType.Study:
 							allResultText.Add("座学練習レベルが");
 							break;
-						case 4:
+						case (int)TrainingData.TrainingType.Throw:
 							allResultText.Add("遠投練習レベルが");
 							break;
-						case 5:
+						case (int)TrainingData.TrainingType.Pitching:
 							allResultText.Add("ピッチング練習レベルが");
 							break;
 					}
@@ -2025,7 +2025,7 @@ public class Match : MonoBehaviour
 		if(10 <= totalScore2 - totalScore1)
 		{
 			//歴代最高得点差加算
-			SingletonMonoBehaviour<GameData>.Instance.LastScoreAchievementList[0]++;
+			SingletonMonoBehaviour<GameData>.Instance.LastScoreAchievementList[(int)EndingController.LastScoreAchievementType.MatchWin10PointAhead]++;
 		}
 
 		//普通に勝ったデータ
@@ -2886,7 +2886,7 @@ public class Match : MonoBehaviour
 			}
 			
 			//試合後のシーンIDの指定
-			SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = 4;
+			SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = (int)ScenesId.S4_Main;
 			
 			if(trainingLevelAddFlg == true)
 			{
@@ -3278,7 +3278,7 @@ public class Match : MonoBehaviour
 				// first. It is told to come back to scene 20.
 				if (0 < SingletonMonoBehaviour<GameData>.Instance.DuplicateMemberList.Count)
 				{
-					SingletonMonoBehaviour<GameData>.Instance.PreviousDuplicateMemberScene = 20;
+					SingletonMonoBehaviour<GameData>.Instance.PreviousDuplicateMemberScene = (int)ScenesId.S20_MyTeam;
 					SceneUtil.SceneChange("S27_DeleteDuplicateMember", 0.2f, Color.black);
 				}
 				else
@@ -3480,7 +3480,7 @@ public class Match : MonoBehaviour
 			case 4:
 				if (!SingletonMonoBehaviour<GameData>.Instance.IsGetCpuMatchWinReward5)
 				{
-					paramData = SingletonMonoBehaviour<DbData>.Instance.getMemberParameters(412);
+					paramData = SingletonMonoBehaviour<DbData>.Instance.getMemberParameters(ConstValue.CpuMatchWinReward5SerialId);
 					if(!SingletonMonoBehaviour<GameData>.Instance.MemberCollectionList[paramData.MemberId-1])
 					{
 						SingletonMonoBehaviour<GameData>.Instance.MemberCollectionList[paramData.MemberId-1] = true;
@@ -3492,7 +3492,7 @@ public class Match : MonoBehaviour
 			case 8:
 				if (!SingletonMonoBehaviour<GameData>.Instance.IsGetCpuMatchWinReward9)
 				{
-					paramData = SingletonMonoBehaviour<DbData>.Instance.getMemberParameters(670);
+					paramData = SingletonMonoBehaviour<DbData>.Instance.getMemberParameters(ConstValue.CpuMatchWinReward9SerialId);
 					if(!SingletonMonoBehaviour<GameData>.Instance.MemberCollectionList[paramData.MemberId-1])
 					{
 						SingletonMonoBehaviour<GameData>.Instance.MemberCollectionList[paramData.MemberId-1] = true;
@@ -3516,9 +3516,9 @@ public class Match : MonoBehaviour
 				{
 					// The member is moved into the second sub list while it holds fewer than 9.
 					// Members that don't fit stay in RewardMyTeamMemberList for later.
-					if (SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Count < 9)
+					if (SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Count < ConstValue.Sub2MemberCount)
 					{
-						member.Position = 11;
+						member.Position = (int)MemberPosition.Waiting;
 						SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Add(member);
 						subCount++;
 					}

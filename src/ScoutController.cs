@@ -237,7 +237,7 @@ public class ScoutController : MonoBehaviour
     void Start()
     {
         // Records this scene's id so other scenes can tell where they came from.
-        SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = 10;
+        SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = (int)ScenesId.S10_Scout;
 
         AdManager.ShowBanner(AdManager.BannerPosition.Bottom);
 
@@ -721,11 +721,11 @@ public class ScoutController : MonoBehaviour
             case MemberFieldController.DisplayType.Fielder:
                 // Column counts per type: Fielder 6, Pitcher 9, BattingOrder 3, Defense 7. These
                 // must match the enabled icon counts in changeAbilityImage.
-                count = 6;
+                count = ConstValue.FielderDisplayStatusCount;
                 break;
 
             case MemberFieldController.DisplayType.Pitcher:
-                count = 9;
+                count = ConstValue.PitcherDisplayStatusCount;
                 break;
 
             case MemberFieldController.DisplayType.BattingOrder:
@@ -1231,19 +1231,19 @@ public class ScoutController : MonoBehaviour
 
         // Regular recruits never go to PitcherList. They only fill SubMember1List (up to 5), then
         // SubMember2List (up to 9), then overflow into DeleteMemberList.
-        if (SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count < 5)
+        if (SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count < ConstValue.SubMemberCount)
         {
             member.Position = 10;
             SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Add(member);
         }
-        else if (SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count < 9)
+        else if (SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count < ConstValue.Sub2MemberCount)
         {
-            member.Position = 11;
+            member.Position = (int)MemberPosition.Waiting;
             SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Add(member);
         }
         else
         {
-            member.Position = 11;
+            member.Position = (int)MemberPosition.Waiting;
             SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Add(member);
         }
 
@@ -1335,25 +1335,25 @@ public class ScoutController : MonoBehaviour
         // Placement order matters: pitchers fill first (up to 3), then SubMember1List (up to 5),
         // then SubMember2List (up to 9). Any overflow goes to DeleteMemberList, which the back and
         // main buttons check to route to the delete-member scene.
-        if (SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count < 3)
+        if (SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count < ConstValue.PitcherMemberCount)
         {
             SingletonMonoBehaviour<GameData>.Instance.PitcherList.Add(member);
             member.Position = 0;
         }
-        else if (SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count < 5)
+        else if (SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count < ConstValue.SubMemberCount)
         {
             SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Add(member);
             member.Position = 10;
         }
-        else if (SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count < 9)
+        else if (SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count < ConstValue.Sub2MemberCount)
         {
             SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Add(member);
-            member.Position = 11;
+            member.Position = (int)MemberPosition.Waiting;
         }
         else
         {
             SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Add(member);
-            member.Position = 11;
+            member.Position = (int)MemberPosition.Waiting;
         }
 
         // ほかのリストを更新
@@ -2097,7 +2097,7 @@ public class ScoutController : MonoBehaviour
         {
             if (0 < SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Count)
             {
-                SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = 4;
+                SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = (int)ScenesId.S4_Main;
                 SceneUtil.SceneChange("S15_DeleteMember", 0.2f, Color.black);
             }
             else
@@ -2151,7 +2151,7 @@ public class ScoutController : MonoBehaviour
         if (0 < SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Count)
         {
             // S15 returns to Scout while PreviousScenesId is 10; this button leads to Main.
-            SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = 4;
+            SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = (int)ScenesId.S4_Main;
             SceneUtil.SceneChange("S15_DeleteMember", 0.2f, Color.black);
         }
         else

@@ -78,8 +78,8 @@ public class TrainingNextScenesProcess : MonoBehaviour
             // visit as the joint-practice event and runs promotion and new members.
             switch (SingletonMonoBehaviour<GameData>.Instance.Turn)
             {
-                case 62:
-                case 123:
+                case ConstValue.SecondYearStartTurn:
+                case ConstValue.ThirdYearStartTurn:
                     if (SingletonMonoBehaviour<GameData>.Instance.IsScoutEvent)
                     {
                         SingletonMonoBehaviour<GameData>.Instance.IsScoutEvent = false;
@@ -122,8 +122,8 @@ public class TrainingNextScenesProcess : MonoBehaviour
             {
                 switch (SingletonMonoBehaviour<GameData>.Instance.Turn)
                 {
-                    case 62:
-                    case 123:
+                    case ConstValue.SecondYearStartTurn:
+                    case ConstValue.ThirdYearStartTurn:
                         if (SingletonMonoBehaviour<GameData>.Instance.IsScoutEvent)
                         {
                             SingletonMonoBehaviour<GameData>.Instance.IsScoutEvent = false;
