@@ -1427,7 +1427,7 @@ public class DbData : SingletonMonoBehaviour<DbData> {
 
     private List<LotteryEntity> getLotteryList()
     {
-        List<LotteryEntity> roundBonusList = new List<LotteryEntity>();
+        List<LotteryEntity> lotteryList = new List<LotteryEntity>();
 
         SqliteDatabase sqlDB = new SqliteDatabase(dbFileName);
         string selectSql = "SELECT * FROM m_lottery ORDER BY level";
@@ -1450,16 +1450,16 @@ public class DbData : SingletonMonoBehaviour<DbData> {
             entity.UR2 = (int)row["ur2"];
             entity.BackGroundColor = (string)row["background_color"];
             entity.ForeGroundColor = (string)row["foreground_color"];
-            roundBonusList.Add(entity);
+            lotteryList.Add(entity);
         }
 
-        return roundBonusList;
+        return lotteryList;
     }
 
 
     private List<LotteryRateEntity> getLotteryRateList()
     {
-        List<LotteryRateEntity> roundBonusList = new List<LotteryRateEntity>();
+        List<LotteryRateEntity> lotteryRateList = new List<LotteryRateEntity>();
 
         SqliteDatabase sqlDB = new SqliteDatabase(dbFileName);
         string selectSql = "SELECT * FROM m_lottery_rate ORDER BY serial_id";
@@ -1474,10 +1474,10 @@ public class DbData : SingletonMonoBehaviour<DbData> {
             entity.SR = (int)row["sr"];
             entity.SSR = (int)row["ssr"];
             entity.UR = (int)row["ur"];
-            roundBonusList.Add(entity);
+            lotteryRateList.Add(entity);
         }
 
-        return roundBonusList;
+        return lotteryRateList;
     }
 
     private List<CampaignEntity> getCampaignList()

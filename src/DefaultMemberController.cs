@@ -24,7 +24,7 @@ public class DefaultMemberController : MonoBehaviour
 	
 	MemberFieldController.DisplayMemberType selectMemberType;
 	int selectMemberIndex;
-	DefaultMemberElection df;
+	DefaultMemberElection memberElection;
 	
 	// 二重起動防止
 	private bool isButtonPressed;
@@ -49,11 +49,11 @@ public class DefaultMemberController : MonoBehaviour
 		GameData.Instance.PreviousScenesId = 3;
 		GameData.Instance.Save();
 		
-		df = new DefaultMemberElection();
+		memberElection = new DefaultMemberElection();
 		// The squad is drawn only once per save, so returning to this scene shows the same
 		// members.
 		if(!GameData.Instance.IsSetDefaultMemberData){
-			df.StartMemberDecision();
+			memberElection.StartMemberDecision();
 			GameData.Instance.IsSetDefaultMemberData = true;
 			GameData.Instance.Save ();
 		}
@@ -107,7 +107,7 @@ public class DefaultMemberController : MonoBehaviour
 		isButtonPressed = true;
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
 		
-		df.StartMemberDecision();
+		memberElection.StartMemberDecision();
 		
 		// 以下、指定した選手を表示する処理
 		_MemberFieldController.SetMemberData();

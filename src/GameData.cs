@@ -1066,57 +1066,57 @@ public class GameData : SingletonMonoBehaviour<GameData>
 
         //集めたメンバーリスト
         List<bool> MemberCollectionListSaveList = new List<bool>();
-        // n, o and p are the chunk indices for the member, coach and manager collection lists.
-        int n = 0;
+        // memberCollectionSaveIndex, coachCollectionSaveIndex and managerCollectionSaveIndex are the chunk indices for the member, coach and manager collection lists.
+        int memberCollectionSaveIndex = 0;
         foreach (bool memberCollectionListFlag in MemberCollectionList)
         {
             MemberCollectionListSaveList.Add(memberCollectionListFlag);
             if (MemberCollectionListSaveList.Count == 32)
             {
-                GameDataUtil.SaveBoolList(keyMemberCollectionList + n, MemberCollectionListSaveList);
+                GameDataUtil.SaveBoolList(keyMemberCollectionList + memberCollectionSaveIndex, MemberCollectionListSaveList);
                 MemberCollectionListSaveList = new List<bool>();
-                n++;
+                memberCollectionSaveIndex++;
             }
         }
         if (0 < MemberCollectionListSaveList.Count)
         {
-            GameDataUtil.SaveBoolList(keyMemberCollectionList + n, MemberCollectionListSaveList);
+            GameDataUtil.SaveBoolList(keyMemberCollectionList + memberCollectionSaveIndex, MemberCollectionListSaveList);
         }
 
         //集めたコーチリスト
         List<bool> CoachCollectionListSaveList = new List<bool>();
-        int o = 0;
+        int coachCollectionSaveIndex = 0;
         foreach (bool coachCollectionListFlag in CoachCollectionList)
         {
             CoachCollectionListSaveList.Add(coachCollectionListFlag);
             if (CoachCollectionListSaveList.Count == 32)
             {
-                GameDataUtil.SaveBoolList(keyCoachCollectionList + o, CoachCollectionListSaveList);
+                GameDataUtil.SaveBoolList(keyCoachCollectionList + coachCollectionSaveIndex, CoachCollectionListSaveList);
                 CoachCollectionListSaveList = new List<bool>();
-                o++;
+                coachCollectionSaveIndex++;
             }
         }
         if (0 < CoachCollectionListSaveList.Count)
         {
-            GameDataUtil.SaveBoolList(keyCoachCollectionList + o, CoachCollectionListSaveList);
+            GameDataUtil.SaveBoolList(keyCoachCollectionList + coachCollectionSaveIndex, CoachCollectionListSaveList);
         }
 
         //集めた監督リスト
         List<bool> ManagerCollectionListSaveList = new List<bool>();
-        int p = 0;
+        int managerCollectionSaveIndex = 0;
         foreach (bool managerCollectionListFlag in ManagerCollectionList)
         {
             ManagerCollectionListSaveList.Add(managerCollectionListFlag);
             if (ManagerCollectionListSaveList.Count == 32)
             {
-                GameDataUtil.SaveBoolList(keyManagerCollectionList + p, ManagerCollectionListSaveList);
+                GameDataUtil.SaveBoolList(keyManagerCollectionList + managerCollectionSaveIndex, ManagerCollectionListSaveList);
                 ManagerCollectionListSaveList = new List<bool>();
-                p++;
+                managerCollectionSaveIndex++;
             }
         }
         if (0 < ManagerCollectionListSaveList.Count)
         {
-            GameDataUtil.SaveBoolList(keyManagerCollectionList + p, ManagerCollectionListSaveList);
+            GameDataUtil.SaveBoolList(keyManagerCollectionList + managerCollectionSaveIndex, ManagerCollectionListSaveList);
         }
 
         //集めた称号リスト
@@ -1140,57 +1140,57 @@ public class GameData : SingletonMonoBehaviour<GameData>
         {
             string keyCount;
             string keyList;
-            List<MemberData> qMyTeamList;
+            List<MemberData> myTeamList;
             switch (i)
             {
                 case 0:
                     keyCount = keyMyTeamFielderCount;
                     keyList = keyMyTeamFielderList;
-                    qMyTeamList = MyTeamFielderList;
+                    myTeamList = MyTeamFielderList;
                     break;
                 case 1:
                     keyCount = keyMyTeamPitcherCount;
                     keyList = keyMyTeamPitcherList;
-                    qMyTeamList = MyTeamPitcherList;
+                    myTeamList = MyTeamPitcherList;
                     break;
                 case 2:
                     keyCount = keyMyTeamSubMember1Count;
                     keyList = keyMyTeamSubMember1List;
-                    qMyTeamList = MyTeamSubMember1List;
+                    myTeamList = MyTeamSubMember1List;
                     break;
                 case 3:
                     keyCount = keyMyTeamSubMember2Count;
                     keyList = keyMyTeamSubMember2List;
-                    qMyTeamList = MyTeamSubMember2List;
+                    myTeamList = MyTeamSubMember2List;
                     break;
                 default:
                     continue;
             }
 
-            PlayerPrefs.SetInt(keyCount, qMyTeamList.Count);
-            for (int j = 0; j < qMyTeamList.Count; j++)
+            PlayerPrefs.SetInt(keyCount, myTeamList.Count);
+            for (int j = 0; j < myTeamList.Count; j++)
             {
-                PlayerPrefs.SetInt(keyList + j + "_1", qMyTeamList[j].SerialId);
-                PlayerPrefs.SetInt(keyList + j + "_2", qMyTeamList[j].Position);
+                PlayerPrefs.SetInt(keyList + j + "_1", myTeamList[j].SerialId);
+                PlayerPrefs.SetInt(keyList + j + "_2", myTeamList[j].Position);
 
                 // My-team members store no Grade or Rot, so their statuses start at suffix _3.
                 // Here k = 22 lands on "_25", and the limiter keys move down to _26 and _27. Load
                 // must use the same offsets.
                 for (int k = 0; k <= 22; k++)
                 {
-                    PlayerPrefs.SetString(keyList + j + "_" + (k + 3), Convert.ToString(qMyTeamList[j].StatusList[k]));
+                    PlayerPrefs.SetString(keyList + j + "_" + (k + 3), Convert.ToString(myTeamList[j].StatusList[k]));
                 }
 
                 List<bool> entityLimitterStatusList1 = new List<bool>();
                 for (int k = 0; k < 32; k++)
                 {
-                    entityLimitterStatusList1.Add(qMyTeamList[j].LimitterStatusList[k]);
+                    entityLimitterStatusList1.Add(myTeamList[j].LimitterStatusList[k]);
                 }
 
                 List<bool> entityLimitterStatusList2 = new List<bool>();
-                for (int k = 32; k < qMyTeamList[j].LimitterStatusList.Count; k++)
+                for (int k = 32; k < myTeamList[j].LimitterStatusList.Count; k++)
                 {
-                    entityLimitterStatusList2.Add(qMyTeamList[j].LimitterStatusList[k]);
+                    entityLimitterStatusList2.Add(myTeamList[j].LimitterStatusList[k]);
                 }
 
                 GameDataUtil.SaveBoolList(keyList + j + "_26", entityLimitterStatusList1);

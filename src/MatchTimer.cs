@@ -20,16 +20,16 @@ public class MatchTimer : MonoBehaviour
 	{
 		var rect = TitleText.GetComponent<RectTransform>();
 		var now = DateTime.Now;
-		var lastMatchTime = GameData.Instance.FirstMatchTime.Value.AddSeconds(canMatchSpan);
-		// sub is the time left in the wait. Minutes stays below 10 while the wait is 600 seconds,
+		var nextMatchTime = GameData.Instance.FirstMatchTime.Value.AddSeconds(canMatchSpan);
+		// remaining is the time left in the wait. Minutes stays below 10 while the wait is 600 seconds,
 		// e.g. 125.4 seconds left shows as 02 : 05.
-		var sub = lastMatchTime - now;
-		if(0 < sub.TotalSeconds)
+		var remaining = nextMatchTime - now;
+		if(0 < remaining.TotalSeconds)
 		{
 			TitleText.text = "試合不可";
 			rect.offsetMin = new Vector2(20, rect.offsetMin.y);
 			TitleText.alignment = TextAnchor.MiddleLeft;
-			TimerText.text = string.Format("あと {0} : {1}で可能",sub.Minutes.ToString("00"),sub.Seconds.ToString("00"));
+			TimerText.text = string.Format("あと {0} : {1}で可能",remaining.Minutes.ToString("00"),remaining.Seconds.ToString("00"));
 		}
 		else
 		{
@@ -44,10 +44,10 @@ public class MatchTimer : MonoBehaviour
 
 	public bool CanMatch()
 	{
-		var lastMatchTime = GameData.Instance.FirstMatchTime.Value.AddSeconds(canMatchSpan);
+		var nextMatchTime = GameData.Instance.FirstMatchTime.Value.AddSeconds(canMatchSpan);
 		var now = DateTime.Now;
-		var sub = lastMatchTime - now;
+		var remaining = nextMatchTime - now;
 		// Exactly zero seconds left counts as allowed, the same as in Update.
-		return (0 < sub.TotalSeconds)?false:true;
+		return (0 < remaining.TotalSeconds)?false:true;
 	}
 }

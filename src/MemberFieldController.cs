@@ -70,7 +70,7 @@ public class MemberFieldController : MonoBehaviour
     /// Zero-based row of the highlighted member; null together with selectMemberDisplayType when
     /// nothing is highlighted.
     /// </summary>
-    private int? selectMember2;
+    private int? selectMemberRow;
     private MemberFieldController.DisplayMemberType currentDisplayMemberType = MemberFieldController.DisplayMemberType.Fielder;
     private double preTeamPower;
     private double preKnockPower;
@@ -253,18 +253,18 @@ public class MemberFieldController : MonoBehaviour
     /// </summary>
     public void SetMemberData()
     {
-        List<MemberData> memberDataList1 = new List<MemberData>();
-        List<MemberData> memberDataList2 = new List<MemberData>();
-        List<MemberData> memberDataList3 = new List<MemberData>();
-        List<MemberData> memberDataList4 = new List<MemberData>();
+        List<MemberData> fielderList = new List<MemberData>();
+        List<MemberData> pitcherList = new List<MemberData>();
+        List<MemberData> subList = new List<MemberData>();
+        List<MemberData> sub2List = new List<MemberData>();
         MemberFieldController.DisplayMemberType displayMemberType;
         switch (this._TeamType)
         {
             case MemberFieldController.TeamType.MainTeam:
-                memberDataList1 = SingletonMonoBehaviour<GameData>.Instance.FielderList;
-                memberDataList2 = SingletonMonoBehaviour<GameData>.Instance.PitcherList;
-                memberDataList3 = SingletonMonoBehaviour<GameData>.Instance.SubMember1List;
-                memberDataList4 = SingletonMonoBehaviour<GameData>.Instance.SubMember2List;
+                fielderList = SingletonMonoBehaviour<GameData>.Instance.FielderList;
+                pitcherList = SingletonMonoBehaviour<GameData>.Instance.PitcherList;
+                subList = SingletonMonoBehaviour<GameData>.Instance.SubMember1List;
+                sub2List = SingletonMonoBehaviour<GameData>.Instance.SubMember2List;
                 switch (this._SceneType)
                 {
                     case MemberFieldController.SceneType.MainScene:
@@ -277,58 +277,58 @@ public class MemberFieldController : MonoBehaviour
                 }
                 break;
             case MemberFieldController.TeamType.EnemyTeam:
-                memberDataList1 = SingletonMonoBehaviour<GameData>.Instance.EnemyFielderList;
-                memberDataList2 = SingletonMonoBehaviour<GameData>.Instance.EnemyPitcherList;
-                memberDataList3 = SingletonMonoBehaviour<GameData>.Instance.EnemySubList;
-                memberDataList4 = SingletonMonoBehaviour<GameData>.Instance.EnemySub2List;
+                fielderList = SingletonMonoBehaviour<GameData>.Instance.EnemyFielderList;
+                pitcherList = SingletonMonoBehaviour<GameData>.Instance.EnemyPitcherList;
+                subList = SingletonMonoBehaviour<GameData>.Instance.EnemySubList;
+                sub2List = SingletonMonoBehaviour<GameData>.Instance.EnemySub2List;
                 displayMemberType = SingletonMonoBehaviour<GameData>.Instance.EnemyTeamSceneDisplayMemberType;
                 break;
             case MemberFieldController.TeamType.MyTeam:
-                memberDataList1 = SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList;
-                memberDataList2 = SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList;
-                memberDataList3 = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List;
-                memberDataList4 = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List;
+                fielderList = SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList;
+                pitcherList = SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList;
+                subList = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List;
+                sub2List = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List;
                 displayMemberType = SingletonMonoBehaviour<GameData>.Instance.MyTeamSceneDisplayMemberType;
                 break;
             case MemberFieldController.TeamType.CpuTeam:
-                memberDataList1 = SingletonMonoBehaviour<GameData>.Instance.CpuFielderList;
-                memberDataList2 = SingletonMonoBehaviour<GameData>.Instance.CpuPitcherList;
-                memberDataList3 = SingletonMonoBehaviour<GameData>.Instance.CpuSubList;
-                memberDataList4 = SingletonMonoBehaviour<GameData>.Instance.CpuSub2List;
+                fielderList = SingletonMonoBehaviour<GameData>.Instance.CpuFielderList;
+                pitcherList = SingletonMonoBehaviour<GameData>.Instance.CpuPitcherList;
+                subList = SingletonMonoBehaviour<GameData>.Instance.CpuSubList;
+                sub2List = SingletonMonoBehaviour<GameData>.Instance.CpuSub2List;
                 displayMemberType = SingletonMonoBehaviour<GameData>.Instance.CpuTeamSceneDisplayMemberType;
                 break;
             default:
-                memberDataList1 = SingletonMonoBehaviour<GameData>.Instance.FielderList;
-                memberDataList2 = SingletonMonoBehaviour<GameData>.Instance.PitcherList;
-                memberDataList3 = SingletonMonoBehaviour<GameData>.Instance.SubMember1List;
-                memberDataList4 = SingletonMonoBehaviour<GameData>.Instance.SubMember2List;
+                fielderList = SingletonMonoBehaviour<GameData>.Instance.FielderList;
+                pitcherList = SingletonMonoBehaviour<GameData>.Instance.PitcherList;
+                subList = SingletonMonoBehaviour<GameData>.Instance.SubMember1List;
+                sub2List = SingletonMonoBehaviour<GameData>.Instance.SubMember2List;
                 displayMemberType = SingletonMonoBehaviour<GameData>.Instance.DeleteMemberSceneDisplayMemberType;
                 break;
         }
         // Keeps the cached type in step so the group button for the shown list can be disabled.
         this.currentDisplayMemberType = displayMemberType;
-        List<MemberData> memberDataList6;
+        List<MemberData> shownList;
         switch (displayMemberType)
         {
             case MemberFieldController.DisplayMemberType.Fielder:
-                memberDataList6 = memberDataList1;
+                shownList = fielderList;
                 break;
             case MemberFieldController.DisplayMemberType.Pitcher:
-                memberDataList6 = memberDataList2;
+                shownList = pitcherList;
                 break;
             case MemberFieldController.DisplayMemberType.Sub:
-                memberDataList6 = memberDataList3;
+                shownList = subList;
                 break;
             default:
-                memberDataList6 = memberDataList4;
+                shownList = sub2List;
                 break;
         }
-        for (int index1 = 0; index1 < memberDataList6.Count; ++index1)
+        for (int index1 = 0; index1 < shownList.Count; ++index1)
         {
             GameObject memberGameObject = this.MemberGameObjectList[index1];
             if (!memberGameObject.activeInHierarchy)
                 memberGameObject.SetActive(true);
-            MemberData memberData = memberDataList6[index1];
+            MemberData memberData = shownList[index1];
             MemberParametersEntity memberParameters = SingletonMonoBehaviour<DbData>.Instance.getMemberParameters(memberData.SerialId);
             // Placeholder entity for scenes that do not read enemy data; only enemy and CPU scenes
             // replace it with a lookup.
@@ -343,24 +343,24 @@ public class MemberFieldController : MonoBehaviour
                     break;
             }
             memberGameObject.transform.Find("BattingOrder").GetComponent<Text>().text = (index1 + 1).ToString();
-            Image component1 = memberGameObject.transform.Find("Images/Rot").GetComponent<Image>();
+            Image rotImage = memberGameObject.transform.Find("Images/Rot").GetComponent<Image>();
             if (this.IsDisplayRotObject)
             {
                 if (memberData.Rot == 1)
                 {
-                    component1.enabled = true;
-                    component1.sprite = Resources.Load<Sprite>("Sprites/Common/Infomation/icon_rot_1");
+                    rotImage.enabled = true;
+                    rotImage.sprite = Resources.Load<Sprite>("Sprites/Common/Infomation/icon_rot_1");
                 }
                 else if (memberData.Rot == 2)
                 {
-                    component1.enabled = true;
-                    component1.sprite = Resources.Load<Sprite>("Sprites/Common/Infomation/icon_rot_2");
+                    rotImage.enabled = true;
+                    rotImage.sprite = Resources.Load<Sprite>("Sprites/Common/Infomation/icon_rot_2");
                 }
                 else
-                    component1.enabled = false;
+                    rotImage.enabled = false;
             }
             else
-                component1.enabled = false;
+                rotImage.enabled = false;
             switch (this._SceneType)
             {
                 case MemberFieldController.SceneType.EnemyTeamScene:
@@ -391,7 +391,7 @@ public class MemberFieldController : MonoBehaviour
                 memberGameObject.transform.Find("Detail/Grade").GetComponent<Text>().text = memberData.Grade.ToString() + "年生";
         }
         // Hide unused rows, e.g. a sub list of 5 leaves rows 5 to 8 inactive.
-        for (int count = memberDataList6.Count; count < 9; ++count)
+        for (int count = shownList.Count; count < 9; ++count)
         {
             GameObject memberGameObject = this.MemberGameObjectList[count];
             memberGameObject.SetActive(false);
@@ -406,18 +406,18 @@ public class MemberFieldController : MonoBehaviour
     /// </summary>
     private void displayStatus()
     {
-        List<MemberData> memberDataList1 = new List<MemberData>();
-        List<MemberData> memberDataList2 = new List<MemberData>();
-        List<MemberData> memberDataList3 = new List<MemberData>();
-        List<MemberData> memberDataList4 = new List<MemberData>();
+        List<MemberData> fielderList = new List<MemberData>();
+        List<MemberData> pitcherList = new List<MemberData>();
+        List<MemberData> subList = new List<MemberData>();
+        List<MemberData> sub2List = new List<MemberData>();
         MemberFieldController.DisplayMemberType displayMemberType;
         switch (this._TeamType)
         {
             case MemberFieldController.TeamType.MainTeam:
-                memberDataList1 = SingletonMonoBehaviour<GameData>.Instance.FielderList;
-                memberDataList2 = SingletonMonoBehaviour<GameData>.Instance.PitcherList;
-                memberDataList3 = SingletonMonoBehaviour<GameData>.Instance.SubMember1List;
-                memberDataList4 = SingletonMonoBehaviour<GameData>.Instance.SubMember2List;
+                fielderList = SingletonMonoBehaviour<GameData>.Instance.FielderList;
+                pitcherList = SingletonMonoBehaviour<GameData>.Instance.PitcherList;
+                subList = SingletonMonoBehaviour<GameData>.Instance.SubMember1List;
+                sub2List = SingletonMonoBehaviour<GameData>.Instance.SubMember2List;
                 switch (this._SceneType)
                 {
                     case MemberFieldController.SceneType.MainScene:
@@ -430,48 +430,48 @@ public class MemberFieldController : MonoBehaviour
                 }
                 break;
             case MemberFieldController.TeamType.EnemyTeam:
-                memberDataList1 = SingletonMonoBehaviour<GameData>.Instance.EnemyFielderList;
-                memberDataList2 = SingletonMonoBehaviour<GameData>.Instance.EnemyPitcherList;
-                memberDataList3 = SingletonMonoBehaviour<GameData>.Instance.EnemySubList;
-                memberDataList4 = SingletonMonoBehaviour<GameData>.Instance.EnemySub2List;
+                fielderList = SingletonMonoBehaviour<GameData>.Instance.EnemyFielderList;
+                pitcherList = SingletonMonoBehaviour<GameData>.Instance.EnemyPitcherList;
+                subList = SingletonMonoBehaviour<GameData>.Instance.EnemySubList;
+                sub2List = SingletonMonoBehaviour<GameData>.Instance.EnemySub2List;
                 displayMemberType = SingletonMonoBehaviour<GameData>.Instance.EnemyTeamSceneDisplayMemberType;
                 break;
             case MemberFieldController.TeamType.MyTeam:
-                memberDataList1 = SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList;
-                memberDataList2 = SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList;
-                memberDataList3 = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List;
-                memberDataList4 = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List;
+                fielderList = SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList;
+                pitcherList = SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList;
+                subList = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List;
+                sub2List = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List;
                 displayMemberType = SingletonMonoBehaviour<GameData>.Instance.MyTeamSceneDisplayMemberType;
                 break;
             case MemberFieldController.TeamType.CpuTeam:
-                memberDataList1 = SingletonMonoBehaviour<GameData>.Instance.CpuFielderList;
-                memberDataList2 = SingletonMonoBehaviour<GameData>.Instance.CpuPitcherList;
-                memberDataList3 = SingletonMonoBehaviour<GameData>.Instance.CpuSubList;
-                memberDataList4 = SingletonMonoBehaviour<GameData>.Instance.CpuSub2List;
+                fielderList = SingletonMonoBehaviour<GameData>.Instance.CpuFielderList;
+                pitcherList = SingletonMonoBehaviour<GameData>.Instance.CpuPitcherList;
+                subList = SingletonMonoBehaviour<GameData>.Instance.CpuSubList;
+                sub2List = SingletonMonoBehaviour<GameData>.Instance.CpuSub2List;
                 displayMemberType = SingletonMonoBehaviour<GameData>.Instance.CpuTeamSceneDisplayMemberType;
                 break;
             default:
-                memberDataList1 = SingletonMonoBehaviour<GameData>.Instance.FielderList;
-                memberDataList2 = SingletonMonoBehaviour<GameData>.Instance.PitcherList;
-                memberDataList3 = SingletonMonoBehaviour<GameData>.Instance.SubMember1List;
-                memberDataList4 = SingletonMonoBehaviour<GameData>.Instance.SubMember2List;
+                fielderList = SingletonMonoBehaviour<GameData>.Instance.FielderList;
+                pitcherList = SingletonMonoBehaviour<GameData>.Instance.PitcherList;
+                subList = SingletonMonoBehaviour<GameData>.Instance.SubMember1List;
+                sub2List = SingletonMonoBehaviour<GameData>.Instance.SubMember2List;
                 displayMemberType = SingletonMonoBehaviour<GameData>.Instance.DeleteMemberSceneDisplayMemberType;
                 break;
         }
-        List<MemberData> memberDataList5;
+        List<MemberData> shownList;
         switch (displayMemberType)
         {
             case MemberFieldController.DisplayMemberType.Fielder:
-                memberDataList5 = memberDataList1;
+                shownList = fielderList;
                 break;
             case MemberFieldController.DisplayMemberType.Pitcher:
-                memberDataList5 = memberDataList2;
+                shownList = pitcherList;
                 break;
             case MemberFieldController.DisplayMemberType.Sub:
-                memberDataList5 = memberDataList3;
+                shownList = subList;
                 break;
             default:
-                memberDataList5 = memberDataList4;
+                shownList = sub2List;
                 break;
         }
 
@@ -511,7 +511,7 @@ public class MemberFieldController : MonoBehaviour
         }
 
         int count = 0;
-        foreach (MemberData member in memberDataList5)
+        foreach (MemberData member in shownList)
         {
             this.setStatus(displayType, displayPattern, member, count);
             ++count;
@@ -871,7 +871,7 @@ public class MemberFieldController : MonoBehaviour
     private void setSelectMember(MemberFieldController.DisplayMemberType displayMemberType, int index)
     {
         this.selectMemberDisplayType = displayMemberType;
-        this.selectMember2 = index - 1;
+        this.selectMemberRow = index - 1;
         this.selectMember(displayMemberType);
     }
 
@@ -884,10 +884,10 @@ public class MemberFieldController : MonoBehaviour
         MemberFieldController.DisplayMemberType? memberDisplayType = this.selectMemberDisplayType;
         if (!memberDisplayType.HasValue)
             return;
-        int? selectMember2 = this.selectMember2;
-        if (!selectMember2.HasValue)
+        int? selectMemberRow = this.selectMemberRow;
+        if (!selectMemberRow.HasValue)
             return;
-        Image component = this.MemberGameObjectList[this.selectMember2.Value].transform.Find("SelectFrame").GetComponent<Image>();
+        Image component = this.MemberGameObjectList[this.selectMemberRow.Value].transform.Find("SelectFrame").GetComponent<Image>();
         if (displayMemberType == memberDisplayType.GetValueOrDefault() && memberDisplayType.HasValue)
             component.color = new Color(component.color.r, component.color.g, component.color.b, 1f);
         else
@@ -902,15 +902,15 @@ public class MemberFieldController : MonoBehaviour
         MemberFieldController.DisplayMemberType? memberDisplayType = this.selectMemberDisplayType;
         if (memberDisplayType.HasValue)
         {
-            int? selectMember2 = this.selectMember2;
-            if (selectMember2.HasValue)
+            int? selectMemberRow = this.selectMemberRow;
+            if (selectMemberRow.HasValue)
             {
-                Image component = this.MemberGameObjectList[this.selectMember2.Value].transform.Find("SelectFrame").GetComponent<Image>();
+                Image component = this.MemberGameObjectList[this.selectMemberRow.Value].transform.Find("SelectFrame").GetComponent<Image>();
                 component.color = new Color(component.color.r, component.color.g, component.color.b, 0.0f);
             }
         }
         this.selectMemberDisplayType = new MemberFieldController.DisplayMemberType?();
-        this.selectMember2 = new int?();
+        this.selectMemberRow = new int?();
     }
 
     /// <summary>
@@ -967,64 +967,64 @@ public class MemberFieldController : MonoBehaviour
     /// </summary>
     private void displayTeamPowerChangeValue()
     {
-        double ff1;
-        double ff2;
-        double ff3;
-        double ff4;
-        double ff5;
+        double teamPower;
+        double knockPower;
+        double mobilityPower;
+        double defencePower;
+        double pitcherPower;
         switch (this._SceneType)
         {
             case MemberFieldController.SceneType.MainScene:
-                ff1 = GameDataCalculate.CalculateTeamPower(SingletonMonoBehaviour<GameData>.Instance.FielderList, SingletonMonoBehaviour<GameData>.Instance.PitcherList, SingletonMonoBehaviour<GameData>.Instance.SubMember1List, GameDataCalculate.TeamType.MyTeam, true);
-                ff2 = GameDataCalculate.GetKnockPower(SingletonMonoBehaviour<GameData>.Instance.FielderList, SingletonMonoBehaviour<GameData>.Instance.SubMember1List, GameDataCalculate.TeamType.MyTeam, true);
-                ff3 = GameDataCalculate.GetMobilityPower(SingletonMonoBehaviour<GameData>.Instance.FielderList, SingletonMonoBehaviour<GameData>.Instance.SubMember1List, GameDataCalculate.TeamType.MyTeam, true);
-                ff4 = GameDataCalculate.GetDefencePower(SingletonMonoBehaviour<GameData>.Instance.FielderList, SingletonMonoBehaviour<GameData>.Instance.SubMember1List, GameDataCalculate.TeamType.MyTeam, true);
-                ff5 = GameDataCalculate.GetPitcherPower(SingletonMonoBehaviour<GameData>.Instance.FielderList, SingletonMonoBehaviour<GameData>.Instance.PitcherList, GameDataCalculate.TeamType.MyTeam, true);
+                teamPower = GameDataCalculate.CalculateTeamPower(SingletonMonoBehaviour<GameData>.Instance.FielderList, SingletonMonoBehaviour<GameData>.Instance.PitcherList, SingletonMonoBehaviour<GameData>.Instance.SubMember1List, GameDataCalculate.TeamType.MyTeam, true);
+                knockPower = GameDataCalculate.GetKnockPower(SingletonMonoBehaviour<GameData>.Instance.FielderList, SingletonMonoBehaviour<GameData>.Instance.SubMember1List, GameDataCalculate.TeamType.MyTeam, true);
+                mobilityPower = GameDataCalculate.GetMobilityPower(SingletonMonoBehaviour<GameData>.Instance.FielderList, SingletonMonoBehaviour<GameData>.Instance.SubMember1List, GameDataCalculate.TeamType.MyTeam, true);
+                defencePower = GameDataCalculate.GetDefencePower(SingletonMonoBehaviour<GameData>.Instance.FielderList, SingletonMonoBehaviour<GameData>.Instance.SubMember1List, GameDataCalculate.TeamType.MyTeam, true);
+                pitcherPower = GameDataCalculate.GetPitcherPower(SingletonMonoBehaviour<GameData>.Instance.FielderList, SingletonMonoBehaviour<GameData>.Instance.PitcherList, GameDataCalculate.TeamType.MyTeam, true);
                 this.TeamPowerText.alignment = TextAnchor.MiddleLeft;
                 break;
             case MemberFieldController.SceneType.MyTeamScene:
-                ff1 = GameDataCalculate.CalculateTeamPower(SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList, SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList, SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List, GameDataCalculate.TeamType.MyTeam, true);
-                ff2 = GameDataCalculate.GetKnockPower(SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList, SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List, GameDataCalculate.TeamType.MyTeam, true);
-                ff3 = GameDataCalculate.GetMobilityPower(SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList, SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List, GameDataCalculate.TeamType.MyTeam, true);
-                ff4 = GameDataCalculate.GetDefencePower(SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList, SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List, GameDataCalculate.TeamType.MyTeam, true);
-                ff5 = GameDataCalculate.GetPitcherPower(SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList, SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList, GameDataCalculate.TeamType.MyTeam, true);
+                teamPower = GameDataCalculate.CalculateTeamPower(SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList, SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList, SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List, GameDataCalculate.TeamType.MyTeam, true);
+                knockPower = GameDataCalculate.GetKnockPower(SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList, SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List, GameDataCalculate.TeamType.MyTeam, true);
+                mobilityPower = GameDataCalculate.GetMobilityPower(SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList, SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List, GameDataCalculate.TeamType.MyTeam, true);
+                defencePower = GameDataCalculate.GetDefencePower(SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList, SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List, GameDataCalculate.TeamType.MyTeam, true);
+                pitcherPower = GameDataCalculate.GetPitcherPower(SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList, SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList, GameDataCalculate.TeamType.MyTeam, true);
                 this.TeamPowerText.alignment = TextAnchor.MiddleLeft;
                 break;
             default:
-                ff1 = -1.0;
-                ff2 = -1.0;
-                ff3 = -1.0;
-                ff4 = -1.0;
-                ff5 = -1.0;
+                teamPower = -1.0;
+                knockPower = -1.0;
+                mobilityPower = -1.0;
+                defencePower = -1.0;
+                pitcherPower = -1.0;
                 break;
         }
-        if (!ff1.Equals(-1.0))
+        if (!teamPower.Equals(-1.0))
         {
-            double num = GameDataCalculate.FloorToDouble(ff1 - this.preTeamPower, 0);
+            double num = GameDataCalculate.FloorToDouble(teamPower - this.preTeamPower, 0);
             if (num < 0.0)
                 this.TeamPowerUpText.text = "(<color=#ff0000>-" + Math.Abs(num).ToString() + "</color>)";
             else
                 this.TeamPowerUpText.text = "(<color=#0000ff>+" + num.ToString() + "</color>)";
         }
-        if (!ff2.Equals(-1.0))
+        if (!knockPower.Equals(-1.0))
         {
-            double num = GameDataCalculate.FloorToDouble(ff2 - this.preKnockPower, 0);
+            double num = GameDataCalculate.FloorToDouble(knockPower - this.preKnockPower, 0);
             if (num < 0.0)
                 this.KnockPowerUpText.text = "(<color=#ff0000>-" + Math.Abs(num).ToString() + "</color>)";
             else
                 this.KnockPowerUpText.text = "(<color=#0000ff>+" + num.ToString() + "</color>)";
         }
-        if (!ff3.Equals(-1.0))
+        if (!mobilityPower.Equals(-1.0))
         {
-            double num = GameDataCalculate.FloorToDouble(ff3 - this.preMobilityPower, 0);
+            double num = GameDataCalculate.FloorToDouble(mobilityPower - this.preMobilityPower, 0);
             if (num < 0.0)
                 this.MobilityPowerUpText.text = "(<color=#ff0000>-" + Math.Abs(num).ToString() + "</color>)";
             else
                 this.MobilityPowerUpText.text = "(<color=#0000ff>+" + num.ToString() + "</color>)";
         }
-        if (!ff4.Equals(-1.0))
+        if (!defencePower.Equals(-1.0))
         {
-            double num = GameDataCalculate.FloorToDouble(ff4 - this.preDefencePower, 0);
+            double num = GameDataCalculate.FloorToDouble(defencePower - this.preDefencePower, 0);
             if (num < 0.0)
                 this.DefencePowerUpText.text = "(<color=#ff0000>-" + Math.Abs(num).ToString() + "</color>)";
             else
@@ -1032,9 +1032,9 @@ public class MemberFieldController : MonoBehaviour
         }
         // Early return ends the method, so no code may be added after the pitcher block expecting
         // to run.
-        if (ff5.Equals(-1.0))
+        if (pitcherPower.Equals(-1.0))
             return;
-        double num1 = GameDataCalculate.FloorToDouble(ff5 - this.prePitcherPower, 0);
+        double num1 = GameDataCalculate.FloorToDouble(pitcherPower - this.prePitcherPower, 0);
         if (num1 < 0.0)
             this.PitcherPowerUpText.text = "(<color=#ff0000>-" + Math.Abs(num1).ToString() + "</color>)";
         else
@@ -1481,23 +1481,23 @@ public class MemberFieldController : MonoBehaviour
         {
             case MemberFieldController.SceneType.MainScene:
             case MemberFieldController.SceneType.MyTeamScene:
-                List<MemberData> memberDataList1;
-                List<MemberData> memberDataList2;
-                List<MemberData> memberDataList3;
-                List<MemberData> memberDataList4;
+                List<MemberData> fielderList;
+                List<MemberData> pitcherList;
+                List<MemberData> subList;
+                List<MemberData> sub2List;
                 if (this._SceneType == MemberFieldController.SceneType.MyTeamScene)
                 {
-                    memberDataList1 = SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList;
-                    memberDataList2 = SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList;
-                    memberDataList3 = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List;
-                    memberDataList4 = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List;
+                    fielderList = SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList;
+                    pitcherList = SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList;
+                    subList = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List;
+                    sub2List = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List;
                 }
                 else
                 {
-                    memberDataList1 = SingletonMonoBehaviour<GameData>.Instance.FielderList;
-                    memberDataList2 = SingletonMonoBehaviour<GameData>.Instance.PitcherList;
-                    memberDataList3 = SingletonMonoBehaviour<GameData>.Instance.SubMember1List;
-                    memberDataList4 = SingletonMonoBehaviour<GameData>.Instance.SubMember2List;
+                    fielderList = SingletonMonoBehaviour<GameData>.Instance.FielderList;
+                    pitcherList = SingletonMonoBehaviour<GameData>.Instance.PitcherList;
+                    subList = SingletonMonoBehaviour<GameData>.Instance.SubMember1List;
+                    sub2List = SingletonMonoBehaviour<GameData>.Instance.SubMember2List;
                 }
                 switch (this.memberChangeMode)
                 {
@@ -1536,16 +1536,16 @@ public class MemberFieldController : MonoBehaviour
                             switch (this.changeMember[index1, 0])
                             {
                                 case 0:
-                                    memberDataList5.Add(memberDataList1[this.changeMember[index1, 1] - 1]);
+                                    memberDataList5.Add(fielderList[this.changeMember[index1, 1] - 1]);
                                     break;
                                 case 1:
-                                    memberDataList5.Add(memberDataList2[this.changeMember[index1, 1] - 1]);
+                                    memberDataList5.Add(pitcherList[this.changeMember[index1, 1] - 1]);
                                     break;
                                 case 2:
-                                    memberDataList5.Add(memberDataList3[this.changeMember[index1, 1] - 1]);
+                                    memberDataList5.Add(subList[this.changeMember[index1, 1] - 1]);
                                     break;
                                 case 3:
-                                    memberDataList5.Add(memberDataList4[this.changeMember[index1, 1] - 1]);
+                                    memberDataList5.Add(sub2List[this.changeMember[index1, 1] - 1]);
                                     break;
                             }
                         }
@@ -1557,36 +1557,36 @@ public class MemberFieldController : MonoBehaviour
                         switch (this.changeMember[0, 0])
                         {
                             case 0:
-                                memberDataList1[this.changeMember[0, 1] - 1] = memberDataList5[1];
+                                fielderList[this.changeMember[0, 1] - 1] = memberDataList5[1];
                                 // Both picks in the fielder list swap members with their
                                 // positions; any other pair leaves each slot's position as it was.
                                 if (this.changeMember[0, 0] != 0 || this.changeMember[1, 0] != 0)
                                 {
-                                    memberDataList1[this.changeMember[0, 1] - 1].Position = position1;
+                                    fielderList[this.changeMember[0, 1] - 1].Position = position1;
                                     break;
                                 }
                                 break;
                             case 1:
-                                memberDataList2[this.changeMember[0, 1] - 1] = memberDataList5[1];
+                                pitcherList[this.changeMember[0, 1] - 1] = memberDataList5[1];
                                 if (this.changeMember[0, 0] != 0 || this.changeMember[1, 0] != 0)
                                 {
-                                    memberDataList2[this.changeMember[0, 1] - 1].Position = position1;
+                                    pitcherList[this.changeMember[0, 1] - 1].Position = position1;
                                     break;
                                 }
                                 break;
                             case 2:
-                                memberDataList3[this.changeMember[0, 1] - 1] = memberDataList5[1];
+                                subList[this.changeMember[0, 1] - 1] = memberDataList5[1];
                                 if (this.changeMember[0, 0] != 0 || this.changeMember[1, 0] != 0)
                                 {
-                                    memberDataList3[this.changeMember[0, 1] - 1].Position = position1;
+                                    subList[this.changeMember[0, 1] - 1].Position = position1;
                                     break;
                                 }
                                 break;
                             case 3:
-                                memberDataList4[this.changeMember[0, 1] - 1] = memberDataList5[1];
+                                sub2List[this.changeMember[0, 1] - 1] = memberDataList5[1];
                                 if (this.changeMember[0, 0] != 0 || this.changeMember[1, 0] != 0)
                                 {
-                                    memberDataList4[this.changeMember[0, 1] - 1].Position = position1;
+                                    sub2List[this.changeMember[0, 1] - 1].Position = position1;
                                     break;
                                 }
                                 break;
@@ -1594,34 +1594,34 @@ public class MemberFieldController : MonoBehaviour
                         switch (this.changeMember[1, 0])
                         {
                             case 0:
-                                memberDataList1[this.changeMember[1, 1] - 1] = memberDataList5[0];
+                                fielderList[this.changeMember[1, 1] - 1] = memberDataList5[0];
                                 if (this.changeMember[0, 0] != 0 || this.changeMember[1, 0] != 0)
                                 {
-                                    memberDataList1[this.changeMember[1, 1] - 1].Position = position2;
+                                    fielderList[this.changeMember[1, 1] - 1].Position = position2;
                                     break;
                                 }
                                 break;
                             case 1:
-                                memberDataList2[this.changeMember[1, 1] - 1] = memberDataList5[0];
+                                pitcherList[this.changeMember[1, 1] - 1] = memberDataList5[0];
                                 if (this.changeMember[0, 0] != 0 || this.changeMember[1, 0] != 0)
                                 {
-                                    memberDataList2[this.changeMember[1, 1] - 1].Position = position2;
+                                    pitcherList[this.changeMember[1, 1] - 1].Position = position2;
                                     break;
                                 }
                                 break;
                             case 2:
-                                memberDataList3[this.changeMember[1, 1] - 1] = memberDataList5[0];
+                                subList[this.changeMember[1, 1] - 1] = memberDataList5[0];
                                 if (this.changeMember[0, 0] != 0 || this.changeMember[1, 0] != 0)
                                 {
-                                    memberDataList3[this.changeMember[1, 1] - 1].Position = position2;
+                                    subList[this.changeMember[1, 1] - 1].Position = position2;
                                     break;
                                 }
                                 break;
                             case 3:
-                                memberDataList4[this.changeMember[1, 1] - 1] = memberDataList5[0];
+                                sub2List[this.changeMember[1, 1] - 1] = memberDataList5[0];
                                 if (this.changeMember[0, 0] != 0 || this.changeMember[1, 0] != 0)
                                 {
-                                    memberDataList4[this.changeMember[1, 1] - 1].Position = position2;
+                                    sub2List[this.changeMember[1, 1] - 1].Position = position2;
                                     break;
                                 }
                                 break;
@@ -1656,11 +1656,11 @@ public class MemberFieldController : MonoBehaviour
                         {
                             // A deep copy holds the original positions, so the second assignment
                             // does not read a position already changed by the first.
-                            source = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(memberDataList1);
+                            source = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(fielderList);
                             memberDataList6.Add(source[this.changeMember[index1, 1] - 1]);
                         }
-                        memberDataList1[this.changeMember[0, 1] - 1].Position = memberDataList6[1].Position;
-                        memberDataList1[this.changeMember[1, 1] - 1].Position = memberDataList6[0].Position;
+                        fielderList[this.changeMember[0, 1] - 1].Position = memberDataList6[1].Position;
+                        fielderList[this.changeMember[1, 1] - 1].Position = memberDataList6[0].Position;
                         this.memberSelectCount = 0;
                         this.SetMemberData();
                         if ((UnityEngine.Object)this._TeamPowerController != (UnityEngine.Object)null)
@@ -1694,16 +1694,16 @@ public class MemberFieldController : MonoBehaviour
                                     switch (this.changeMember[index1, 0])
                                     {
                                         case 0:
-                                            memberDataList7.Add(memberDataList1[this.changeMember[index1, 1] - 1]);
+                                            memberDataList7.Add(fielderList[this.changeMember[index1, 1] - 1]);
                                             break;
                                         case 1:
-                                            memberDataList7.Add(memberDataList2[this.changeMember[index1, 1] - 1]);
+                                            memberDataList7.Add(pitcherList[this.changeMember[index1, 1] - 1]);
                                             break;
                                         case 2:
-                                            memberDataList7.Add(memberDataList3[this.changeMember[index1, 1] - 1]);
+                                            memberDataList7.Add(subList[this.changeMember[index1, 1] - 1]);
                                             break;
                                         case 3:
-                                            memberDataList7.Add(memberDataList4[this.changeMember[index1, 1] - 1]);
+                                            memberDataList7.Add(sub2List[this.changeMember[index1, 1] - 1]);
                                             break;
                                     }
                                 }
@@ -1712,34 +1712,34 @@ public class MemberFieldController : MonoBehaviour
                                 switch (this.changeMember[0, 0])
                                 {
                                     case 0:
-                                        memberDataList1[this.changeMember[0, 1] - 1] = memberDataList7[1];
+                                        fielderList[this.changeMember[0, 1] - 1] = memberDataList7[1];
                                         if (this.changeMember[0, 0] != 0 || this.changeMember[1, 0] != 0)
                                         {
-                                            memberDataList1[this.changeMember[0, 1] - 1].Position = position3;
+                                            fielderList[this.changeMember[0, 1] - 1].Position = position3;
                                             break;
                                         }
                                         break;
                                     case 1:
-                                        memberDataList2[this.changeMember[0, 1] - 1] = memberDataList7[1];
+                                        pitcherList[this.changeMember[0, 1] - 1] = memberDataList7[1];
                                         if (this.changeMember[0, 0] != 0 || this.changeMember[1, 0] != 0)
                                         {
-                                            memberDataList2[this.changeMember[0, 1] - 1].Position = position3;
+                                            pitcherList[this.changeMember[0, 1] - 1].Position = position3;
                                             break;
                                         }
                                         break;
                                     case 2:
-                                        memberDataList3[this.changeMember[0, 1] - 1] = memberDataList7[1];
+                                        subList[this.changeMember[0, 1] - 1] = memberDataList7[1];
                                         if (this.changeMember[0, 0] != 0 || this.changeMember[1, 0] != 0)
                                         {
-                                            memberDataList3[this.changeMember[0, 1] - 1].Position = position3;
+                                            subList[this.changeMember[0, 1] - 1].Position = position3;
                                             break;
                                         }
                                         break;
                                     case 3:
-                                        memberDataList4[this.changeMember[0, 1] - 1] = memberDataList7[1];
+                                        sub2List[this.changeMember[0, 1] - 1] = memberDataList7[1];
                                         if (this.changeMember[0, 0] != 0 || this.changeMember[1, 0] != 0)
                                         {
-                                            memberDataList4[this.changeMember[0, 1] - 1].Position = position3;
+                                            sub2List[this.changeMember[0, 1] - 1].Position = position3;
                                             break;
                                         }
                                         break;
@@ -1747,34 +1747,34 @@ public class MemberFieldController : MonoBehaviour
                                 switch (this.changeMember[1, 0])
                                 {
                                     case 0:
-                                        memberDataList1[this.changeMember[1, 1] - 1] = memberDataList7[0];
+                                        fielderList[this.changeMember[1, 1] - 1] = memberDataList7[0];
                                         if (this.changeMember[0, 0] != 0 || this.changeMember[1, 0] != 0)
                                         {
-                                            memberDataList1[this.changeMember[1, 1] - 1].Position = position4;
+                                            fielderList[this.changeMember[1, 1] - 1].Position = position4;
                                             break;
                                         }
                                         break;
                                     case 1:
-                                        memberDataList2[this.changeMember[1, 1] - 1] = memberDataList7[0];
+                                        pitcherList[this.changeMember[1, 1] - 1] = memberDataList7[0];
                                         if (this.changeMember[0, 0] != 0 || this.changeMember[1, 0] != 0)
                                         {
-                                            memberDataList2[this.changeMember[1, 1] - 1].Position = position4;
+                                            pitcherList[this.changeMember[1, 1] - 1].Position = position4;
                                             break;
                                         }
                                         break;
                                     case 2:
-                                        memberDataList3[this.changeMember[1, 1] - 1] = memberDataList7[0];
+                                        subList[this.changeMember[1, 1] - 1] = memberDataList7[0];
                                         if (this.changeMember[0, 0] != 0 || this.changeMember[1, 0] != 0)
                                         {
-                                            memberDataList3[this.changeMember[1, 1] - 1].Position = position4;
+                                            subList[this.changeMember[1, 1] - 1].Position = position4;
                                             break;
                                         }
                                         break;
                                     case 3:
-                                        memberDataList4[this.changeMember[1, 1] - 1] = memberDataList7[0];
+                                        sub2List[this.changeMember[1, 1] - 1] = memberDataList7[0];
                                         if (this.changeMember[0, 0] != 0 || this.changeMember[1, 0] != 0)
                                         {
-                                            memberDataList4[this.changeMember[1, 1] - 1].Position = position4;
+                                            sub2List[this.changeMember[1, 1] - 1].Position = position4;
                                             break;
                                         }
                                         break;
@@ -1842,16 +1842,16 @@ public class MemberFieldController : MonoBehaviour
                                 switch (index1)
                                 {
                                     case 0:
-                                        memberDataList7 = memberDataList1;
+                                        memberDataList7 = fielderList;
                                         break;
                                     case 1:
-                                        memberDataList7 = memberDataList2;
+                                        memberDataList7 = pitcherList;
                                         break;
                                     case 2:
-                                        memberDataList7 = memberDataList3;
+                                        memberDataList7 = subList;
                                         break;
                                     default:
-                                        memberDataList7 = memberDataList4;
+                                        memberDataList7 = sub2List;
                                         break;
                                 }
                                 foreach (MemberData member in memberDataList7)
@@ -1962,45 +1962,45 @@ public class MemberFieldController : MonoBehaviour
         this.displayTeamPowerChangeValue();
         this.memberChangeMode = MemberFieldController.MemberChangeMode.Waiting;
         this.setMemberDisplayChangeButtonInteractable(MemberFieldController.MemberChangeMode.Waiting);
-        List<MemberData> memberDataList1;
-        List<MemberData> memberDataList2;
-        List<MemberData> memberDataList3;
-        List<MemberData> memberDataList4;
+        List<MemberData> fielderList;
+        List<MemberData> pitcherList;
+        List<MemberData> subList;
+        List<MemberData> sub2List;
         if (this._SceneType == MemberFieldController.SceneType.MyTeamScene)
         {
-            memberDataList1 = SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList;
-            memberDataList2 = SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList;
-            memberDataList3 = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List;
-            memberDataList4 = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List;
+            fielderList = SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList;
+            pitcherList = SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList;
+            subList = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List;
+            sub2List = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List;
         }
         else
         {
-            memberDataList1 = SingletonMonoBehaviour<GameData>.Instance.FielderList;
-            memberDataList2 = SingletonMonoBehaviour<GameData>.Instance.PitcherList;
-            memberDataList3 = SingletonMonoBehaviour<GameData>.Instance.SubMember1List;
-            memberDataList4 = SingletonMonoBehaviour<GameData>.Instance.SubMember2List;
+            fielderList = SingletonMonoBehaviour<GameData>.Instance.FielderList;
+            pitcherList = SingletonMonoBehaviour<GameData>.Instance.PitcherList;
+            subList = SingletonMonoBehaviour<GameData>.Instance.SubMember1List;
+            sub2List = SingletonMonoBehaviour<GameData>.Instance.SubMember2List;
         }
         int num = 0;
         bool flag = false;
         for (int index1 = 0; index1 < 4; ++index1)
         {
-            List<MemberData> memberDataList5;
+            List<MemberData> shownList;
             switch (index1)
             {
                 case 0:
-                    memberDataList5 = memberDataList1;
+                    shownList = fielderList;
                     break;
                 case 1:
-                    memberDataList5 = memberDataList2;
+                    shownList = pitcherList;
                     break;
                 case 2:
-                    memberDataList5 = memberDataList3;
+                    shownList = subList;
                     break;
                 default:
-                    memberDataList5 = memberDataList4;
+                    shownList = sub2List;
                     break;
             }
-            foreach (MemberData member in memberDataList5)
+            foreach (MemberData member in shownList)
             {
                 if (this.copySerialIdList[num] != member.SerialId || this.copyPositionList[num] != member.Position)
                 {

@@ -241,18 +241,18 @@ public class TrainingController : MonoBehaviour {
         case 2:
             break;
         case 3:
-            Image ability1Sprite3 = GameObjectUtil.GetImageComponent(Target);
-            ability1Sprite3.rectTransform.sizeDelta = new Vector2(10f, 65f);
-            ability1Sprite3 = GameObjectUtil.GetImageComponent(StopZone1);
-            ability1Sprite3.rectTransform.sizeDelta = new Vector2(12f, 65f);
-            ability1Sprite3 = GameObjectUtil.GetImageComponent(StopZone2);
-            ability1Sprite3.rectTransform.sizeDelta = new Vector2(20f, 65f);
-            ability1Sprite3 = GameObjectUtil.GetImageComponent(StopZone3);
-            ability1Sprite3.rectTransform.sizeDelta = new Vector2(20f, 65f);
-            ability1Sprite3 = GameObjectUtil.GetImageComponent(StopZone4);
-            ability1Sprite3.rectTransform.sizeDelta = new Vector2(40f, 65f);
-            ability1Sprite3 = GameObjectUtil.GetImageComponent(StopZone5);
-            ability1Sprite3.rectTransform.sizeDelta = new Vector2(40f, 65f);
+            Image zoneImage = GameObjectUtil.GetImageComponent(Target);
+            zoneImage.rectTransform.sizeDelta = new Vector2(10f, 65f);
+            zoneImage = GameObjectUtil.GetImageComponent(StopZone1);
+            zoneImage.rectTransform.sizeDelta = new Vector2(12f, 65f);
+            zoneImage = GameObjectUtil.GetImageComponent(StopZone2);
+            zoneImage.rectTransform.sizeDelta = new Vector2(20f, 65f);
+            zoneImage = GameObjectUtil.GetImageComponent(StopZone3);
+            zoneImage.rectTransform.sizeDelta = new Vector2(20f, 65f);
+            zoneImage = GameObjectUtil.GetImageComponent(StopZone4);
+            zoneImage.rectTransform.sizeDelta = new Vector2(40f, 65f);
+            zoneImage = GameObjectUtil.GetImageComponent(StopZone5);
+            zoneImage.rectTransform.sizeDelta = new Vector2(40f, 65f);
             break;
         }
     }
@@ -621,38 +621,38 @@ public class TrainingController : MonoBehaviour {
                     }
                     //変化球の場合
                     else {
-                        int introductionNumber = 0;
-                        double returnValue = 0.0;
+                        int breakingBallOffset = 0;
+                        double maxUpValue = 0.0;
                         //数値がある場合のみ処理
                         if (upValue != 0) {
                             //変化球ステータスを順に処理
                             for (int sliderType = 8; sliderType < 13; sliderType++) {
-                                limitvalue = member.GetLimitStatusValue((MemberParametersEntity.StatusType)((int)type + introductionNumber), 1);
-                                if (member.StatusList[(int)type + introductionNumber] < limitvalue) {
-                                    if (limitvalue <= Math.Round(member.StatusList[(int)type + introductionNumber] + upValue, 1)) {
-                                        if (returnValue < Math.Round(limitvalue - member.StatusList[(int)type + introductionNumber], 1)) {
-                                            returnValue = Math.Round(limitvalue - member.StatusList[(int)type + introductionNumber], 1);
+                                limitvalue = member.GetLimitStatusValue((MemberParametersEntity.StatusType)((int)type + breakingBallOffset), 1);
+                                if (member.StatusList[(int)type + breakingBallOffset] < limitvalue) {
+                                    if (limitvalue <= Math.Round(member.StatusList[(int)type + breakingBallOffset] + upValue, 1)) {
+                                        if (maxUpValue < Math.Round(limitvalue - member.StatusList[(int)type + breakingBallOffset], 1)) {
+                                            maxUpValue = Math.Round(limitvalue - member.StatusList[(int)type + breakingBallOffset], 1);
                                         }
-                                        member.StatusList[(int)type + introductionNumber] = limitvalue;
+                                        member.StatusList[(int)type + breakingBallOffset] = limitvalue;
                                         //限界突破可能な場合、凸リストに追加
-                                        if (member.IsCanLimitBreak(original.GetStatusEnum((int)type + introductionNumber))) {
+                                        if (member.IsCanLimitBreak(original.GetStatusEnum((int)type + breakingBallOffset))) {
                                             SingletonMonoBehaviour<GameData>.Instance.LimitBreakMemberSerialIdList.Add(member.SerialId);
-                                            SingletonMonoBehaviour<GameData>.Instance.LimitBreakMemberStatusTypeList.Add(original.GetStatusEnum((int)type + introductionNumber));
+                                            SingletonMonoBehaviour<GameData>.Instance.LimitBreakMemberStatusTypeList.Add(original.GetStatusEnum((int)type + breakingBallOffset));
                                         }
                                     }
                                     else {
-                                        if (returnValue < upValue) {
-                                            returnValue = upValue;
+                                        if (maxUpValue < upValue) {
+                                            maxUpValue = upValue;
                                         }
-                                        member.StatusList[(int)type + introductionNumber] = Math.Round(member.StatusList[(int)type + introductionNumber] + upValue, 1);
+                                        member.StatusList[(int)type + breakingBallOffset] = Math.Round(member.StatusList[(int)type + breakingBallOffset] + upValue, 1);
                                     }
-                                    member.KeepUpperLimit((MemberParametersEntity.StatusType)((int)type + introductionNumber));
+                                    member.KeepUpperLimit((MemberParametersEntity.StatusType)((int)type + breakingBallOffset));
                                 }
-                                introductionNumber++;
+                                breakingBallOffset++;
                             }
                             //ステータスに変動がある場合のみ表示用リストへ追加
-                            if (returnValue != 0.0) {
-                                allResultStatusList.Add("<color=#0000FF>" + SingletonMonoBehaviour<DbData>.Instance.getMember(original.MemberId).Name + "の" + statusName + "が" + string.Format("{0:0.#}", GameDataCalculate.FloorToDouble(returnValue, 1)) + "上がった!</color>");
+                            if (maxUpValue != 0.0) {
+                                allResultStatusList.Add("<color=#0000FF>" + SingletonMonoBehaviour<DbData>.Instance.getMember(original.MemberId).Name + "の" + statusName + "が" + string.Format("{0:0.#}", GameDataCalculate.FloorToDouble(maxUpValue, 1)) + "上がった!</color>");
                             }
                         }
                     }
