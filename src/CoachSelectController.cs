@@ -54,7 +54,7 @@ public class CoachSelectController : MonoBehaviour {
 		// 1..39 below.
 		for (int i = 0; i < 39; i++)
 		{
-			GameObject newChara = Instantiate (CharaPrefab) as GameObject;
+			GameObject newChara = Instantiate (CharaPrefab);
 			newChara.transform.SetParent (List.transform);
 			newChara.transform.localScale = new Vector3 (1, 1, 1);
 			// This name is the key for every later Find call.
@@ -184,8 +184,7 @@ public class CoachSelectController : MonoBehaviour {
 				image.color = new Color(image.color.r, image.color.g, image.color.b ,255);
 				// The texts always describe the tapped coach, even in the branch for the current
 				// coach's row.
-				CoachSkillEntity skill = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[selectIndex-1];
-				AbilityText.text = skill.Comment;
+				AbilityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[selectIndex-1].Comment;
 				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachList[selectIndex-1].Personality;
 			}
 			else if(i == selectIndex)
@@ -193,8 +192,7 @@ public class CoachSelectController : MonoBehaviour {
 				image.sprite = SelectedFrame;
 				image.color = new Color(image.color.r, image.color.g, image.color.b ,255);
 				// This assumes CoachSkillList is ordered by coach number, with no gaps.
-				CoachSkillEntity skill = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[selectIndex-1];
-				AbilityText.text = skill.Comment;
+				AbilityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[selectIndex-1].Comment;
 				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachList[selectIndex-1].Personality;
 			}
 			else if (SingletonMonoBehaviour<GameData>.Instance.CoachScoutList[i - 1] && !SingletonMonoBehaviour<GameData>.Instance.CycleCoachList[i - 1] ) {
@@ -255,8 +253,7 @@ public class CoachSelectController : MonoBehaviour {
 				// This sets the coach who leads the team.
 				SingletonMonoBehaviour<GameData>.Instance.Coach = selectIndex;
 				SingletonMonoBehaviour<GameData>.Instance.Save();
-				CoachSkillEntity skill = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[selectIndex-1];
-				AbilityText.text = skill.Comment;
+				AbilityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[selectIndex-1].Comment;
 				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachList[selectIndex-1].Personality;
 			}
 			else 

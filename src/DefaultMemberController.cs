@@ -345,8 +345,7 @@ public class DefaultMemberElection{
 		setChoseMemberList();
 		
 		// レギュラー自動ソート
-		AutoSortMembers autoSortMembers = new AutoSortMembers();
-		autoSortMembers.AutoSortStart(0);
+		new AutoSortMembers().AutoSortStart(0);
 	}
 	
 	private List<int> memberDecision()
@@ -381,16 +380,14 @@ public class DefaultMemberElection{
 			}
 			
 			// レアリティを決める
-			DecideRare dr = new DecideRare();
-			DecideRare.Rare rare = dr.GetRare(DecideRare.ScoutType.FirstMember);
+			DecideRare.Rare rare = new DecideRare().GetRare(DecideRare.ScoutType.FirstMember);
 			
 			// A draw whose rarity row is a star or unlocks after turn 30 is discarded and redrawn,
 			// leaving the candidate in the pool.
 			if (gachaMParamList[(int)rare].StarMember == 0 && gachaMParamList[(int)rare].UnlockTurn <= 30)
 			{
-				MemberParametersEntity mParam = gachaMParamList[(int)rare];
 				// ガチャで決定したメンバーを格納する
-				cyclemParamList.Add(mParam);
+				cyclemParamList.Add(gachaMParamList[(int)rare]);
 				// ガチャで決定したメンバーを削除する
 				memberMemberIdList.Remove(memberMemberIdList[rand]);
 			}

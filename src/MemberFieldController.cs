@@ -86,8 +86,8 @@ public class MemberFieldController : MonoBehaviour
     /// <summary>
     /// Empty delegates by default so invoking them needs no null check.
     /// </summary>
-    public Action<MemberFieldController.DisplayMemberType, int> OnClickMember = (Action<MemberFieldController.DisplayMemberType, int>)((a, b) => { });
-    public Action OnMemberChanged = (Action)(() => { });
+    public Action<MemberFieldController.DisplayMemberType, int> OnClickMember = (a, b) => { };
+    public Action OnMemberChanged = () => { };
 
     /// <summary>
     /// Order matters: the snapshot and baseline powers must exist before the first draw, and data
@@ -218,7 +218,7 @@ public class MemberFieldController : MonoBehaviour
                 // Copied into a per-iteration local so each lambda captures its own row number
                 // rather than the shared loop variable.
                 int index2 = index1 + 1;
-                this.MemberGameObjectList[index1].GetComponent<Button>().onClick.AddListener((UnityEngine.Events.UnityAction)(() => this.OnClick_Member(index2)));
+                this.MemberGameObjectList[index1].GetComponent<Button>().onClick.AddListener(() => this.OnClick_Member(index2));
             }
         }
     }
@@ -393,8 +393,7 @@ public class MemberFieldController : MonoBehaviour
         // Hide unused rows, e.g. a sub list of 5 leaves rows 5 to 8 inactive.
         for (int count = shownList.Count; count < 9; ++count)
         {
-            GameObject memberGameObject = this.MemberGameObjectList[count];
-            memberGameObject.SetActive(false);
+            this.MemberGameObjectList[count].SetActive(false);
         }
         this.setMemberDisplayChangeButtonInteractable(this.memberChangeMode);
         this.displayStatus();
@@ -1628,7 +1627,7 @@ public class MemberFieldController : MonoBehaviour
                         }
                         this.memberSelectCount = 0;
                         this.SetMemberData();
-                        if ((UnityEngine.Object)this._TeamPowerController != (UnityEngine.Object)null)
+                        if (this._TeamPowerController != null)
                         {
                             if (this._SceneType == MemberFieldController.SceneType.MyTeamScene)
                                 this._TeamPowerController.DisplayTeamPower(1);
@@ -1663,7 +1662,7 @@ public class MemberFieldController : MonoBehaviour
                         fielderList[this.changeMember[1, 1] - 1].Position = memberDataList6[0].Position;
                         this.memberSelectCount = 0;
                         this.SetMemberData();
-                        if ((UnityEngine.Object)this._TeamPowerController != (UnityEngine.Object)null)
+                        if (this._TeamPowerController != null)
                         {
                             if (this._SceneType == MemberFieldController.SceneType.MyTeamScene)
                                 this._TeamPowerController.DisplayTeamPower(1);
@@ -1809,7 +1808,7 @@ public class MemberFieldController : MonoBehaviour
                                 }
                                 this.memberSelectCount = 0;
                                 this.SetMemberData();
-                                if ((UnityEngine.Object)this._TeamPowerController != (UnityEngine.Object)null)
+                                if (this._TeamPowerController != null)
                                 {
                                     if (this._SceneType == MemberFieldController.SceneType.MyTeamScene)
                                         this._TeamPowerController.DisplayTeamPower(1);
@@ -2060,7 +2059,7 @@ public class MemberFieldController : MonoBehaviour
         }
         SingletonMonoBehaviour<GameData>.Instance.Save();
         this.SetMemberData();
-        if ((UnityEngine.Object)this._TeamPowerController != (UnityEngine.Object)null)
+        if (this._TeamPowerController != null)
         {
             if (this._SceneType == MemberFieldController.SceneType.MyTeamScene)
                 this._TeamPowerController.DisplayTeamPower(1);
@@ -2133,7 +2132,7 @@ public class MemberFieldController : MonoBehaviour
         }
         SingletonMonoBehaviour<GameData>.Instance.Save();
         this.SetMemberData();
-        if ((UnityEngine.Object)this._TeamPowerController != (UnityEngine.Object)null)
+        if (this._TeamPowerController != null)
         {
             if (this._SceneType == MemberFieldController.SceneType.MyTeamScene)
                 this._TeamPowerController.DisplayTeamPower(1);

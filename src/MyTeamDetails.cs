@@ -429,10 +429,8 @@ public class MyTeamDetails : MonoBehaviour {
 				//ボタンを押せないようにする。
 				for (int i = 0; i < roopMax; i++) {
 					var button = FieldList[i].transform.Find("Button").gameObject;
-					var buttonScript = button.GetComponent<Button>();
-					buttonScript.interactable = false;
-					var buttonImage = button.GetComponent<Image>();
-					buttonImage.sprite = Resources.Load<Sprite>("Sprites/S7/S7_btn_4");
+					button.GetComponent<Button>().interactable = false;
+					button.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/S7/S7_btn_4");
 				}
 				for (int i = roopMax; i < FieldList.Count; i++) {
 					if (FieldList[i].activeInHierarchy) {
@@ -446,10 +444,8 @@ public class MyTeamDetails : MonoBehaviour {
 				//ボタンを押せないようにする。
 				for (int i = 0; i < roopMax; i++) {
 					var button = FieldList[i].transform.Find("Button").gameObject;
-					var buttonScript = button.GetComponent<Button>();
-					buttonScript.interactable = false;
-					var buttonImage = button.GetComponent<Image>();
-					buttonImage.sprite = Resources.Load<Sprite>("Sprites/S7/S7_btn_4");
+					button.GetComponent<Button>().interactable = false;
+					button.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/S7/S7_btn_4");
 				}
 				break;
 			//守備
@@ -457,8 +453,7 @@ public class MyTeamDetails : MonoBehaviour {
 				roopMax = 7;
 				for (int i = 0; i < roopMax; i++) {
 					var button = FieldList[i].transform.Find("Button").gameObject;
-					var buttonImage = button.GetComponent<Image>();
-					buttonImage.sprite = Resources.Load<Sprite>("Sprites/S7/S7_btn_3");
+					button.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/S7/S7_btn_3");
 				}
 				for (int i = roopMax; i < FieldList.Count; i++) {
 					if (FieldList[i].activeInHierarchy) {

@@ -289,27 +289,21 @@ public class TrainingController : MonoBehaviour {
     /// 設定されているサイズを取得
     /// </summary>
     private void getSize() {
-        RectTransform Target_size = Target.GetComponent<RectTransform>();
-        targetSize = Target_size.rect.width / 2;
+        targetSize = Target.GetComponent<RectTransform>().rect.width / 2;
 
         RectTransform MoveZone_size = MoveZone.GetComponent<RectTransform>();
         moveZoneMax = MoveZone_size.rect.width / 2 + MoveZone.transform.localPosition.x;
         moveZoneMin = MoveZone.transform.localPosition.x - MoveZone_size.rect.width / 2;
 
-        RectTransform StopZone1_size = StopZone1.GetComponent<RectTransform>();
-        stopZone1Size = StopZone1_size.rect.width;
+        stopZone1Size = StopZone1.GetComponent<RectTransform>().rect.width;
 
-        RectTransform StopZone2_size = StopZone2.GetComponent<RectTransform>();
-        stopZone2Size = StopZone2_size.rect.width;
+        stopZone2Size = StopZone2.GetComponent<RectTransform>().rect.width;
 
-        RectTransform StopZone3_size = StopZone3.GetComponent<RectTransform>();
-        stopZone3Size = StopZone3_size.rect.width;
+        stopZone3Size = StopZone3.GetComponent<RectTransform>().rect.width;
 
-        RectTransform StopZone4_size = StopZone4.GetComponent<RectTransform>();
-        stopZone4Size = StopZone4_size.rect.width;
+        stopZone4Size = StopZone4.GetComponent<RectTransform>().rect.width;
 
-        RectTransform StopZone5_size = StopZone5.GetComponent<RectTransform>();
-        stopZone5Size = StopZone5_size.rect.width;
+        stopZone5Size = StopZone5.GetComponent<RectTransform>().rect.width;
     }
 
     /// <summary>
