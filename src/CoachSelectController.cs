@@ -52,7 +52,7 @@ public class CoachSelectController : MonoBehaviour {
 	{
 		// 39 must match the length of CycleCoachList, CoachScoutList and the row loops written as
 		// 1..39 below.
-		for (int i = 0; i < 39; i++)
+		for (int i = 0; i < ConstValue.CoachCount; i++)
 		{
 			GameObject newChara = Instantiate (CharaPrefab);
 			newChara.transform.SetParent (List.transform);
@@ -71,7 +71,7 @@ public class CoachSelectController : MonoBehaviour {
 		// Three row states. Obtained coaches show picture and name. Scouted but not obtained
 		// coaches show picture and name, dimmed and disabled. All others show a lock icon and are
 		// disabled.
-		for (int i = 0; i < 39; i++)
+		for (int i = 0; i < ConstValue.CoachCount; i++)
 		{
 			bool isGet = SingletonMonoBehaviour<GameData>.Instance.CycleCoachList[i];
 		    if (isGet)
@@ -154,7 +154,7 @@ public class CoachSelectController : MonoBehaviour {
 		
 		// Returns to the scout scene when that is where the player came from, and to the main
 		// scene otherwise.
-		if(SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId== 10)
+		if(SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId== (int)ScenesId.S10_Scout)
 		{
 			SceneUtil.SceneChange ("S10_Scout",0.2f,Color.black);	
 		}
@@ -174,7 +174,7 @@ public class CoachSelectController : MonoBehaviour {
 		selectIndex = index;
 		// Redraws every frame. The current coach always keeps SelectedFrame2, even when another
 		// row is tapped.
-		for (int i = 1; i < 40; i++) 
+		for (int i = 1; i <= ConstValue.CoachCount; i++) 
 		{			
 			GameObject foundFrame = List.transform.Find(i + "/Frame2").gameObject;
 			Image image = foundFrame.GetComponent<Image>();
@@ -242,7 +242,7 @@ public class CoachSelectController : MonoBehaviour {
 		ConfirmPanel.SetActive(false);
 		// The newly confirmed coach gets SelectedFrame2, and every other frame is cleared,
 		// including the dim overlays.
-		for (int i = 1; i < 40; i++) 
+		for (int i = 1; i <= ConstValue.CoachCount; i++) 
 		{			
 			GameObject foundFrame = List.transform.Find(i + "/Frame2").gameObject;
 			Image image = foundFrame.GetComponent<Image>();

@@ -43,10 +43,10 @@ public class DefaultMemberController : MonoBehaviour
 	
 	void Start()
 	{
-		GameData.Instance.CurrentScenesId = 3;
+		GameData.Instance.CurrentScenesId = (int)ScenesId.S3_DefaultMember;
 
 		// 戻るボタンで戻ってきた場合を考慮して上書きする
-		GameData.Instance.PreviousScenesId = 3;
+		GameData.Instance.PreviousScenesId = (int)ScenesId.S3_DefaultMember;
 		GameData.Instance.Save();
 		
 		memberElection = new DefaultMemberElection();
@@ -156,7 +156,7 @@ public class DefaultMemberController : MonoBehaviour
 		setUsedMember();
 		GameDataUpdate.NextTurn();
 		
-		GameData.Instance.CurrentScenesId = 4;
+		GameData.Instance.CurrentScenesId = (int)ScenesId.S4_Main;
 		GameData.Instance.Save ();
 		
 		// Cleared before OnClick_TutorialYes, whose own double-tap guard would otherwise return at
@@ -353,7 +353,7 @@ public class DefaultMemberElection{
 		// Candidates are members 1 to 401 with a parameter unlocked by turn 30 and allowed in the
 		// current round.
 		string query = "SELECT DISTINCT T1.member_id FROM m_member T1 INNER JOIN m_member_parameters T2 ON T1.member_id=T2.member_id "+
-			"WHERE T1.member_id BETWEEN 1 AND 401" +
+			"WHERE T1.member_id BETWEEN " + ConstValue.DefaultStartMemberId + " AND " + ConstValue.DefaultEndMemberId +
 				" AND T2.unlock_turn BETWEEN 1 AND 30 AND T1.additional_round<="+ GameData.Instance.RoundCount.ToString() + " ORDER BY T1.member_id";
 		return DbData.Instance.getDistinctMemberId(query);
 	}
@@ -403,13 +403,13 @@ public class DefaultMemberElection{
 			switch(line)
 			{
 			case 0 :
-				memberNum = 9;
+				memberNum = ConstValue.FielderMemberCount;
 				break;
 			case 1 :
-				memberNum = 3;
+				memberNum = ConstValue.PitcherMemberCount;
 				break;
 			case 2 :
-				memberNum = 5;
+				memberNum = ConstValue.SubMemberCount;
 				break;
 			}
 			
@@ -457,8 +457,8 @@ public class DefaultMemberElection{
 	private void setChoseMemberList(){
 		// Every round-allowed member not already in the squad becomes the pool for later
 		// recruiting.
-		string query = "SELECT member_id FROM m_member WHERE member_id BETWEEN 1" +
-			" AND 401 AND additional_round<=" + GameData.Instance.RoundCount.ToString() + " ORDER BY member_id";
+		string query = "SELECT member_id FROM m_member WHERE member_id BETWEEN " + ConstValue.DefaultStartMemberId +
+			" AND " + ConstValue.DefaultEndMemberId + " AND additional_round<=" + GameData.Instance.RoundCount.ToString() + " ORDER BY member_id";
 		List<int> memberMemberIdList = DbData.Instance.getDistinctMemberId(query);
 		
 		for (int listType = 0; listType < 3; listType++)

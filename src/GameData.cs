@@ -801,7 +801,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
             {
                 return "bgm_main_1";
             }
-            else if (Turn < 62)
+            else if (Turn < ConstValue.SecondYearStartTurn)
             {
                 return "bgm_main_2";
             }
@@ -809,7 +809,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
             {
                 return "bgm_main_3";
             }
-            else if (Turn < 123)
+            else if (Turn < ConstValue.ThirdYearStartTurn)
             {
                 return "bgm_main_4";
             }
@@ -1421,7 +1421,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
         GameDataUtil.SaveBoolList(keyCpuMatchUnlockList, CpuMatchUnlockList);
 
         //ドラフト参加で与えられた能力のボーナス
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < ConstValue.TrainingTypeCount; i++)
         {
             // BonusTrainingLevelUpPointList must hold at least 6 values when Save runs. The
             // constructor leaves it empty, so it has to be filled first, for example by Load,
@@ -1642,7 +1642,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
         // Ceiling(39 / 32) = 2, so chunks 0 and 1 are read and concatenated. Exactly 39 flags are
         // then copied, so the stored chunks must together hold at least 39 or the copy loop
         // throws.
-        for (int j = 0; j < Math.Ceiling((39 / (double)32)); j++)
+        for (int j = 0; j < Math.Ceiling((ConstValue.CoachCount / (double)32)); j++)
         {
             List<bool> keyCycleCoachListLoadKeyList = GameDataUtil.LoadBoolList(keyCycleCoachList + coachCount);
             foreach (bool cycleCoachFlag in keyCycleCoachListLoadKeyList)
@@ -1652,14 +1652,14 @@ public class GameData : SingletonMonoBehaviour<GameData>
             coachCount++;
         }
         CycleCoachList = new List<bool>();
-        for (int k = 0; k < 39; k++)
+        for (int k = 0; k < ConstValue.CoachCount; k++)
         {
             CycleCoachList.Add(keyCycleCoachListMoveKeyList[k]);
         }
 
         int managerCount = 0;
         List<bool> keyCycleManagerListMoveKeyList = new List<bool>();
-        for (int j = 0; j < Math.Ceiling((39 / (double)32)); j++)
+        for (int j = 0; j < Math.Ceiling((ConstValue.ManagerCount / (double)32)); j++)
         {
             List<bool> keyCycleManagerListLoadKeyList = GameDataUtil.LoadBoolList(keyCycleManagerList + managerCount);
             foreach (bool cycleManagerList in keyCycleManagerListLoadKeyList)
@@ -1669,14 +1669,14 @@ public class GameData : SingletonMonoBehaviour<GameData>
             managerCount++;
         }
         CycleManagerList = new List<bool>();
-        for (int k = 0; k < 39; k++)
+        for (int k = 0; k < ConstValue.ManagerCount; k++)
         {
             CycleManagerList.Add(keyCycleManagerListMoveKeyList[k]);
         }
 
         int scoutCoachCount = 0;
         List<bool> keyCoachScoutListMoveKeyList = new List<bool>();
-        for (int j = 0; j < Math.Ceiling((39 / (double)32)); j++)
+        for (int j = 0; j < Math.Ceiling((ConstValue.CoachCount / (double)32)); j++)
         {
             List<bool> keyCoachScoutListLoadKeyList = GameDataUtil.LoadBoolList(keyCoachScoutList + scoutCoachCount);
             foreach (bool coachScoutListFlag in keyCoachScoutListLoadKeyList)
@@ -1686,14 +1686,14 @@ public class GameData : SingletonMonoBehaviour<GameData>
             scoutCoachCount++;
         }
         CoachScoutList = new List<bool>();
-        for (int k = 0; k < 39; k++)
+        for (int k = 0; k < ConstValue.CoachCount; k++)
         {
             CoachScoutList.Add(keyCoachScoutListMoveKeyList[k]);
         }
 
         int scoutManagerCount = 0;
         List<bool> keyManagerScoutListMoveKeyList = new List<bool>();
-        for (int j = 0; j < Math.Ceiling((39 / (double)32)); j++)
+        for (int j = 0; j < Math.Ceiling((ConstValue.ManagerCount / (double)32)); j++)
         {
             List<bool> keyManagerScoutListLoadKeyList = GameDataUtil.LoadBoolList(keyManagerScoutList + scoutManagerCount);
             foreach (bool managerScoutListFlag in keyManagerScoutListLoadKeyList)
@@ -1703,7 +1703,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
             scoutManagerCount++;
         }
         ManagerScoutList = new List<bool>();
-        for (int k = 0; k < 39; k++)
+        for (int k = 0; k < ConstValue.ManagerCount; k++)
         {
             ManagerScoutList.Add(keyManagerScoutListMoveKeyList[k]);
         }
@@ -1734,7 +1734,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
         List<bool> keyMemberCollectionListMoveKeyList = new List<bool>();
         // 401 member flags need Ceiling(401 / 32) = 13 chunks, numbered 0 to 12. Exactly 401 are
         // copied out, so the stored total must reach 401.
-        for (int j = 0; j < Math.Ceiling((401 / (double)32)); j++)
+        for (int j = 0; j < Math.Ceiling((ConstValue.MemberCount / (double)32)); j++)
         {
             List<bool> keyMemberCollectionListLoadKeyList = GameDataUtil.LoadBoolList(keyMemberCollectionList + memberCount);
             foreach (bool memberCollectionListFlag in keyMemberCollectionListLoadKeyList)
@@ -1744,14 +1744,14 @@ public class GameData : SingletonMonoBehaviour<GameData>
             memberCount++;
         }
         MemberCollectionList = new List<bool>();
-        for (int k = 0; k < 401; k++)
+        for (int k = 0; k < ConstValue.MemberCount; k++)
         {
             MemberCollectionList.Add(keyMemberCollectionListMoveKeyList[k]);
         }
 
         int coachCollectionCount = 0;
         List<bool> keyCoachCollectionListMoveKeyList = new List<bool>();
-        for (int j = 0; j < Math.Ceiling((39 / (double)32)); j++)
+        for (int j = 0; j < Math.Ceiling((ConstValue.CoachCount / (double)32)); j++)
         {
             List<bool> keyCoachCollectionListLoadKeyList = GameDataUtil.LoadBoolList(keyCoachCollectionList + coachCollectionCount);
             foreach (bool CoachCollectionListFlag in keyCoachCollectionListLoadKeyList)
@@ -1761,14 +1761,14 @@ public class GameData : SingletonMonoBehaviour<GameData>
             coachCollectionCount++;
         }
         CoachCollectionList = new List<bool>();
-        for (int k = 0; k < 39; k++)
+        for (int k = 0; k < ConstValue.CoachCount; k++)
         {
             CoachCollectionList.Add(keyCoachCollectionListMoveKeyList[k]);
         }
 
         int managerCollectionCount = 0;
         List<bool> keyManagerCollectionListMoveKeyList = new List<bool>();
-        for (int j = 0; j < Math.Ceiling((39 / (double)32)); j++)
+        for (int j = 0; j < Math.Ceiling((ConstValue.ManagerCount / (double)32)); j++)
         {
             List<bool> keyManagerCollectionListLoadKeyList = GameDataUtil.LoadBoolList(keyManagerCollectionList + managerCollectionCount);
             foreach (bool ManagerCollectionListFlag in keyManagerCollectionListLoadKeyList)
@@ -1778,7 +1778,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
             managerCollectionCount++;
         }
         ManagerCollectionList = new List<bool>();
-        for (int k = 0; k < 39; k++)
+        for (int k = 0; k < ConstValue.ManagerCount; k++)
         {
             ManagerCollectionList.Add(keyManagerCollectionListMoveKeyList[k]);
         }
@@ -1787,7 +1787,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
         TitleCollectionList = new List<bool>();
         List<bool> keyTitleCollectionListMoveKeyList = GameDataUtil.LoadBoolList(keyTitleCollectionList);
         // Exactly 16 title flags are expected in storage.
-        for (int j = 0; j < 16; j++)
+        for (int j = 0; j < ConstValue.TitleCount; j++)
         {
             TitleCollectionList.Add(keyTitleCollectionListMoveKeyList[j]);
         }
@@ -2174,7 +2174,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
         List<bool> TutorialUnlockListMoveKeyList = GameDataUtil.LoadBoolList(keyTutorialUnlockList);
         TutorialUnlockList = new List<bool>();
         // Exactly 9 tutorial unlock flags are expected in storage.
-        for (int i = 0; i < 9; i++)
+        for (int i = 0; i < ConstValue.TutorialUnlockListCount; i++)
         {
             TutorialUnlockList.Add(TutorialUnlockListMoveKeyList[i]);
         }
@@ -2303,7 +2303,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
         List<bool> CpuMatchUnlockListMoveKeyList = GameDataUtil.LoadBoolList(keyCpuMatchUnlockList);
         CpuMatchUnlockList = new List<bool>();
         // Exactly 9 CPU match unlock flags are expected in storage.
-        for (int i = 0; i < 9; i++)
+        for (int i = 0; i < ConstValue.CpuTeamCount; i++)
         {
             CpuMatchUnlockList.Add(CpuMatchUnlockListMoveKeyList[i]);
         }
@@ -2312,7 +2312,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
         BonusTrainingLevelUpPointList = new List<int>();
         // Always produces 6 entries, defaulting each one to 0, to match the 6 keys written by
         // Save.
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < ConstValue.TrainingTypeCount; i++)
         {
             BonusTrainingLevelUpPointList.Add(PlayerPrefs.GetInt(keyBonusTrainingLevelUpPointList + "_" + i, 0));
         }

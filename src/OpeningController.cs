@@ -13,7 +13,7 @@ public class OpeningController : MonoBehaviour
     void Start()
     {
         /// 変数初期化
-        SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = 2;
+        SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = (int)ScenesId.S2_Opening;
         // Resets the game data to its defaults and saves straight away, so starting the opening
         // always begins a fresh save.
         GameDataUpdate.SetDefaultGameData();

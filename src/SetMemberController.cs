@@ -88,22 +88,22 @@ public class SetMemberController : MonoBehaviour {
 		for (int type = 0; type < 4; type++) {
 			switch (type) {
 			case 0:
-				createUnits = 9;
+				createUnits = ConstValue.FielderMemberCount;
 				CreateTransform = FielderParent.transform;
 				break;
 			case 1:
-				createUnits = 3;
+				createUnits = ConstValue.PitcherMemberCount;
 				CreateTransform = PitcherParent.transform;
 				break;
 			case 2:
-				createUnits = 5;
+				createUnits = ConstValue.SubMemberCount;
 				CreateTransform = SubParent.transform;
 				break;
 			default:
 				// SetType 0 gives 9 sub2 slots; any other value gives 10.
 				switch (SetType) {
 				case 0:
-					createUnits = 9;
+					createUnits = ConstValue.Sub2MemberCount;
 					break;
 				case 1:
 				default:
@@ -145,7 +145,7 @@ public class SetMemberController : MonoBehaviour {
             switch (type) {
             case 0:
                 newFindTransform = FielderParent.transform;
-                units = 9;
+                units = ConstValue.FielderMemberCount;
                 switch (setTeamType) {
                 case SetTeamType.Team:
         		    // Each team type reads its own lists from GameData, so the enemy and own-team
@@ -162,7 +162,7 @@ public class SetMemberController : MonoBehaviour {
                 break;
             case 1:
                 newFindTransform = PitcherParent.transform;
-                units = 3;
+                units = ConstValue.PitcherMemberCount;
                 switch (setTeamType) {
                 case SetTeamType.Team:
         		    count = SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count;
@@ -177,7 +177,7 @@ public class SetMemberController : MonoBehaviour {
                 break;
             case 2:
                 newFindTransform = SubParent.transform;
-                units = 5;
+                units = ConstValue.SubMemberCount;
                 switch (setTeamType) {
                 case SetTeamType.Team:
         		    count = SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count;
@@ -194,7 +194,7 @@ public class SetMemberController : MonoBehaviour {
                 newFindTransform = Sub2Parent.transform;
                 switch (SetType) {
                 case 0:
-                units = 9;
+                units = ConstValue.Sub2MemberCount;
                 switch (setTeamType) {
                 case SetTeamType.Team:
                     count = SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count;
@@ -294,7 +294,7 @@ public class SetMemberController : MonoBehaviour {
             // These paths are absolute in the scene and GameObject.Find only sees active objects,
             // so the hierarchy must be active and shaped exactly like this, or go is null. The
             // slot counts here (9, 3, 5, 9) are separate from the ones in CreateMemberObjects.
-            for (int i = 0; i < 9; i++) {
+            for (int i = 0; i < ConstValue.FielderMemberCount; i++) {
                 GameObject go = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (i + 1).ToString());
                 // Each slot starts with an empty trigger list. DeleteAllEventTriggers and
                 // AttachEventTriggers expect this component to exist already.
@@ -302,19 +302,19 @@ public class SetMemberController : MonoBehaviour {
                 t.triggers = new List<EventTrigger.Entry>();
             }
 
-            for (int i = 0; i < 3; i++) {
+            for (int i = 0; i < ConstValue.PitcherMemberCount; i++) {
                 GameObject go = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (i + 1).ToString());
                 var t = go.AddComponent<EventTrigger>();
                 t.triggers = new List<EventTrigger.Entry>();
             }
 
-            for (int i = 0; i < 5; i++) {
+            for (int i = 0; i < ConstValue.SubMemberCount; i++) {
                 GameObject go = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (i + 1).ToString());
                 var t = go.AddComponent<EventTrigger>();
                 t.triggers = new List<EventTrigger.Entry>();
             }
 
-            for (int i = 0; i < 9; i++) {
+            for (int i = 0; i < ConstValue.Sub2MemberCount; i++) {
                 GameObject go = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + (i + 1).ToString());
                 var t = go.AddComponent<EventTrigger>();
                 t.triggers = new List<EventTrigger.Entry>();
@@ -325,7 +325,7 @@ public class SetMemberController : MonoBehaviour {
         /// 子オブジェクトすべてのEventTriggerを削除する
         /// </summary>
         void DeleteAllEventTriggers () {
-            for (int i = 0; i < 9; i++) {
+            for (int i = 0; i < ConstValue.FielderMemberCount; i++) {
                 GameObject go = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (i + 1).ToString());
                 var t = go.GetComponent<EventTrigger>();
                 // Count is taken before the loop, and entry 0 is removed each time, so the list
@@ -338,7 +338,7 @@ public class SetMemberController : MonoBehaviour {
                 }
             }
 
-            for (int i = 0; i < 3; i++) {
+            for (int i = 0; i < ConstValue.PitcherMemberCount; i++) {
                 GameObject go = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (i + 1).ToString());
                 var t = go.GetComponent<EventTrigger>();
                 int count = t.triggers.Count;
@@ -349,7 +349,7 @@ public class SetMemberController : MonoBehaviour {
                 }
             }
 
-            for (int i = 0; i < 5; i++) {
+            for (int i = 0; i < ConstValue.SubMemberCount; i++) {
                 GameObject go = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (i + 1).ToString());
                 var t = go.GetComponent<EventTrigger>();
                 int count = t.triggers.Count;
@@ -360,7 +360,7 @@ public class SetMemberController : MonoBehaviour {
                 }
             }
 
-            for (int i = 0; i < 9; i++) {
+            for (int i = 0; i < ConstValue.Sub2MemberCount; i++) {
                 GameObject go = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + (i + 1).ToString());
                 var t = go.GetComponent<EventTrigger>();
                 int count = t.triggers.Count;
@@ -415,7 +415,7 @@ public class SetMemberController : MonoBehaviour {
 
             // Empty slots get only drag and pointer-up, so a drag that starts or ends over them is
             // still reported, but a tap is not.
-            for (int i = SingletonMonoBehaviour<GameData>.Instance.FielderList.Count; i < 9; i++) {
+            for (int i = SingletonMonoBehaviour<GameData>.Instance.FielderList.Count; i < ConstValue.FielderMemberCount; i++) {
                 GameObject go = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (i + 1).ToString());
                 var t = go.GetComponent<EventTrigger>();
 
@@ -470,7 +470,7 @@ public class SetMemberController : MonoBehaviour {
 			    }
             }
 
-            for (int i = SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count; i < 3; i++) {
+            for (int i = SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count; i < ConstValue.PitcherMemberCount; i++) {
                 GameObject go = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (i + 1).ToString());
                 var t = go.GetComponent<EventTrigger>();
 
@@ -525,7 +525,7 @@ public class SetMemberController : MonoBehaviour {
 			    }
             }
 
-            for (int i = SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count; i < 5; i++) {
+            for (int i = SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count; i < ConstValue.SubMemberCount; i++) {
                 GameObject go = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (i + 1).ToString());
                 var t = go.GetComponent<EventTrigger>();
 
@@ -582,7 +582,7 @@ public class SetMemberController : MonoBehaviour {
 			    }
             }
 
-            for (int i = SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count; i < 9; i++) {
+            for (int i = SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count; i < ConstValue.Sub2MemberCount; i++) {
                 GameObject go = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + (i + 1).ToString());
                 var t = go.GetComponent<EventTrigger>();
 
