@@ -30,7 +30,7 @@ public class CpuTeamController : MonoBehaviour
 	private void OnEnable()
 	{
 		//リスナーの追加
-		SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[4].OnPurchaseComplete += OnMarketPurchase;
+		SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[(int)UnityIAPManager.ProductName.FreezingButton].OnPurchaseComplete += OnMarketPurchase;
 		// Any purchase failure, whichever product, lifts the pause set in
 		// OnClick_StaminaMaxButton.
 		SingletonMonoBehaviour<UnityIAPManager>.Instance.OnPurchaseFailedDelegate += OnMarketPurchaseCancelled;
@@ -39,7 +39,7 @@ public class CpuTeamController : MonoBehaviour
 	private void OnDisable()
 	{
 		//リスナーの削除
-		SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[4].OnPurchaseComplete -= OnMarketPurchase;
+		SingletonMonoBehaviour<UnityIAPManager>.Instance.PurchaseProductArray[(int)UnityIAPManager.ProductName.FreezingButton].OnPurchaseComplete -= OnMarketPurchase;
 		SingletonMonoBehaviour<UnityIAPManager>.Instance.OnPurchaseFailedDelegate -= OnMarketPurchaseCancelled;
 	}
 

@@ -13,7 +13,7 @@ public class MatchTimer : MonoBehaviour
 	{
 		// A missing start time is set 600 seconds back, so the first check already falls outside
 		// the wait and a match is allowed at once.
-		if(GameData.Instance.FirstMatchTime == null)GameData.Instance.FirstMatchTime = DateTime.Now.AddSeconds(-600);
+		if(GameData.Instance.FirstMatchTime == null)GameData.Instance.FirstMatchTime = DateTime.Now.AddSeconds(-canMatchSpan);
 	}
 	
 	void Update () 

@@ -351,7 +351,7 @@ public class MemberFieldController : MonoBehaviour
                     rotImage.enabled = true;
                     rotImage.sprite = Resources.Load<Sprite>("Sprites/Common/Infomation/icon_rot_1");
                 }
-                else if (memberData.Rot == 2)
+                else if (memberData.Rot == MemberData.MemberRotType.Wow)
                 {
                     rotImage.enabled = true;
                     rotImage.sprite = Resources.Load<Sprite>("Sprites/Common/Infomation/icon_rot_2");
@@ -564,7 +564,7 @@ public class MemberFieldController : MonoBehaviour
             case MemberFieldController.DisplayType.Fielder:
                 for (int index = 0; index < 9; ++index)
                 {
-                    if (index < 6)
+                    if (index < ConstValue.FielderDisplayStatusCount)
                     {
                         this.AbilityImageList[index].enabled = true;
                         if (index == 1 && displayPattern == MemberFieldController.DisplayPattern.Value)
@@ -629,10 +629,10 @@ public class MemberFieldController : MonoBehaviour
         switch (displayType)
         {
             case MemberFieldController.DisplayType.Fielder:
-                num = 6;
+                num = ConstValue.FielderDisplayStatusCount;
                 break;
             case MemberFieldController.DisplayType.Pitcher:
-                num = 9;
+                num = ConstValue.PitcherDisplayStatusCount;
                 break;
             case MemberFieldController.DisplayType.Defense:
                 num = 7;
@@ -1630,7 +1630,7 @@ public class MemberFieldController : MonoBehaviour
                         if (this._TeamPowerController != null)
                         {
                             if (this._SceneType == MemberFieldController.SceneType.MyTeamScene)
-                                this._TeamPowerController.DisplayTeamPower(1);
+                                this._TeamPowerController.DisplayTeamPower((int)TeamId.Home);
                             else
                                 this._TeamPowerController.DisplayTeamPower(0);
                         }
@@ -1665,7 +1665,7 @@ public class MemberFieldController : MonoBehaviour
                         if (this._TeamPowerController != null)
                         {
                             if (this._SceneType == MemberFieldController.SceneType.MyTeamScene)
-                                this._TeamPowerController.DisplayTeamPower(1);
+                                this._TeamPowerController.DisplayTeamPower((int)TeamId.Home);
                             else
                                 this._TeamPowerController.DisplayTeamPower(0);
                         }
@@ -1811,7 +1811,7 @@ public class MemberFieldController : MonoBehaviour
                                 if (this._TeamPowerController != null)
                                 {
                                     if (this._SceneType == MemberFieldController.SceneType.MyTeamScene)
-                                        this._TeamPowerController.DisplayTeamPower(1);
+                                        this._TeamPowerController.DisplayTeamPower((int)TeamId.Home);
                                     else
                                         this._TeamPowerController.DisplayTeamPower(0);
                                 }
@@ -2062,7 +2062,7 @@ public class MemberFieldController : MonoBehaviour
         if (this._TeamPowerController != null)
         {
             if (this._SceneType == MemberFieldController.SceneType.MyTeamScene)
-                this._TeamPowerController.DisplayTeamPower(1);
+                this._TeamPowerController.DisplayTeamPower((int)TeamId.Home);
             else
                 this._TeamPowerController.DisplayTeamPower(0);
         }
@@ -2135,7 +2135,7 @@ public class MemberFieldController : MonoBehaviour
         if (this._TeamPowerController != null)
         {
             if (this._SceneType == MemberFieldController.SceneType.MyTeamScene)
-                this._TeamPowerController.DisplayTeamPower(1);
+                this._TeamPowerController.DisplayTeamPower((int)TeamId.Home);
             else
                 this._TeamPowerController.DisplayTeamPower(0);
         }

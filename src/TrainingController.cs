@@ -140,8 +140,8 @@ public class TrainingController : MonoBehaviour {
     private TextController textController;
 
     void Start () {
-        SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = 5;
-        SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = 5;
+        SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = (int)ScenesId.S5_Training;
+        SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = (int)ScenesId.S5_Training;
         SingletonMonoBehaviour<GameData>.Instance.IsEndTraining = false;
         SingletonMonoBehaviour<GameData>.Instance.Save();
 
@@ -182,7 +182,7 @@ public class TrainingController : MonoBehaviour {
         }
         if (defaultFlg && finishFlg && !isJudgeStart) {
             isJudgeStart = true;
-            SingletonMonoBehaviour<StaminaController>.Instance.MinusStamina(2);
+            SingletonMonoBehaviour<StaminaController>.Instance.MinusStamina(ConstValue.UseStaminaByTurn);
             judge();
             SingletonMonoBehaviour<GameData>.Instance.Save();
         } else if (defaultFlg && !finishFlg) {
@@ -400,32 +400,32 @@ public class TrainingController : MonoBehaviour {
                 case trainingResult.fail:
                     allResultStatusList.Add("失敗！");
                     allResultStatusList.Add(string.Empty);
-                    SingletonMonoBehaviour<GameData>.Instance.Point += (int)(0 * bonusRate);
+                    SingletonMonoBehaviour<GameData>.Instance.Point += (int)(ConstValue.TrainingFailedPoint * bonusRate);
                     SingletonMonoBehaviour<GameData>.Instance.TrainingSuccess = false;
                     break;
                 
                 case trainingResult.success:
                     allResultStatusList.Add("成功！");
-                    allResultStatusList.Add((((int)(10 * bonusRate)).ToString()) + "ポイントを獲得。");
+                    allResultStatusList.Add((((int)(ConstValue.TrainingSuccessPoint * bonusRate)).ToString()) + "ポイントを獲得。");
                     allResultStatusList.Add(string.Empty);
-                    SingletonMonoBehaviour<GameData>.Instance.Point += (int)(10 * bonusRate);
+                    SingletonMonoBehaviour<GameData>.Instance.Point += (int)(ConstValue.TrainingSuccessPoint * bonusRate);
                     updateStatus(hitTrainingResult.Value);
                     SingletonMonoBehaviour<GameData>.Instance.TrainingSuccess = true;
                     break;
 
                 case trainingResult.great:
                     allResultStatusList.Add("大成功！");
-                    allResultStatusList.Add(((int)(20 * bonusRate)).ToString() + "ポイントを獲得。");
+                    allResultStatusList.Add(((int)(ConstValue.TrainingSuperSuccessPoint * bonusRate)).ToString() + "ポイントを獲得。");
                     allResultStatusList.Add(string.Empty);
-                    SingletonMonoBehaviour<GameData>.Instance.Point += (int)(20 * bonusRate);
+                    SingletonMonoBehaviour<GameData>.Instance.Point += (int)(ConstValue.TrainingSuperSuccessPoint * bonusRate);
                     updateStatus(hitTrainingResult.Value);
                     SingletonMonoBehaviour<GameData>.Instance.TrainingSuccess = true;
                     break;
 
                 case trainingResult.excellent:
                     allResultStatusList.Add("超成功！");
-                    allResultStatusList.Add(((int)(50 * bonusRate)).ToString() + "ポイントを獲得。");
-                    SingletonMonoBehaviour<GameData>.Instance.Point += (int)(50 * bonusRate);
+                    allResultStatusList.Add(((int)(ConstValue.TrainingUltraSuccessPoint * bonusRate)).ToString() + "ポイントを獲得。");
+                    SingletonMonoBehaviour<GameData>.Instance.Point += (int)(ConstValue.TrainingUltraSuccessPoint * bonusRate);
 
                     if (SingletonMonoBehaviour<StaminaController>.Instance.AddStamina()) {
                         allResultStatusList.Add("鮮度が2回復しました。");
@@ -439,13 +439,13 @@ public class TrainingController : MonoBehaviour {
 
                     // レベルアップ　ランダムなトレーニング１つ　100回の内の4回発生
                     if (UnityEngine.Random.Range(0, 100) < 4) {
-                        int randomNum = UnityEngine.Random.Range(0, 6);   // トレーニング種類
+                        int randomNum = UnityEngine.Random.Range(0, ConstValue.TrainingTypeCount);   // トレーニング種類
 
-                        if (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[randomNum] < 16) {
+                        if (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[randomNum] < ConstValue.NomalTrainingLevelMax) {
                             int levelUpValue = 1;
 
-                            if (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[randomNum] < 16 && 16 < SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[randomNum] + levelUpValue) {
-                                levelUpValue = 16 - SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[randomNum];
+                            if (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[randomNum] < ConstValue.NomalTrainingLevelMax && ConstValue.NomalTrainingLevelMax < SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[randomNum] + levelUpValue) {
+                                levelUpValue = ConstValue.NomalTrainingLevelMax - SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[randomNum];
                             }
                             else {
                                 levelUpValue = 1;
@@ -620,7 +620,7 @@ public class TrainingController : MonoBehaviour {
                         //数値がある場合のみ処理
                         if (upValue != 0) {
                             //変化球ステータスを順に処理
-                            for (int sliderType = 8; sliderType < 13; sliderType++) {
+                            for (int sliderType = (int)MemberParametersEntity.StatusType.Slider; sliderType <= (int)MemberParametersEntity.StatusType.Shoot; sliderType++) {
                                 limitvalue = member.GetLimitStatusValue((MemberParametersEntity.StatusType)((int)type + breakingBallOffset), 1);
                                 if (member.StatusList[(int)type + breakingBallOffset] < limitvalue) {
                                     if (limitvalue <= Math.Round(member.StatusList[(int)type + breakingBallOffset] + upValue, 1)) {
