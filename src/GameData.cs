@@ -801,7 +801,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
             {
                 return "bgm_main_1";
             }
-            else if (Turn < 62)
+            else if (Turn < ConstValue.SecondYearStartTurn)
             {
                 return "bgm_main_2";
             }
@@ -809,7 +809,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
             {
                 return "bgm_main_3";
             }
-            else if (Turn < 123)
+            else if (Turn < ConstValue.ThirdYearStartTurn)
             {
                 return "bgm_main_4";
             }
@@ -1066,57 +1066,57 @@ public class GameData : SingletonMonoBehaviour<GameData>
 
         //集めたメンバーリスト
         List<bool> MemberCollectionListSaveList = new List<bool>();
-        // n, o and p are the chunk indices for the member, coach and manager collection lists.
-        int n = 0;
+        // memberCollectionSaveIndex, coachCollectionSaveIndex and managerCollectionSaveIndex are the chunk indices for the member, coach and manager collection lists.
+        int memberCollectionSaveIndex = 0;
         foreach (bool memberCollectionListFlag in MemberCollectionList)
         {
             MemberCollectionListSaveList.Add(memberCollectionListFlag);
             if (MemberCollectionListSaveList.Count == 32)
             {
-                GameDataUtil.SaveBoolList(keyMemberCollectionList + n, MemberCollectionListSaveList);
+                GameDataUtil.SaveBoolList(keyMemberCollectionList + memberCollectionSaveIndex, MemberCollectionListSaveList);
                 MemberCollectionListSaveList = new List<bool>();
-                n++;
+                memberCollectionSaveIndex++;
             }
         }
         if (0 < MemberCollectionListSaveList.Count)
         {
-            GameDataUtil.SaveBoolList(keyMemberCollectionList + n, MemberCollectionListSaveList);
+            GameDataUtil.SaveBoolList(keyMemberCollectionList + memberCollectionSaveIndex, MemberCollectionListSaveList);
         }
 
         //集めたコーチリスト
         List<bool> CoachCollectionListSaveList = new List<bool>();
-        int o = 0;
+        int coachCollectionSaveIndex = 0;
         foreach (bool coachCollectionListFlag in CoachCollectionList)
         {
             CoachCollectionListSaveList.Add(coachCollectionListFlag);
             if (CoachCollectionListSaveList.Count == 32)
             {
-                GameDataUtil.SaveBoolList(keyCoachCollectionList + o, CoachCollectionListSaveList);
+                GameDataUtil.SaveBoolList(keyCoachCollectionList + coachCollectionSaveIndex, CoachCollectionListSaveList);
                 CoachCollectionListSaveList = new List<bool>();
-                o++;
+                coachCollectionSaveIndex++;
             }
         }
         if (0 < CoachCollectionListSaveList.Count)
         {
-            GameDataUtil.SaveBoolList(keyCoachCollectionList + o, CoachCollectionListSaveList);
+            GameDataUtil.SaveBoolList(keyCoachCollectionList + coachCollectionSaveIndex, CoachCollectionListSaveList);
         }
 
         //集めた監督リスト
         List<bool> ManagerCollectionListSaveList = new List<bool>();
-        int p = 0;
+        int managerCollectionSaveIndex = 0;
         foreach (bool managerCollectionListFlag in ManagerCollectionList)
         {
             ManagerCollectionListSaveList.Add(managerCollectionListFlag);
             if (ManagerCollectionListSaveList.Count == 32)
             {
-                GameDataUtil.SaveBoolList(keyManagerCollectionList + p, ManagerCollectionListSaveList);
+                GameDataUtil.SaveBoolList(keyManagerCollectionList + managerCollectionSaveIndex, ManagerCollectionListSaveList);
                 ManagerCollectionListSaveList = new List<bool>();
-                p++;
+                managerCollectionSaveIndex++;
             }
         }
         if (0 < ManagerCollectionListSaveList.Count)
         {
-            GameDataUtil.SaveBoolList(keyManagerCollectionList + p, ManagerCollectionListSaveList);
+            GameDataUtil.SaveBoolList(keyManagerCollectionList + managerCollectionSaveIndex, ManagerCollectionListSaveList);
         }
 
         //集めた称号リスト
@@ -1140,57 +1140,57 @@ public class GameData : SingletonMonoBehaviour<GameData>
         {
             string keyCount;
             string keyList;
-            List<MemberData> qMyTeamList;
+            List<MemberData> myTeamList;
             switch (i)
             {
                 case 0:
                     keyCount = keyMyTeamFielderCount;
                     keyList = keyMyTeamFielderList;
-                    qMyTeamList = MyTeamFielderList;
+                    myTeamList = MyTeamFielderList;
                     break;
                 case 1:
                     keyCount = keyMyTeamPitcherCount;
                     keyList = keyMyTeamPitcherList;
-                    qMyTeamList = MyTeamPitcherList;
+                    myTeamList = MyTeamPitcherList;
                     break;
                 case 2:
                     keyCount = keyMyTeamSubMember1Count;
                     keyList = keyMyTeamSubMember1List;
-                    qMyTeamList = MyTeamSubMember1List;
+                    myTeamList = MyTeamSubMember1List;
                     break;
                 case 3:
                     keyCount = keyMyTeamSubMember2Count;
                     keyList = keyMyTeamSubMember2List;
-                    qMyTeamList = MyTeamSubMember2List;
+                    myTeamList = MyTeamSubMember2List;
                     break;
                 default:
                     continue;
             }
 
-            PlayerPrefs.SetInt(keyCount, qMyTeamList.Count);
-            for (int j = 0; j < qMyTeamList.Count; j++)
+            PlayerPrefs.SetInt(keyCount, myTeamList.Count);
+            for (int j = 0; j < myTeamList.Count; j++)
             {
-                PlayerPrefs.SetInt(keyList + j + "_1", qMyTeamList[j].SerialId);
-                PlayerPrefs.SetInt(keyList + j + "_2", qMyTeamList[j].Position);
+                PlayerPrefs.SetInt(keyList + j + "_1", myTeamList[j].SerialId);
+                PlayerPrefs.SetInt(keyList + j + "_2", myTeamList[j].Position);
 
                 // My-team members store no Grade or Rot, so their statuses start at suffix _3.
                 // Here k = 22 lands on "_25", and the limiter keys move down to _26 and _27. Load
                 // must use the same offsets.
                 for (int k = 0; k <= 22; k++)
                 {
-                    PlayerPrefs.SetString(keyList + j + "_" + (k + 3), Convert.ToString(qMyTeamList[j].StatusList[k]));
+                    PlayerPrefs.SetString(keyList + j + "_" + (k + 3), Convert.ToString(myTeamList[j].StatusList[k]));
                 }
 
                 List<bool> entityLimitterStatusList1 = new List<bool>();
                 for (int k = 0; k < 32; k++)
                 {
-                    entityLimitterStatusList1.Add(qMyTeamList[j].LimitterStatusList[k]);
+                    entityLimitterStatusList1.Add(myTeamList[j].LimitterStatusList[k]);
                 }
 
                 List<bool> entityLimitterStatusList2 = new List<bool>();
-                for (int k = 32; k < qMyTeamList[j].LimitterStatusList.Count; k++)
+                for (int k = 32; k < myTeamList[j].LimitterStatusList.Count; k++)
                 {
-                    entityLimitterStatusList2.Add(qMyTeamList[j].LimitterStatusList[k]);
+                    entityLimitterStatusList2.Add(myTeamList[j].LimitterStatusList[k]);
                 }
 
                 GameDataUtil.SaveBoolList(keyList + j + "_26", entityLimitterStatusList1);
@@ -1421,7 +1421,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
         GameDataUtil.SaveBoolList(keyCpuMatchUnlockList, CpuMatchUnlockList);
 
         //ドラフト参加で与えられた能力のボーナス
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < ConstValue.TrainingTypeCount; i++)
         {
             // BonusTrainingLevelUpPointList must hold at least 6 values when Save runs. The
             // constructor leaves it empty, so it has to be filled first, for example by Load,
@@ -1642,7 +1642,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
         // Ceiling(39 / 32) = 2, so chunks 0 and 1 are read and concatenated. Exactly 39 flags are
         // then copied, so the stored chunks must together hold at least 39 or the copy loop
         // throws.
-        for (int j = 0; j < Math.Ceiling((39 / (double)32)); j++)
+        for (int j = 0; j < Math.Ceiling((ConstValue.CoachCount / (double)32)); j++)
         {
             List<bool> keyCycleCoachListLoadKeyList = GameDataUtil.LoadBoolList(keyCycleCoachList + coachCount);
             foreach (bool cycleCoachFlag in keyCycleCoachListLoadKeyList)
@@ -1652,14 +1652,14 @@ public class GameData : SingletonMonoBehaviour<GameData>
             coachCount++;
         }
         CycleCoachList = new List<bool>();
-        for (int k = 0; k < 39; k++)
+        for (int k = 0; k < ConstValue.CoachCount; k++)
         {
             CycleCoachList.Add(keyCycleCoachListMoveKeyList[k]);
         }
 
         int managerCount = 0;
         List<bool> keyCycleManagerListMoveKeyList = new List<bool>();
-        for (int j = 0; j < Math.Ceiling((39 / (double)32)); j++)
+        for (int j = 0; j < Math.Ceiling((ConstValue.ManagerCount / (double)32)); j++)
         {
             List<bool> keyCycleManagerListLoadKeyList = GameDataUtil.LoadBoolList(keyCycleManagerList + managerCount);
             foreach (bool cycleManagerList in keyCycleManagerListLoadKeyList)
@@ -1669,14 +1669,14 @@ public class GameData : SingletonMonoBehaviour<GameData>
             managerCount++;
         }
         CycleManagerList = new List<bool>();
-        for (int k = 0; k < 39; k++)
+        for (int k = 0; k < ConstValue.ManagerCount; k++)
         {
             CycleManagerList.Add(keyCycleManagerListMoveKeyList[k]);
         }
 
         int scoutCoachCount = 0;
         List<bool> keyCoachScoutListMoveKeyList = new List<bool>();
-        for (int j = 0; j < Math.Ceiling((39 / (double)32)); j++)
+        for (int j = 0; j < Math.Ceiling((ConstValue.CoachCount / (double)32)); j++)
         {
             List<bool> keyCoachScoutListLoadKeyList = GameDataUtil.LoadBoolList(keyCoachScoutList + scoutCoachCount);
             foreach (bool coachScoutListFlag in keyCoachScoutListLoadKeyList)
@@ -1686,14 +1686,14 @@ public class GameData : SingletonMonoBehaviour<GameData>
             scoutCoachCount++;
         }
         CoachScoutList = new List<bool>();
-        for (int k = 0; k < 39; k++)
+        for (int k = 0; k < ConstValue.CoachCount; k++)
         {
             CoachScoutList.Add(keyCoachScoutListMoveKeyList[k]);
         }
 
         int scoutManagerCount = 0;
         List<bool> keyManagerScoutListMoveKeyList = new List<bool>();
-        for (int j = 0; j < Math.Ceiling((39 / (double)32)); j++)
+        for (int j = 0; j < Math.Ceiling((ConstValue.ManagerCount / (double)32)); j++)
         {
             List<bool> keyManagerScoutListLoadKeyList = GameDataUtil.LoadBoolList(keyManagerScoutList + scoutManagerCount);
             foreach (bool managerScoutListFlag in keyManagerScoutListLoadKeyList)
@@ -1703,7 +1703,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
             scoutManagerCount++;
         }
         ManagerScoutList = new List<bool>();
-        for (int k = 0; k < 39; k++)
+        for (int k = 0; k < ConstValue.ManagerCount; k++)
         {
             ManagerScoutList.Add(keyManagerScoutListMoveKeyList[k]);
         }
@@ -1734,7 +1734,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
         List<bool> keyMemberCollectionListMoveKeyList = new List<bool>();
         // 401 member flags need Ceiling(401 / 32) = 13 chunks, numbered 0 to 12. Exactly 401 are
         // copied out, so the stored total must reach 401.
-        for (int j = 0; j < Math.Ceiling((401 / (double)32)); j++)
+        for (int j = 0; j < Math.Ceiling((ConstValue.MemberCount / (double)32)); j++)
         {
             List<bool> keyMemberCollectionListLoadKeyList = GameDataUtil.LoadBoolList(keyMemberCollectionList + memberCount);
             foreach (bool memberCollectionListFlag in keyMemberCollectionListLoadKeyList)
@@ -1744,14 +1744,14 @@ public class GameData : SingletonMonoBehaviour<GameData>
             memberCount++;
         }
         MemberCollectionList = new List<bool>();
-        for (int k = 0; k < 401; k++)
+        for (int k = 0; k < ConstValue.MemberCount; k++)
         {
             MemberCollectionList.Add(keyMemberCollectionListMoveKeyList[k]);
         }
 
         int coachCollectionCount = 0;
         List<bool> keyCoachCollectionListMoveKeyList = new List<bool>();
-        for (int j = 0; j < Math.Ceiling((39 / (double)32)); j++)
+        for (int j = 0; j < Math.Ceiling((ConstValue.CoachCount / (double)32)); j++)
         {
             List<bool> keyCoachCollectionListLoadKeyList = GameDataUtil.LoadBoolList(keyCoachCollectionList + coachCollectionCount);
             foreach (bool CoachCollectionListFlag in keyCoachCollectionListLoadKeyList)
@@ -1761,14 +1761,14 @@ public class GameData : SingletonMonoBehaviour<GameData>
             coachCollectionCount++;
         }
         CoachCollectionList = new List<bool>();
-        for (int k = 0; k < 39; k++)
+        for (int k = 0; k < ConstValue.CoachCount; k++)
         {
             CoachCollectionList.Add(keyCoachCollectionListMoveKeyList[k]);
         }
 
         int managerCollectionCount = 0;
         List<bool> keyManagerCollectionListMoveKeyList = new List<bool>();
-        for (int j = 0; j < Math.Ceiling((39 / (double)32)); j++)
+        for (int j = 0; j < Math.Ceiling((ConstValue.ManagerCount / (double)32)); j++)
         {
             List<bool> keyManagerCollectionListLoadKeyList = GameDataUtil.LoadBoolList(keyManagerCollectionList + managerCollectionCount);
             foreach (bool ManagerCollectionListFlag in keyManagerCollectionListLoadKeyList)
@@ -1778,7 +1778,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
             managerCollectionCount++;
         }
         ManagerCollectionList = new List<bool>();
-        for (int k = 0; k < 39; k++)
+        for (int k = 0; k < ConstValue.ManagerCount; k++)
         {
             ManagerCollectionList.Add(keyManagerCollectionListMoveKeyList[k]);
         }
@@ -1787,7 +1787,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
         TitleCollectionList = new List<bool>();
         List<bool> keyTitleCollectionListMoveKeyList = GameDataUtil.LoadBoolList(keyTitleCollectionList);
         // Exactly 16 title flags are expected in storage.
-        for (int j = 0; j < 16; j++)
+        for (int j = 0; j < ConstValue.TitleCount; j++)
         {
             TitleCollectionList.Add(keyTitleCollectionListMoveKeyList[j]);
         }
@@ -2174,7 +2174,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
         List<bool> TutorialUnlockListMoveKeyList = GameDataUtil.LoadBoolList(keyTutorialUnlockList);
         TutorialUnlockList = new List<bool>();
         // Exactly 9 tutorial unlock flags are expected in storage.
-        for (int i = 0; i < 9; i++)
+        for (int i = 0; i < ConstValue.TutorialUnlockListCount; i++)
         {
             TutorialUnlockList.Add(TutorialUnlockListMoveKeyList[i]);
         }
@@ -2303,7 +2303,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
         List<bool> CpuMatchUnlockListMoveKeyList = GameDataUtil.LoadBoolList(keyCpuMatchUnlockList);
         CpuMatchUnlockList = new List<bool>();
         // Exactly 9 CPU match unlock flags are expected in storage.
-        for (int i = 0; i < 9; i++)
+        for (int i = 0; i < ConstValue.CpuTeamCount; i++)
         {
             CpuMatchUnlockList.Add(CpuMatchUnlockListMoveKeyList[i]);
         }
@@ -2312,7 +2312,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
         BonusTrainingLevelUpPointList = new List<int>();
         // Always produces 6 entries, defaulting each one to 0, to match the 6 keys written by
         // Save.
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < ConstValue.TrainingTypeCount; i++)
         {
             BonusTrainingLevelUpPointList.Add(PlayerPrefs.GetInt(keyBonusTrainingLevelUpPointList + "_" + i, 0));
         }

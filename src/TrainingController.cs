@@ -140,8 +140,8 @@ public class TrainingController : MonoBehaviour {
     private TextController textController;
 
     void Start () {
-        SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = 5;
-        SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = 5;
+        SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = (int)ScenesId.S5_Training;
+        SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = (int)ScenesId.S5_Training;
         SingletonMonoBehaviour<GameData>.Instance.IsEndTraining = false;
         SingletonMonoBehaviour<GameData>.Instance.Save();
 
@@ -182,7 +182,7 @@ public class TrainingController : MonoBehaviour {
         }
         if (defaultFlg && finishFlg && !isJudgeStart) {
             isJudgeStart = true;
-            SingletonMonoBehaviour<StaminaController>.Instance.MinusStamina(2);
+            SingletonMonoBehaviour<StaminaController>.Instance.MinusStamina(ConstValue.UseStaminaByTurn);
             judge();
             SingletonMonoBehaviour<GameData>.Instance.Save();
         } else if (defaultFlg && !finishFlg) {
@@ -241,18 +241,18 @@ public class TrainingController : MonoBehaviour {
         case 2:
             break;
         case 3:
-            Image ability1Sprite3 = GameObjectUtil.GetImageComponent(Target);
-            ability1Sprite3.rectTransform.sizeDelta = new Vector2(10f, 65f);
-            ability1Sprite3 = GameObjectUtil.GetImageComponent(StopZone1);
-            ability1Sprite3.rectTransform.sizeDelta = new Vector2(12f, 65f);
-            ability1Sprite3 = GameObjectUtil.GetImageComponent(StopZone2);
-            ability1Sprite3.rectTransform.sizeDelta = new Vector2(20f, 65f);
-            ability1Sprite3 = GameObjectUtil.GetImageComponent(StopZone3);
-            ability1Sprite3.rectTransform.sizeDelta = new Vector2(20f, 65f);
-            ability1Sprite3 = GameObjectUtil.GetImageComponent(StopZone4);
-            ability1Sprite3.rectTransform.sizeDelta = new Vector2(40f, 65f);
-            ability1Sprite3 = GameObjectUtil.GetImageComponent(StopZone5);
-            ability1Sprite3.rectTransform.sizeDelta = new Vector2(40f, 65f);
+            Image zoneImage = GameObjectUtil.GetImageComponent(Target);
+            zoneImage.rectTransform.sizeDelta = new Vector2(10f, 65f);
+            zoneImage = GameObjectUtil.GetImageComponent(StopZone1);
+            zoneImage.rectTransform.sizeDelta = new Vector2(12f, 65f);
+            zoneImage = GameObjectUtil.GetImageComponent(StopZone2);
+            zoneImage.rectTransform.sizeDelta = new Vector2(20f, 65f);
+            zoneImage = GameObjectUtil.GetImageComponent(StopZone3);
+            zoneImage.rectTransform.sizeDelta = new Vector2(20f, 65f);
+            zoneImage = GameObjectUtil.GetImageComponent(StopZone4);
+            zoneImage.rectTransform.sizeDelta = new Vector2(40f, 65f);
+            zoneImage = GameObjectUtil.GetImageComponent(StopZone5);
+            zoneImage.rectTransform.sizeDelta = new Vector2(40f, 65f);
             break;
         }
     }
@@ -289,27 +289,21 @@ public class TrainingController : MonoBehaviour {
     /// 設定されているサイズを取得
     /// </summary>
     private void getSize() {
-        RectTransform Target_size = Target.GetComponent<RectTransform>();
-        targetSize = Target_size.rect.width / 2;
+        targetSize = Target.GetComponent<RectTransform>().rect.width / 2;
 
         RectTransform MoveZone_size = MoveZone.GetComponent<RectTransform>();
         moveZoneMax = MoveZone_size.rect.width / 2 + MoveZone.transform.localPosition.x;
         moveZoneMin = MoveZone.transform.localPosition.x - MoveZone_size.rect.width / 2;
 
-        RectTransform StopZone1_size = StopZone1.GetComponent<RectTransform>();
-        stopZone1Size = StopZone1_size.rect.width;
+        stopZone1Size = StopZone1.GetComponent<RectTransform>().rect.width;
 
-        RectTransform StopZone2_size = StopZone2.GetComponent<RectTransform>();
-        stopZone2Size = StopZone2_size.rect.width;
+        stopZone2Size = StopZone2.GetComponent<RectTransform>().rect.width;
 
-        RectTransform StopZone3_size = StopZone3.GetComponent<RectTransform>();
-        stopZone3Size = StopZone3_size.rect.width;
+        stopZone3Size = StopZone3.GetComponent<RectTransform>().rect.width;
 
-        RectTransform StopZone4_size = StopZone4.GetComponent<RectTransform>();
-        stopZone4Size = StopZone4_size.rect.width;
+        stopZone4Size = StopZone4.GetComponent<RectTransform>().rect.width;
 
-        RectTransform StopZone5_size = StopZone5.GetComponent<RectTransform>();
-        stopZone5Size = StopZone5_size.rect.width;
+        stopZone5Size = StopZone5.GetComponent<RectTransform>().rect.width;
     }
 
     /// <summary>
@@ -406,32 +400,32 @@ public class TrainingController : MonoBehaviour {
                 case trainingResult.fail:
                     allResultStatusList.Add("失敗！");
                     allResultStatusList.Add(string.Empty);
-                    SingletonMonoBehaviour<GameData>.Instance.Point += (int)(0 * bonusRate);
+                    SingletonMonoBehaviour<GameData>.Instance.Point += (int)(ConstValue.TrainingFailedPoint * bonusRate);
                     SingletonMonoBehaviour<GameData>.Instance.TrainingSuccess = false;
                     break;
                 
                 case trainingResult.success:
                     allResultStatusList.Add("成功！");
-                    allResultStatusList.Add((((int)(10 * bonusRate)).ToString()) + "ポイントを獲得。");
+                    allResultStatusList.Add((((int)(ConstValue.TrainingSuccessPoint * bonusRate)).ToString()) + "ポイントを獲得。");
                     allResultStatusList.Add(string.Empty);
-                    SingletonMonoBehaviour<GameData>.Instance.Point += (int)(10 * bonusRate);
+                    SingletonMonoBehaviour<GameData>.Instance.Point += (int)(ConstValue.TrainingSuccessPoint * bonusRate);
                     updateStatus(hitTrainingResult.Value);
                     SingletonMonoBehaviour<GameData>.Instance.TrainingSuccess = true;
                     break;
 
                 case trainingResult.great:
                     allResultStatusList.Add("大成功！");
-                    allResultStatusList.Add(((int)(20 * bonusRate)).ToString() + "ポイントを獲得。");
+                    allResultStatusList.Add(((int)(ConstValue.TrainingSuperSuccessPoint * bonusRate)).ToString() + "ポイントを獲得。");
                     allResultStatusList.Add(string.Empty);
-                    SingletonMonoBehaviour<GameData>.Instance.Point += (int)(20 * bonusRate);
+                    SingletonMonoBehaviour<GameData>.Instance.Point += (int)(ConstValue.TrainingSuperSuccessPoint * bonusRate);
                     updateStatus(hitTrainingResult.Value);
                     SingletonMonoBehaviour<GameData>.Instance.TrainingSuccess = true;
                     break;
 
                 case trainingResult.excellent:
                     allResultStatusList.Add("超成功！");
-                    allResultStatusList.Add(((int)(50 * bonusRate)).ToString() + "ポイントを獲得。");
-                    SingletonMonoBehaviour<GameData>.Instance.Point += (int)(50 * bonusRate);
+                    allResultStatusList.Add(((int)(ConstValue.TrainingUltraSuccessPoint * bonusRate)).ToString() + "ポイントを獲得。");
+                    SingletonMonoBehaviour<GameData>.Instance.Point += (int)(ConstValue.TrainingUltraSuccessPoint * bonusRate);
 
                     if (SingletonMonoBehaviour<StaminaController>.Instance.AddStamina()) {
                         allResultStatusList.Add("鮮度が2回復しました。");
@@ -445,13 +439,13 @@ public class TrainingController : MonoBehaviour {
 
                     // レベルアップ　ランダムなトレーニング１つ　100回の内の4回発生
                     if (UnityEngine.Random.Range(0, 100) < 4) {
-                        int randomNum = UnityEngine.Random.Range(0, 6);   // トレーニング種類
+                        int randomNum = UnityEngine.Random.Range(0, ConstValue.TrainingTypeCount);   // トレーニング種類
 
-                        if (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[randomNum] < 16) {
+                        if (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[randomNum] < ConstValue.NomalTrainingLevelMax) {
                             int levelUpValue = 1;
 
-                            if (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[randomNum] < 16 && 16 < SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[randomNum] + levelUpValue) {
-                                levelUpValue = 16 - SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[randomNum];
+                            if (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[randomNum] < ConstValue.NomalTrainingLevelMax && ConstValue.NomalTrainingLevelMax < SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[randomNum] + levelUpValue) {
+                                levelUpValue = ConstValue.NomalTrainingLevelMax - SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[randomNum];
                             }
                             else {
                                 levelUpValue = 1;
@@ -621,38 +615,38 @@ public class TrainingController : MonoBehaviour {
                     }
                     //変化球の場合
                     else {
-                        int introductionNumber = 0;
-                        double returnValue = 0.0;
+                        int breakingBallOffset = 0;
+                        double maxUpValue = 0.0;
                         //数値がある場合のみ処理
                         if (upValue != 0) {
                             //変化球ステータスを順に処理
-                            for (int sliderType = 8; sliderType < 13; sliderType++) {
-                                limitvalue = member.GetLimitStatusValue((MemberParametersEntity.StatusType)((int)type + introductionNumber), 1);
-                                if (member.StatusList[(int)type + introductionNumber] < limitvalue) {
-                                    if (limitvalue <= Math.Round(member.StatusList[(int)type + introductionNumber] + upValue, 1)) {
-                                        if (returnValue < Math.Round(limitvalue - member.StatusList[(int)type + introductionNumber], 1)) {
-                                            returnValue = Math.Round(limitvalue - member.StatusList[(int)type + introductionNumber], 1);
+                            for (int sliderType = (int)MemberParametersEntity.StatusType.Slider; sliderType <= (int)MemberParametersEntity.StatusType.Shoot; sliderType++) {
+                                limitvalue = member.GetLimitStatusValue((MemberParametersEntity.StatusType)((int)type + breakingBallOffset), 1);
+                                if (member.StatusList[(int)type + breakingBallOffset] < limitvalue) {
+                                    if (limitvalue <= Math.Round(member.StatusList[(int)type + breakingBallOffset] + upValue, 1)) {
+                                        if (maxUpValue < Math.Round(limitvalue - member.StatusList[(int)type + breakingBallOffset], 1)) {
+                                            maxUpValue = Math.Round(limitvalue - member.StatusList[(int)type + breakingBallOffset], 1);
                                         }
-                                        member.StatusList[(int)type + introductionNumber] = limitvalue;
+                                        member.StatusList[(int)type + breakingBallOffset] = limitvalue;
                                         //限界突破可能な場合、凸リストに追加
-                                        if (member.IsCanLimitBreak(original.GetStatusEnum((int)type + introductionNumber))) {
+                                        if (member.IsCanLimitBreak(original.GetStatusEnum((int)type + breakingBallOffset))) {
                                             SingletonMonoBehaviour<GameData>.Instance.LimitBreakMemberSerialIdList.Add(member.SerialId);
-                                            SingletonMonoBehaviour<GameData>.Instance.LimitBreakMemberStatusTypeList.Add(original.GetStatusEnum((int)type + introductionNumber));
+                                            SingletonMonoBehaviour<GameData>.Instance.LimitBreakMemberStatusTypeList.Add(original.GetStatusEnum((int)type + breakingBallOffset));
                                         }
                                     }
                                     else {
-                                        if (returnValue < upValue) {
-                                            returnValue = upValue;
+                                        if (maxUpValue < upValue) {
+                                            maxUpValue = upValue;
                                         }
-                                        member.StatusList[(int)type + introductionNumber] = Math.Round(member.StatusList[(int)type + introductionNumber] + upValue, 1);
+                                        member.StatusList[(int)type + breakingBallOffset] = Math.Round(member.StatusList[(int)type + breakingBallOffset] + upValue, 1);
                                     }
-                                    member.KeepUpperLimit((MemberParametersEntity.StatusType)((int)type + introductionNumber));
+                                    member.KeepUpperLimit((MemberParametersEntity.StatusType)((int)type + breakingBallOffset));
                                 }
-                                introductionNumber++;
+                                breakingBallOffset++;
                             }
                             //ステータスに変動がある場合のみ表示用リストへ追加
-                            if (returnValue != 0.0) {
-                                allResultStatusList.Add("<color=#0000FF>" + SingletonMonoBehaviour<DbData>.Instance.getMember(original.MemberId).Name + "の" + statusName + "が" + string.Format("{0:0.#}", GameDataCalculate.FloorToDouble(returnValue, 1)) + "上がった!</color>");
+                            if (maxUpValue != 0.0) {
+                                allResultStatusList.Add("<color=#0000FF>" + SingletonMonoBehaviour<DbData>.Instance.getMember(original.MemberId).Name + "の" + statusName + "が" + string.Format("{0:0.#}", GameDataCalculate.FloorToDouble(maxUpValue, 1)) + "上がった!</color>");
                             }
                         }
                     }
