@@ -511,38 +511,38 @@ public class DraftController : MonoBehaviour
 
         }
 
-        double td = GameDataCalculate.getFielderTotalPower(draftMember);
+        double fielderPower = GameDataCalculate.getFielderTotalPower(draftMember);
 
-        double tp = GameDataCalculate.getPitcherTotalPower(draftMember);
+        double pitcherPower = GameDataCalculate.getPitcherTotalPower(draftMember);
 
-        double tr = 0.0;
+        double bestPower = 0.0;
 
-        if (td < tp)
+        if (fielderPower < pitcherPower)
         {
-            tr = tp;
+            bestPower = pitcherPower;
         }
         else
         {
-            tr = td;
+            bestPower = fielderPower;
         }
 
-        if (tr < 60.0)
+        if (bestPower < 60.0)
         {
             result = (int)Common.DraftRank.F;
         }
-        else if (tr < 70.0)
+        else if (bestPower < 70.0)
         {
             result = (int)Common.DraftRank.D;
         }
-        else if (tr < 80.0)
+        else if (bestPower < 80.0)
         {
             result = (int)Common.DraftRank.C;
         }
-        else if (tr < 90.0)
+        else if (bestPower < 90.0)
         {
             result = (int)Common.DraftRank.B;
         }
-        else if (tr < 95.0)
+        else if (bestPower < 95.0)
         {
             result = (int)Common.DraftRank.A;
         }

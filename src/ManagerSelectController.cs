@@ -18,7 +18,7 @@ public class ManagerSelectController : MonoBehaviour
 	public Text PersonalityText;
 
 	// 選択中のマネージャーID
-	private int selectIndex;
+	private int selectedManagerId;
 
 	// ボタン押下フラグ
 	private bool isButtonPressed;
@@ -214,7 +214,7 @@ public class ManagerSelectController : MonoBehaviour
 		SoundManager.Instance.PlaySE("se_click");
 
 		// 選択中のマネージャーIDを保持
-		selectIndex = index;
+		selectedManagerId = index;
 
 		// Runs ids 1 to 39, matching the slot names made in createManagerObjects.
 		for (int i = 1; i < 40; i++)
@@ -233,13 +233,13 @@ public class ManagerSelectController : MonoBehaviour
 				frameImg.color = new Color(frameImg.color.r, frameImg.color.g, frameImg.color.b, 255);
 
 				// スキル説明
-				var entity = SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList[selectIndex - 1];
+				var entity = SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList[selectedManagerId - 1];
 				AbilityText.text = entity.Comment;
 
 				// Personality
-				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.ManagerList[selectIndex - 1].Personality;
+				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.ManagerList[selectedManagerId - 1].Personality;
 			}
-			else if (i == selectIndex)
+			else if (i == selectedManagerId)
 			{
 				// 選択したマネージャー
 				frameImg.sprite = SelectedFrame;
@@ -248,11 +248,11 @@ public class ManagerSelectController : MonoBehaviour
 				frameImg.color = new Color(frameImg.color.r, frameImg.color.g, frameImg.color.b, 255);
 
 				// スキル説明
-				var entity = SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList[selectIndex - 1];
+				var entity = SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList[selectedManagerId - 1];
 				AbilityText.text = entity.Comment;
 
 				// Personality
-				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.ManagerList[selectIndex - 1].Personality;
+				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.ManagerList[selectedManagerId - 1].Personality;
 			}
 			else
 			{
@@ -276,7 +276,7 @@ public class ManagerSelectController : MonoBehaviour
 		}
 
 		// 選択中の子が現在のマネージャーだったらボタンを非表示にする
-		if (selectIndex == SingletonMonoBehaviour<GameData>.Instance.Manager)
+		if (selectedManagerId == SingletonMonoBehaviour<GameData>.Instance.Manager)
 		{
 			ManagerSelectButton.interactable = false;
 		}
@@ -331,7 +331,7 @@ public class ManagerSelectController : MonoBehaviour
 			// 花丸
 			Image frameImg = List.transform.Find(i + "/Frame2").gameObject.GetComponent<Image>();
 
-			if (i == selectIndex)
+			if (i == selectedManagerId)
 			{
 				// 選択したマネージャー
 				frameImg.sprite = SelectedFrame2;
@@ -340,15 +340,15 @@ public class ManagerSelectController : MonoBehaviour
 				frameImg.color = new Color(frameImg.color.r, frameImg.color.g, frameImg.color.b, 255);
 
 				// 設定中マネージャーID
-				GameData.Instance.Manager = selectIndex;
+				GameData.Instance.Manager = selectedManagerId;
 				GameData.Instance.Save();
 
 				// スキル説明
-				var entity = SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList[selectIndex - 1];
+				var entity = SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList[selectedManagerId - 1];
 				AbilityText.text = entity.Comment;
 
 				// Personality
-				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.ManagerList[selectIndex - 1].Personality;
+				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.ManagerList[selectedManagerId - 1].Personality;
 			}
 			else
 			{

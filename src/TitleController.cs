@@ -807,13 +807,13 @@ public class TitleController : MonoBehaviour
     private void getCollectionCompleteReward()
     {
         //報酬メンバーを取得
-        MemberParametersEntity beforeMember = SingletonMonoBehaviour<DbData>.Instance.getMemberParameters(2027);
+        MemberParametersEntity rewardMember = SingletonMonoBehaviour<DbData>.Instance.getMemberParameters(2027);
 
         //マイチーム内の重複判定
-        if (!checkMyTeamTeamId(beforeMember))//仲間にしていない
+        if (!checkMyTeamTeamId(rewardMember))//仲間にしていない
         {
             //追加箇所
-            SingletonMonoBehaviour<GameData>.Instance.RewardMyTeamMemberList.Add(new MemberData(beforeMember, 0));
+            SingletonMonoBehaviour<GameData>.Instance.RewardMyTeamMemberList.Add(new MemberData(rewardMember, 0));
 
             // Counts how many reward members actually moved, so exactly that many are removed from
             // the front of the list below.
@@ -844,7 +844,7 @@ public class TitleController : MonoBehaviour
         }
         else//仲間にしている
         {
-            SingletonMonoBehaviour<GameData>.Instance.DuplicateMemberList.Add(new MemberData(beforeMember, 0));
+            SingletonMonoBehaviour<GameData>.Instance.DuplicateMemberList.Add(new MemberData(rewardMember, 0));
         }
     }
 
@@ -1113,13 +1113,13 @@ public class TitleController : MonoBehaviour
         {
             // The placeholder carries the player's own round count, so the panel header still
             // shows the right round number even though no campaign row matches.
-            CampaignEntity temp = new CampaignEntity();
-            temp.RoundCount = SingletonMonoBehaviour<GameData>.Instance.RoundCount;
-            temp.FirstMemberId = 1;
-            temp.ScoutId = 31;
-            temp.LotteryLevel = 1;
+            CampaignEntity placeholderCampaign = new CampaignEntity();
+            placeholderCampaign.RoundCount = SingletonMonoBehaviour<GameData>.Instance.RoundCount;
+            placeholderCampaign.FirstMemberId = 1;
+            placeholderCampaign.ScoutId = 31;
+            placeholderCampaign.LotteryLevel = 1;
 
-            SingletonMonoBehaviour<GameData>.Instance.NowCampaign = temp;
+            SingletonMonoBehaviour<GameData>.Instance.NowCampaign = placeholderCampaign;
         }
         else if (SingletonMonoBehaviour<GameData>.Instance.NowCampaign == null)
         {
