@@ -78,7 +78,7 @@ public class DbDataEditController : MonoBehaviour
 		GameObject obj = null;
 		foreach (var table in tableDefinition.TableList)
 		{
-			obj = Instantiate(TableSelectButtonPrefab) as GameObject;
+			obj = Instantiate(TableSelectButtonPrefab);
 			obj.transform.SetParent((GameObject.Find(tableListPath)).transform);
 			obj.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
 			obj.name = table.Name;
@@ -140,7 +140,7 @@ public class DbDataEditController : MonoBehaviour
 				switch (column.DataType)
 				{
 					default:
-						obj = Instantiate(IntegerColumnPrefab) as GameObject;
+						obj = Instantiate(IntegerColumnPrefab);
 						break;
 				}
 				obj.transform.SetParent(Contents.transform);
@@ -158,13 +158,13 @@ public class DbDataEditController : MonoBehaviour
 				switch (column.DataType)
 				{
 					case TableDefinition.ColumnType.textValue:
-						obj = Instantiate(TextColumnPrefab) as GameObject;
+						obj = Instantiate(TextColumnPrefab);
 						break;
 					case TableDefinition.ColumnType.multiTextValue:
-						obj = Instantiate(MultiTextColumnPrefab) as GameObject;
+						obj = Instantiate(MultiTextColumnPrefab);
 						break;
 					default:
-						obj = Instantiate(IntegerColumnPrefab) as GameObject;
+						obj = Instantiate(IntegerColumnPrefab);
 						break;
 				}
 				obj.transform.SetParent(Contents.transform);

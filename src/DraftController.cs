@@ -266,7 +266,7 @@ public class DraftController : MonoBehaviour
 
                 // This local draftMember hides the field of the same name. It is read from the
                 // stored id and index, not from the last click.
-                MemberData draftMember = draftMemberList[(int) SingletonMonoBehaviour<GameData>.Instance.DraftMemberIndex];
+                MemberData draftMember = draftMemberList[SingletonMonoBehaviour<GameData>.Instance.DraftMemberIndex];
                 SingletonMonoBehaviour<GameData>.Instance.DraftMember = draftMember;
 
                 foreach (MemberData myTeamMember in myTeamList)
@@ -502,7 +502,7 @@ public class DraftController : MonoBehaviour
                            
             }
 
-            MemberData member = draftMemberList[(int)SingletonMonoBehaviour<GameData>.Instance.DraftMemberIndex];
+            MemberData member = draftMemberList[SingletonMonoBehaviour<GameData>.Instance.DraftMemberIndex];
 
             draftMember = member;
 

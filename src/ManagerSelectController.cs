@@ -48,7 +48,7 @@ public class ManagerSelectController : MonoBehaviour
 		// count must match ManagerList, CycleManagerList and ManagerScoutList.
 		for (int i = 0; i < 39; i++)
 		{
-			GameObject obj = Instantiate(CharaPrefab) as GameObject;
+			GameObject obj = Instantiate(CharaPrefab);
 			obj.transform.SetParent(List.transform);
 			obj.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
 			obj.name = (i + 1).ToString();
@@ -79,7 +79,7 @@ public class ManagerSelectController : MonoBehaviour
 				GameObject imageObj = List.transform.Find((i + 1).ToString() + "/Image").gameObject;
 				if (imageObj != null)
 				{
-					imageObj.GetComponent<Image>().sprite = (Sprite)Resources.Load<Sprite>("Sprites/Common/Manager/" + entity.PictureId);
+					imageObj.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/Common/Manager/" + entity.PictureId);
 				}
 
 				// 名前
@@ -95,7 +95,7 @@ public class ManagerSelectController : MonoBehaviour
 				GameObject imageObj = List.transform.Find((i + 1).ToString() + "/Image").gameObject;
 				if (imageObj != null)
 				{
-					imageObj.GetComponent<Image>().sprite = (Sprite)Resources.Load<Sprite>("Sprites/Common/Manager/" + entity.PictureId);
+					imageObj.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/Common/Manager/" + entity.PictureId);
 				}
 
 				// 名前

@@ -22,8 +22,7 @@ public class TrainingData
         // bound must change.
         for(int i = 0; i < (int)TrainingType.Pitching + 1; i++)
         {
-            var trainingLevel = 0;
-            TrainingLevelList.Add(trainingLevel);
+            TrainingLevelList.Add(0);
         }
 
     }
