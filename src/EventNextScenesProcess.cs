@@ -18,7 +18,7 @@ public class EventNextScenesProcess : MonoBehaviour
         {
             nextScenesName = "S14_Draft";
             // The draft belongs to turn 148, so the turn is set to it here before switching.
-            SingletonMonoBehaviour<GameData>.Instance.Turn = 148;
+            SingletonMonoBehaviour<GameData>.Instance.Turn = ConstValue.DraftTurn;
         }
         else
         {
@@ -29,8 +29,8 @@ public class EventNextScenesProcess : MonoBehaviour
                 // At turns 62 and 123 this runs twice: first after the joint practice (flag false)
                 // for promotion and new members, then after the scout event (flag true), which
                 // just falls through.
-                case 62:
-                case 123:
+                case ConstValue.SecondYearStartTurn:
+                case ConstValue.ThirdYearStartTurn:
                     // 淡島 & 三村 & 春川加入時のみ、合同練習のイベント終了時はドラフトを挟む
                     if (SingletonMonoBehaviour<GameData>.Instance.IsScoutEvent) // イベント終了時
                     {
@@ -56,8 +56,8 @@ public class EventNextScenesProcess : MonoBehaviour
                         isSceneDecided = true;
                     }
                     break;
-                case 27:
-                case 88:
+                case ConstValue.Leave3GradeMembersTurn1:
+                case ConstValue.Leave3GradeMembersTurn2:
                     // Third-year members leave before the turn advances, and this turn never
                     // checks for a match or a transfer event.
                     GameDataUpdate.LeaveGrade3Members();
@@ -73,7 +73,7 @@ public class EventNextScenesProcess : MonoBehaviour
                     }
                     isSceneDecided = true;
                     break;
-                case 148:
+                case ConstValue.DraftTurn:
                     nextScenesName = "S14_Draft";
                     isSceneDecided = true;
                     break;
@@ -112,8 +112,8 @@ public class EventNextScenesProcess : MonoBehaviour
                         // 次ターンが合同練習かを判定
                         switch (SingletonMonoBehaviour<GameData>.Instance.Turn)
                         {
-                            case 62:
-                            case 123:
+                            case ConstValue.SecondYearStartTurn:
+                            case ConstValue.ThirdYearStartTurn:
                                 isScoutEvent = true;
                                 break;
                             default:

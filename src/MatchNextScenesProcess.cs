@@ -35,7 +35,7 @@ public class MatchNextScenesProcess : MonoBehaviour {
 			}
 			switch ( SingletonMonoBehaviour<GameData>.Instance.Turn ) {
 				// Winning turn 147 leads to the draft.
-				case 147://決勝戦
+				case ConstValue.Summer3TounamentsFinal://決勝戦
 					//勝利時
 					SingletonMonoBehaviour<GameData>.Instance.IsGotoDraftScene = true;
 					break;
@@ -50,7 +50,7 @@ public class MatchNextScenesProcess : MonoBehaviour {
 				}
 			}
 			//サマー敗北時、ドラフトへ
-			if ( 136 <= SingletonMonoBehaviour<GameData>.Instance.Turn ) SingletonMonoBehaviour<GameData>.Instance.IsGotoDraftScene = true;
+			if ( ConstValue.Summer3LocalTournaments1 <= SingletonMonoBehaviour<GameData>.Instance.Turn ) SingletonMonoBehaviour<GameData>.Instance.IsGotoDraftScene = true;
 		}
 
 		#region イベントの準備と遷移
@@ -82,8 +82,8 @@ public class MatchNextScenesProcess : MonoBehaviour {
 				switch ( SingletonMonoBehaviour<GameData>.Instance.Turn ) {
 					// On turns 62 and 123, members are promoted and new ones added before the
 					// event scene, and the scout event is flagged.
-					case 62:
-					case 123:
+					case ConstValue.SecondYearStartTurn:
+					case ConstValue.ThirdYearStartTurn:
 						GameDataUpdate.PromotionMembers();
 						GameDataUpdate.AddAprilMembers();
 						SingletonMonoBehaviour<GameData>.Instance.IsScoutEvent = true;
@@ -118,52 +118,52 @@ public class MatchNextScenesProcess : MonoBehaviour {
 
 		#region 称号取得
 		switch ( SingletonMonoBehaviour<GameData>.Instance.Turn ) {
-			case 25://球武野球フルボッコ
+			case ConstValue.Summer1MainTournamentsFinal://球武野球フルボッコ
 				// Playing the match earns its title whether it was won or lost.
 				if ( !SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[8] ) SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[8] = true;
 				break;
-			case 61://夏予選
+			case ConstValue.Spring1TounamentsFinal://春決勝
 				if ( !SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[11] ) SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[11] = true;
 				// These titles read earlier results by turn, so turns 25, 61 and 86 must appear in
 				// MatchTitleList or IndexOf returns -1 and the index fails.
 				if (!SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[13] 
-					&& SingletonMonoBehaviour<GameData>.Instance.MatchEventResultList[SingletonMonoBehaviour<GameData>.Instance.MatchTitleList.IndexOf(25)])
+					&& SingletonMonoBehaviour<GameData>.Instance.MatchEventResultList[SingletonMonoBehaviour<GameData>.Instance.MatchTitleList.IndexOf(ConstValue.Summer1MainTournamentsFinal)])
 				{
 					SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[13] = true;
 				}
 				break;
-			case 86://夏決勝
+			case ConstValue.Summer2TounamentsFinal://夏決勝
 				if ( !SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[9] ) SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[9] = true;
 				if (!SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[14] 
-					&& SingletonMonoBehaviour<GameData>.Instance.MatchEventResultList[SingletonMonoBehaviour<GameData>.Instance.MatchTitleList.IndexOf(25)])
+					&& SingletonMonoBehaviour<GameData>.Instance.MatchEventResultList[SingletonMonoBehaviour<GameData>.Instance.MatchTitleList.IndexOf(ConstValue.Summer1MainTournamentsFinal)])
 				{
 					SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[14] = true;
 				}
 				break;
-			case 122://秋決勝
+			case ConstValue.Spring2TounamentsFinal://春決勝
 				if ( !SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[12] ) SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[12] = true;
 				if (!SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[13] 
-					&& SingletonMonoBehaviour<GameData>.Instance.MatchEventResultList[SingletonMonoBehaviour<GameData>.Instance.MatchTitleList.IndexOf(86)])
+					&& SingletonMonoBehaviour<GameData>.Instance.MatchEventResultList[SingletonMonoBehaviour<GameData>.Instance.MatchTitleList.IndexOf(ConstValue.Summer2TounamentsFinal)])
 				{
 					SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[13] = true;
 				}
 				if (!SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[14] 
-					&& SingletonMonoBehaviour<GameData>.Instance.MatchEventResultList[SingletonMonoBehaviour<GameData>.Instance.MatchTitleList.IndexOf(61)])
+					&& SingletonMonoBehaviour<GameData>.Instance.MatchEventResultList[SingletonMonoBehaviour<GameData>.Instance.MatchTitleList.IndexOf(ConstValue.Spring1TounamentsFinal)])
 				{
 					SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[14] = true;
 				}
 				break;
-			case 147://決勝戦
+			case ConstValue.Summer3TounamentsFinal://決勝戦
 				if ( !SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[10] ) SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[10] = true;
 				if (!SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[14] 
-					&& SingletonMonoBehaviour<GameData>.Instance.MatchEventResultList[SingletonMonoBehaviour<GameData>.Instance.MatchTitleList.IndexOf(86)])
+					&& SingletonMonoBehaviour<GameData>.Instance.MatchEventResultList[SingletonMonoBehaviour<GameData>.Instance.MatchTitleList.IndexOf(ConstValue.Summer2TounamentsFinal)])
 				{
 					SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[14] = true;
 				}
 				// Title 15 needs wins on both turn 25 and turn 86.
 				if (!SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[15] 
-					&& SingletonMonoBehaviour<GameData>.Instance.MatchEventResultList[SingletonMonoBehaviour<GameData>.Instance.MatchTitleList.IndexOf(25)]
-					&& SingletonMonoBehaviour<GameData>.Instance.MatchEventResultList[SingletonMonoBehaviour<GameData>.Instance.MatchTitleList.IndexOf(86)])
+					&& SingletonMonoBehaviour<GameData>.Instance.MatchEventResultList[SingletonMonoBehaviour<GameData>.Instance.MatchTitleList.IndexOf(ConstValue.Summer1MainTournamentsFinal)]
+					&& SingletonMonoBehaviour<GameData>.Instance.MatchEventResultList[SingletonMonoBehaviour<GameData>.Instance.MatchTitleList.IndexOf(ConstValue.Summer2TounamentsFinal)])
 				{
 					SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[15] = true;
 				}
