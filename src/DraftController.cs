@@ -127,7 +127,7 @@ public class DraftController : MonoBehaviour
                     SingletonMonoBehaviour<GameData>.Instance.IsDisplayNewMyTeamMemberInfomation = true;
 
                     //控えメンバ2人以上スキップする
-                    if(9 <= SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Count)
+                    if(ConstValue.Sub2MemberCount <= SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Count)
                     {
                         draftMember.Position = (int)MemberPosition.Waiting;
                         SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Add(draftMember);
@@ -244,19 +244,19 @@ public class DraftController : MonoBehaviour
                 List<MemberData> draftMemberList = new List<MemberData>();
                 switch (SingletonMonoBehaviour<GameData>.Instance.DraftMemberListId)
                 {
-                    case 0:
+                    case (int)Common.UiPositionId.FielderFigure:
                         draftMemberList = SingletonMonoBehaviour<GameData>.Instance.FielderList;
                         break;
 
-                    case 1:
+                    case (int)Common.UiPositionId.PitcherFigure:
                         draftMemberList = SingletonMonoBehaviour<GameData>.Instance.PitcherList;
                         break;
 
-                    case 2:
+                    case (int)Common.UiPositionId.SubFigure1:
                         draftMemberList = SingletonMonoBehaviour<GameData>.Instance.SubMember1List;
                         break;
 
-                    case 3:
+                    case (int)Common.UiPositionId.SubFigure2:
                         draftMemberList = SingletonMonoBehaviour<GameData>.Instance.SubMember2List;
                         break;
 
@@ -407,15 +407,15 @@ public class DraftController : MonoBehaviour
         // A-or-B achievement.
         switch (tmpDraftRating)
         {
-            case 1: // S
+            case (int)Common.DraftRank.S: // S
                 SingletonMonoBehaviour<GameData>.Instance.LastScoreAchievementList[(int)Common.ScoreAchievement.DraftRankingS] = 1;
                 if (!SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[(int)Common.TitleCollection.DraftRankingS])
                 {
                     SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[(int)Common.TitleCollection.DraftRankingS] = true;
                 }
                 break;
-            case 2:
-            case 3: // A, B
+            case (int)Common.DraftRank.A:
+            case (int)Common.DraftRank.B: // A, B
                 SingletonMonoBehaviour<GameData>.Instance.LastScoreAchievementList[(int)Common.ScoreAchievement.DraftRankingAorB] = 1;
                 break;
         }

@@ -46,7 +46,7 @@ public class ManagerSelectController : MonoBehaviour
 	{
 		// Builds 39 slots named "1" to "39"; later lookups find each slot by this name, so the
 		// count must match ManagerList, CycleManagerList and ManagerScoutList.
-		for (int i = 0; i < 39; i++)
+		for (int i = 0; i < ConstValue.ManagerCount; i++)
 		{
 			GameObject obj = Instantiate(CharaPrefab);
 			obj.transform.SetParent(List.transform);
@@ -68,7 +68,7 @@ public class ManagerSelectController : MonoBehaviour
 		// Three display states per slot: transferred managers show portrait and name and stay
 		// clickable; scouted-only ones are shown dimmed and disabled; all others get a lock icon
 		// and are disabled.
-		for (int i = 0; i < 39; i++)
+		for (int i = 0; i < ConstValue.ManagerCount; i++)
 		{
 			var entity = SingletonMonoBehaviour<DbData>.Instance.ManagerList[i];
 			var isTransfer = SingletonMonoBehaviour<GameData>.Instance.CycleManagerList[i];
@@ -187,7 +187,7 @@ public class ManagerSelectController : MonoBehaviour
 
 		// A previous scene id of 10 returns to the scout scene; any other id goes to the main
 		// scene.
-		if (GameData.Instance.PreviousScenesId == 10)
+		if (GameData.Instance.PreviousScenesId == (int)ScenesId.S10_Scout)
 		{
 			// スカウトシーンに戻る
 			SceneUtil.SceneChange("S10_Scout", 0.2f, Color.black);
@@ -217,7 +217,7 @@ public class ManagerSelectController : MonoBehaviour
 		selectedManagerId = index;
 
 		// Runs ids 1 to 39, matching the slot names made in createManagerObjects.
-		for (int i = 1; i < 40; i++)
+		for (int i = 1; i <= ConstValue.ManagerCount; i++)
 		{
 			// 花丸
 			Image frameImg = List.transform.Find(i + "/Frame2").gameObject.GetComponent<Image>();
@@ -326,7 +326,7 @@ public class ManagerSelectController : MonoBehaviour
 		ConfirmPanel.SetActive(false);
 
 		// マネージャー変更
-		for (int i = 1; i < 40; i++)
+		for (int i = 1; i <= ConstValue.ManagerCount; i++)
 		{
 			// 花丸
 			Image frameImg = List.transform.Find(i + "/Frame2").gameObject.GetComponent<Image>();

@@ -37,7 +37,7 @@ public class OthersController : MonoBehaviour
         // Scenes 1 and 27 are treated as coming from outside the main game: the header, stamina
         // panel and ad stay hidden and the title button is removed. OnClick_BackButton branches on
         // the same ids.
-        if(SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId != 1 && SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId != 27)
+        if(SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId != (int)ScenesId.S1_Title && SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId != 27)
         {
             AdManager.ShowInterAd(0);
             Head.SetActive(true);
@@ -279,7 +279,7 @@ public class OthersController : MonoBehaviour
         // and banner stopped, 27 goes to school entry, and anything else goes to main.
         switch (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId)
         {
-            case 1:
+            case (int)ScenesId.S1_Title:
                 SingletonMonoBehaviour<SoundManager>.Instance.StopBGM();
                 AdManager.HideBanner(AdManager.BannerPosition.Bottom);
                 SceneUtil.SceneChange("S1_Title", 0.2f, Color.black);

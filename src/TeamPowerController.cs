@@ -27,7 +27,7 @@ public class TeamPowerController : MonoBehaviour
         GameDataCalculate.TeamType teamType = GameDataCalculate.TeamType.MyTeam;
         switch (team)
         {
-            case 1:
+            case (int)TeamId.Home:
                 fielderList = SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList;
                 pitcherList = SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList;
                 subList = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List;

@@ -176,7 +176,7 @@ public class TitleController : MonoBehaviour
         PastCampaignButton.interactable = true;
 
         SingletonMonoBehaviour<GameData>.Instance.GameStartTime = ntpDateTime;
-        SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = 1;
+        SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = (int)ScenesId.S1_Title;
 
         SingletonMonoBehaviour<AdGenerationBannerManager>.Instance.Disable = SingletonMonoBehaviour<GameData>.Instance.Sponser;
 
@@ -627,7 +627,7 @@ public class TitleController : MonoBehaviour
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click", 0.0f);
 
         // Records that the match flow was entered from the title, value 1, so it can return here.
-        SingletonMonoBehaviour<GameData>.Instance.PreviousMatchScene = 1;
+        SingletonMonoBehaviour<GameData>.Instance.PreviousMatchScene = (int)ScenesId.S1_Title;
         SceneUtil.SceneChange("S24_CpuTeamSelect", 0.2f, Color.black);
     }
 
@@ -807,7 +807,7 @@ public class TitleController : MonoBehaviour
     private void getCollectionCompleteReward()
     {
         //報酬メンバーを取得
-        MemberParametersEntity rewardMember = SingletonMonoBehaviour<DbData>.Instance.getMemberParameters(2027);
+        MemberParametersEntity rewardMember = SingletonMonoBehaviour<DbData>.Instance.getMemberParameters(ConstValue.CollectionCompleteRewardSerialId);
 
         //マイチーム内の重複判定
         if (!checkMyTeamTeamId(rewardMember))//仲間にしていない
@@ -823,9 +823,9 @@ public class TitleController : MonoBehaviour
             foreach (MemberData memberData in SingletonMonoBehaviour<GameData>.Instance.RewardMyTeamMemberList)
             {
                 //送り先のポジション収納
-                memberData.Position = 11;
+                memberData.Position = (int)MemberPosition.Waiting;
                 //サブメンバー２の人数が上限に届くまで
-                if (SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Count < 9)
+                if (SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Count < ConstValue.Sub2MemberCount)
                 {
                     SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Add(memberData);
                     addSubMember++;
@@ -926,7 +926,7 @@ public class TitleController : MonoBehaviour
         if (SingletonMonoBehaviour<GameData>.Instance.RewardMyTeamMemberList.Count > 0)
         {
             //リワードが存在した場合削除
-            SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene = 1;
+            SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene = (int)ScenesId.S1_Title;
             SceneUtil.SceneChange("S15_DeleteMember", 0.2f, Color.black);
             return;
         }
@@ -1115,9 +1115,9 @@ public class TitleController : MonoBehaviour
             // shows the right round number even though no campaign row matches.
             CampaignEntity placeholderCampaign = new CampaignEntity();
             placeholderCampaign.RoundCount = SingletonMonoBehaviour<GameData>.Instance.RoundCount;
-            placeholderCampaign.FirstMemberId = 1;
-            placeholderCampaign.ScoutId = 31;
-            placeholderCampaign.LotteryLevel = 1;
+            placeholderCampaign.FirstMemberId = ConstValue.DefaultFirstMemberLigicId;
+            placeholderCampaign.ScoutId = ConstValue.DefaultScoutLigicId;
+            placeholderCampaign.LotteryLevel = ConstValue.DefaultLotteryLevel;
 
             SingletonMonoBehaviour<GameData>.Instance.NowCampaign = placeholderCampaign;
         }
