@@ -127,7 +127,7 @@ public class DraftController : MonoBehaviour
                     SingletonMonoBehaviour<GameData>.Instance.IsDisplayNewMyTeamMemberInfomation = true;
 
                     //控えメンバ2人以上スキップする
-                    if(9 <= SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Count)
+                    if(ConstValue.Sub2MemberCount <= SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Count)
                     {
                         draftMember.Position = (int)MemberPosition.Waiting;
                         SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Add(draftMember);
@@ -244,19 +244,19 @@ public class DraftController : MonoBehaviour
                 List<MemberData> draftMemberList = new List<MemberData>();
                 switch (SingletonMonoBehaviour<GameData>.Instance.DraftMemberListId)
                 {
-                    case 0:
+                    case (int)Common.UiPositionId.FielderFigure:
                         draftMemberList = SingletonMonoBehaviour<GameData>.Instance.FielderList;
                         break;
 
-                    case 1:
+                    case (int)Common.UiPositionId.PitcherFigure:
                         draftMemberList = SingletonMonoBehaviour<GameData>.Instance.PitcherList;
                         break;
 
-                    case 2:
+                    case (int)Common.UiPositionId.SubFigure1:
                         draftMemberList = SingletonMonoBehaviour<GameData>.Instance.SubMember1List;
                         break;
 
-                    case 3:
+                    case (int)Common.UiPositionId.SubFigure2:
                         draftMemberList = SingletonMonoBehaviour<GameData>.Instance.SubMember2List;
                         break;
 
@@ -266,7 +266,7 @@ public class DraftController : MonoBehaviour
 
                 // This local draftMember hides the field of the same name. It is read from the
                 // stored id and index, not from the last click.
-                MemberData draftMember = draftMemberList[(int) SingletonMonoBehaviour<GameData>.Instance.DraftMemberIndex];
+                MemberData draftMember = draftMemberList[SingletonMonoBehaviour<GameData>.Instance.DraftMemberIndex];
                 SingletonMonoBehaviour<GameData>.Instance.DraftMember = draftMember;
 
                 foreach (MemberData myTeamMember in myTeamList)
@@ -407,15 +407,15 @@ public class DraftController : MonoBehaviour
         // A-or-B achievement.
         switch (tmpDraftRating)
         {
-            case 1: // S
+            case (int)Common.DraftRank.S: // S
                 SingletonMonoBehaviour<GameData>.Instance.LastScoreAchievementList[(int)Common.ScoreAchievement.DraftRankingS] = 1;
                 if (!SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[(int)Common.TitleCollection.DraftRankingS])
                 {
                     SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[(int)Common.TitleCollection.DraftRankingS] = true;
                 }
                 break;
-            case 2:
-            case 3: // A, B
+            case (int)Common.DraftRank.A:
+            case (int)Common.DraftRank.B: // A, B
                 SingletonMonoBehaviour<GameData>.Instance.LastScoreAchievementList[(int)Common.ScoreAchievement.DraftRankingAorB] = 1;
                 break;
         }
@@ -502,7 +502,7 @@ public class DraftController : MonoBehaviour
                            
             }
 
-            MemberData member = draftMemberList[(int)SingletonMonoBehaviour<GameData>.Instance.DraftMemberIndex];
+            MemberData member = draftMemberList[SingletonMonoBehaviour<GameData>.Instance.DraftMemberIndex];
 
             draftMember = member;
 
@@ -511,38 +511,38 @@ public class DraftController : MonoBehaviour
 
         }
 
-        double td = GameDataCalculate.getFielderTotalPower(draftMember);
+        double fielderPower = GameDataCalculate.getFielderTotalPower(draftMember);
 
-        double tp = GameDataCalculate.getPitcherTotalPower(draftMember);
+        double pitcherPower = GameDataCalculate.getPitcherTotalPower(draftMember);
 
-        double tr = 0.0;
+        double bestPower = 0.0;
 
-        if (td < tp)
+        if (fielderPower < pitcherPower)
         {
-            tr = tp;
+            bestPower = pitcherPower;
         }
         else
         {
-            tr = td;
+            bestPower = fielderPower;
         }
 
-        if (tr < 60.0)
+        if (bestPower < 60.0)
         {
             result = (int)Common.DraftRank.F;
         }
-        else if (tr < 70.0)
+        else if (bestPower < 70.0)
         {
             result = (int)Common.DraftRank.D;
         }
-        else if (tr < 80.0)
+        else if (bestPower < 80.0)
         {
             result = (int)Common.DraftRank.C;
         }
-        else if (tr < 90.0)
+        else if (bestPower < 90.0)
         {
             result = (int)Common.DraftRank.B;
         }
-        else if (tr < 95.0)
+        else if (bestPower < 95.0)
         {
             result = (int)Common.DraftRank.A;
         }
