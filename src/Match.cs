@@ -1807,22 +1807,22 @@ public class Match : MonoBehaviour
 					
 					switch(randomNum)
 					{
-						case (int)TrainingData.TrainingType.Knock:
+						case 0:
 							allResultText.Add("打撃練習レベルが");
 							break;
-						case (int)TrainingData.TrainingType.Defense:
+						case 1:
 							allResultText.Add("守備練習レベルが");
 							break;
-						case (int)TrainingData.TrainingType.Run:
+						case 2:
 							allResultText.Add("走りこみ練習レベルが");
 							break;
-						case (int)TrainingData.TrainingType.Study:
+						case 3:
 							allResultText.Add("座学練習レベルが");
 							break;
-						case (int)TrainingData.TrainingType.Throw:
+						case 4:
 							allResultText.Add("遠投練習レベルが");
 							break;
-						case (int)TrainingData.TrainingType.Pitching:
+						case 5:
 							allResultText.Add("ピッチング練習レベルが");
 							break;
 					}
