@@ -28,7 +28,7 @@ public class CoachSelectController : MonoBehaviour {
 	/// <summary>
 	/// The 1-based number of the row last tapped. It stays 0 until a row is clicked.
 	/// </summary>
-	private int selectIndex;
+	private int selectedCoachId;
 	
 	/// <summary>
 	/// Ignores new taps while a handler is running. Each handler except the back button clears it
@@ -171,7 +171,7 @@ public class CoachSelectController : MonoBehaviour {
 
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click", 0f);	
 		
-		selectIndex = index;
+		selectedCoachId = index;
 		// Redraws every frame. The current coach always keeps SelectedFrame2, even when another
 		// row is tapped.
 		for (int i = 1; i <= ConstValue.CoachCount; i++) 
@@ -184,16 +184,16 @@ public class CoachSelectController : MonoBehaviour {
 				image.color = new Color(image.color.r, image.color.g, image.color.b ,255);
 				// The texts always describe the tapped coach, even in the branch for the current
 				// coach's row.
-				AbilityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[selectIndex-1].Comment;
-				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachList[selectIndex-1].Personality;
+				AbilityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[selectedCoachId-1].Comment;
+				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachList[selectedCoachId-1].Personality;
 			}
-			else if(i == selectIndex)
+			else if(i == selectedCoachId)
 			{
 				image.sprite = SelectedFrame;
 				image.color = new Color(image.color.r, image.color.g, image.color.b ,255);
 				// This assumes CoachSkillList is ordered by coach number, with no gaps.
-				AbilityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[selectIndex-1].Comment;
-				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachList[selectIndex-1].Personality;
+				AbilityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[selectedCoachId-1].Comment;
+				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachList[selectedCoachId-1].Personality;
 			}
 			else if (SingletonMonoBehaviour<GameData>.Instance.CoachScoutList[i - 1] && !SingletonMonoBehaviour<GameData>.Instance.CycleCoachList[i - 1] ) {
 				image.color = new Color(0.8f, 0.8f, 0.8f, 0.4f);		
@@ -208,7 +208,7 @@ public class CoachSelectController : MonoBehaviour {
 		}
 		// Confirming is pointless when the tapped coach already leads the team, so the button is
 		// turned off.
-		if (selectIndex == SingletonMonoBehaviour<GameData>.Instance.Coach) 
+		if (selectedCoachId == SingletonMonoBehaviour<GameData>.Instance.Coach) 
 		{			
 			CoachSelectButton.interactable = false;			
 		} 
@@ -246,15 +246,15 @@ public class CoachSelectController : MonoBehaviour {
 		{			
 			GameObject foundFrame = List.transform.Find(i + "/Frame2").gameObject;
 			Image image = foundFrame.GetComponent<Image>();
-			if(i == selectIndex)
+			if(i == selectedCoachId)
 			{
 				image.sprite = SelectedFrame2;
 				image.color = new Color(image.color.r, image.color.g, image.color.b ,255);
 				// This sets the coach who leads the team.
-				SingletonMonoBehaviour<GameData>.Instance.Coach = selectIndex;
+				SingletonMonoBehaviour<GameData>.Instance.Coach = selectedCoachId;
 				SingletonMonoBehaviour<GameData>.Instance.Save();
-				AbilityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[selectIndex-1].Comment;
-				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachList[selectIndex-1].Personality;
+				AbilityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[selectedCoachId-1].Comment;
+				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachList[selectedCoachId-1].Personality;
 			}
 			else 
 			{

@@ -20,7 +20,7 @@ public class DeleteDuplicateMemberController : MonoBehaviour
 	private List<List<GameObject>> dataGameObjectList;
 	private List<MemberData> displayMemberList;
 	//選択選手
-	private int? selectedMemberIndex;
+	private int? selectedRowIndex;
 
 	//表示パターン
 	private MemberFieldController.DisplayPattern displayPattern;
@@ -654,23 +654,23 @@ public class DeleteDuplicateMemberController : MonoBehaviour
 	private void deselectMember()
 	{
 		//選択選手が存在する場合
-		if (selectedMemberIndex != null)
+		if (selectedRowIndex != null)
 		{
 			//選択リスト：枠を透明に
-			var frame = MemberGameObjectList[(int)selectedMemberIndex].transform.Find("SelectFrame").GetComponent<Image>();
+			var frame = MemberGameObjectList[(int)selectedRowIndex].transform.Find("SelectFrame").GetComponent<Image>();
 			// The frame is hidden by zeroing alpha rather than disabling the image, keeping its
 			// colour for selectMember.
 			frame.color = new Color(frame.color.r, frame.color.g, frame.color.b, 0.0f);
 		}
 
-		selectedMemberIndex = null;
+		selectedRowIndex = null;
 	}
 
 	//選択選手
 	private void setSelectMember(int index)
 	{
 		// Converts the 1-based button index to the 0-based list index.
-		selectedMemberIndex = index - 1;
+		selectedRowIndex = index - 1;
 
 		//選択選手を表示
 		selectMember();
@@ -680,10 +680,10 @@ public class DeleteDuplicateMemberController : MonoBehaviour
 	private void selectMember()
 	{
 		//選択選手が存在する場合
-		if (selectedMemberIndex != null)
+		if (selectedRowIndex != null)
 		{
 			//選択リスト：枠を表示
-			var frame = MemberGameObjectList[(int)selectedMemberIndex].transform.Find("SelectFrame").GetComponent<Image>();
+			var frame = MemberGameObjectList[(int)selectedRowIndex].transform.Find("SelectFrame").GetComponent<Image>();
 			frame.color = new Color(frame.color.r, frame.color.g, frame.color.b, 1.0f);
 		}
 	}

@@ -70,7 +70,7 @@ public class MemberFieldController : MonoBehaviour
     /// Zero-based row of the highlighted member; null together with selectMemberDisplayType when
     /// nothing is highlighted.
     /// </summary>
-    private int? selectMemberRow;
+    private int? selectedRowIndex;
     private MemberFieldController.DisplayMemberType currentDisplayMemberType = MemberFieldController.DisplayMemberType.Fielder;
     private double preTeamPower;
     private double preKnockPower;
@@ -870,7 +870,7 @@ public class MemberFieldController : MonoBehaviour
     private void setSelectMember(MemberFieldController.DisplayMemberType displayMemberType, int index)
     {
         this.selectMemberDisplayType = displayMemberType;
-        this.selectMemberRow = index - 1;
+        this.selectedRowIndex = index - 1;
         this.selectMember(displayMemberType);
     }
 
@@ -883,10 +883,10 @@ public class MemberFieldController : MonoBehaviour
         MemberFieldController.DisplayMemberType? memberDisplayType = this.selectMemberDisplayType;
         if (!memberDisplayType.HasValue)
             return;
-        int? selectMemberRow = this.selectMemberRow;
-        if (!selectMemberRow.HasValue)
+        int? selectedRowIndex = this.selectedRowIndex;
+        if (!selectedRowIndex.HasValue)
             return;
-        Image component = this.MemberGameObjectList[this.selectMemberRow.Value].transform.Find("SelectFrame").GetComponent<Image>();
+        Image component = this.MemberGameObjectList[this.selectedRowIndex.Value].transform.Find("SelectFrame").GetComponent<Image>();
         if (displayMemberType == memberDisplayType.GetValueOrDefault() && memberDisplayType.HasValue)
             component.color = new Color(component.color.r, component.color.g, component.color.b, 1f);
         else
@@ -901,15 +901,15 @@ public class MemberFieldController : MonoBehaviour
         MemberFieldController.DisplayMemberType? memberDisplayType = this.selectMemberDisplayType;
         if (memberDisplayType.HasValue)
         {
-            int? selectMemberRow = this.selectMemberRow;
-            if (selectMemberRow.HasValue)
+            int? selectedRowIndex = this.selectedRowIndex;
+            if (selectedRowIndex.HasValue)
             {
-                Image component = this.MemberGameObjectList[this.selectMemberRow.Value].transform.Find("SelectFrame").GetComponent<Image>();
+                Image component = this.MemberGameObjectList[this.selectedRowIndex.Value].transform.Find("SelectFrame").GetComponent<Image>();
                 component.color = new Color(component.color.r, component.color.g, component.color.b, 0.0f);
             }
         }
         this.selectMemberDisplayType = new MemberFieldController.DisplayMemberType?();
-        this.selectMemberRow = new int?();
+        this.selectedRowIndex = new int?();
     }
 
     /// <summary>
