@@ -1066,7 +1066,6 @@ public class GameData : SingletonMonoBehaviour<GameData>
 
         //集めたメンバーリスト
         List<bool> MemberCollectionListSaveList = new List<bool>();
-        // memberCollectionSaveIndex, coachCollectionSaveIndex and managerCollectionSaveIndex are the chunk indices for the member, coach and manager collection lists.
         int memberCollectionSaveIndex = 0;
         foreach (bool memberCollectionListFlag in MemberCollectionList)
         {
