@@ -28,7 +28,7 @@ public class CoachSelectController : MonoBehaviour {
 	/// <summary>
 	/// The 1-based number of the row last tapped. It stays 0 until a row is clicked.
 	/// </summary>
-	private int selectIndex;
+	private int selectedCoachId;
 	
 	/// <summary>
 	/// Ignores new taps while a handler is running. Each handler except the back button clears it
@@ -52,9 +52,9 @@ public class CoachSelectController : MonoBehaviour {
 	{
 		// 39 must match the length of CycleCoachList, CoachScoutList and the row loops written as
 		// 1..39 below.
-		for (int i = 0; i < 39; i++)
+		for (int i = 0; i < ConstValue.CoachCount; i++)
 		{
-			GameObject newChara = Instantiate (CharaPrefab) as GameObject;
+			GameObject newChara = Instantiate (CharaPrefab);
 			newChara.transform.SetParent (List.transform);
 			newChara.transform.localScale = new Vector3 (1, 1, 1);
 			// This name is the key for every later Find call.
@@ -71,7 +71,7 @@ public class CoachSelectController : MonoBehaviour {
 		// Three row states. Obtained coaches show picture and name. Scouted but not obtained
 		// coaches show picture and name, dimmed and disabled. All others show a lock icon and are
 		// disabled.
-		for (int i = 0; i < 39; i++)
+		for (int i = 0; i < ConstValue.CoachCount; i++)
 		{
 			bool isGet = SingletonMonoBehaviour<GameData>.Instance.CycleCoachList[i];
 		    if (isGet)
@@ -154,7 +154,7 @@ public class CoachSelectController : MonoBehaviour {
 		
 		// Returns to the scout scene when that is where the player came from, and to the main
 		// scene otherwise.
-		if(SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId== 10)
+		if(SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId== (int)ScenesId.S10_Scout)
 		{
 			SceneUtil.SceneChange ("S10_Scout",0.2f,Color.black);	
 		}
@@ -171,10 +171,10 @@ public class CoachSelectController : MonoBehaviour {
 
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click", 0f);	
 		
-		selectIndex = index;
+		selectedCoachId = index;
 		// Redraws every frame. The current coach always keeps SelectedFrame2, even when another
 		// row is tapped.
-		for (int i = 1; i < 40; i++) 
+		for (int i = 1; i <= ConstValue.CoachCount; i++) 
 		{			
 			GameObject foundFrame = List.transform.Find(i + "/Frame2").gameObject;
 			Image image = foundFrame.GetComponent<Image>();
@@ -184,18 +184,16 @@ public class CoachSelectController : MonoBehaviour {
 				image.color = new Color(image.color.r, image.color.g, image.color.b ,255);
 				// The texts always describe the tapped coach, even in the branch for the current
 				// coach's row.
-				CoachSkillEntity skill = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[selectIndex-1];
-				AbilityText.text = skill.Comment;
-				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachList[selectIndex-1].Personality;
+				AbilityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[selectedCoachId-1].Comment;
+				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachList[selectedCoachId-1].Personality;
 			}
-			else if(i == selectIndex)
+			else if(i == selectedCoachId)
 			{
 				image.sprite = SelectedFrame;
 				image.color = new Color(image.color.r, image.color.g, image.color.b ,255);
 				// This assumes CoachSkillList is ordered by coach number, with no gaps.
-				CoachSkillEntity skill = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[selectIndex-1];
-				AbilityText.text = skill.Comment;
-				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachList[selectIndex-1].Personality;
+				AbilityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[selectedCoachId-1].Comment;
+				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachList[selectedCoachId-1].Personality;
 			}
 			else if (SingletonMonoBehaviour<GameData>.Instance.CoachScoutList[i - 1] && !SingletonMonoBehaviour<GameData>.Instance.CycleCoachList[i - 1] ) {
 				image.color = new Color(0.8f, 0.8f, 0.8f, 0.4f);		
@@ -210,7 +208,7 @@ public class CoachSelectController : MonoBehaviour {
 		}
 		// Confirming is pointless when the tapped coach already leads the team, so the button is
 		// turned off.
-		if (selectIndex == SingletonMonoBehaviour<GameData>.Instance.Coach) 
+		if (selectedCoachId == SingletonMonoBehaviour<GameData>.Instance.Coach) 
 		{			
 			CoachSelectButton.interactable = false;			
 		} 
@@ -244,20 +242,19 @@ public class CoachSelectController : MonoBehaviour {
 		ConfirmPanel.SetActive(false);
 		// The newly confirmed coach gets SelectedFrame2, and every other frame is cleared,
 		// including the dim overlays.
-		for (int i = 1; i < 40; i++) 
+		for (int i = 1; i <= ConstValue.CoachCount; i++) 
 		{			
 			GameObject foundFrame = List.transform.Find(i + "/Frame2").gameObject;
 			Image image = foundFrame.GetComponent<Image>();
-			if(i == selectIndex)
+			if(i == selectedCoachId)
 			{
 				image.sprite = SelectedFrame2;
 				image.color = new Color(image.color.r, image.color.g, image.color.b ,255);
 				// This sets the coach who leads the team.
-				SingletonMonoBehaviour<GameData>.Instance.Coach = selectIndex;
+				SingletonMonoBehaviour<GameData>.Instance.Coach = selectedCoachId;
 				SingletonMonoBehaviour<GameData>.Instance.Save();
-				CoachSkillEntity skill = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[selectIndex-1];
-				AbilityText.text = skill.Comment;
-				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachList[selectIndex-1].Personality;
+				AbilityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[selectedCoachId-1].Comment;
+				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachList[selectedCoachId-1].Personality;
 			}
 			else 
 			{

@@ -1029,7 +1029,7 @@ public class DbData : SingletonMonoBehaviour<DbData> {
 
         List<int> harmonyList = new List<int>();
         SqliteDatabase sqlDB = new SqliteDatabase(dbFileName);
-        string selectSql = "SELECT DISTINCT T3.harmony_id FROM (m_member T1 INNER JOIN m_harmony2 T2 ON T1.member_id = T2.member_id) INNER JOIN m_marmony T3 ON T2.harmony_id = T3.harmony_id WHERE T1.member_id = " + memberId + ";";
+        string selectSql = "SELECT DISTINCT T3.harmony_id FROM (m_member T1 INNER JOIN m_harmony2 T2 ON T1.member_id = T2.member_id) INNER JOIN m_harmony T3 ON T2.harmony_id = T3.harmony_id WHERE T1.member_id = " + memberId + ";";
         DataTable result = sqlDB.ExecuteQuery(selectSql);
 
         foreach (DataRow row in result.Rows)
@@ -1045,7 +1045,7 @@ public class DbData : SingletonMonoBehaviour<DbData> {
         List<int> harmonyList = new List<int>();
         
         SqliteDatabase sqlDB = new SqliteDatabase(dbFileName);
-        string selectSql = "SELECT member_id from harmony2 WHERE harmony_id = " + id;
+        string selectSql = "SELECT member_id from m_harmony2 WHERE harmony_id = " + id;
         DataTable result = sqlDB.ExecuteQuery(selectSql);
         
         foreach (DataRow row in result.Rows)
@@ -1059,7 +1059,7 @@ public class DbData : SingletonMonoBehaviour<DbData> {
     public HarmonyEntitiy getHarmony(int harmonyId)
     {
         SqliteDatabase sqlDB = new SqliteDatabase(dbFileName);
-        string selectSql = "SELECT * FROM m_good_match WHERE harmony_id = " + harmonyId + " ORDER BY harmony_id";
+        string selectSql = "SELECT * FROM m_harmony WHERE harmony_id = " + harmonyId + " ORDER BY harmony_id";
         DataTable result = sqlDB.ExecuteQuery(selectSql);
 
         HarmonyEntitiy entity = null;
@@ -1427,7 +1427,7 @@ public class DbData : SingletonMonoBehaviour<DbData> {
 
     private List<LotteryEntity> getLotteryList()
     {
-        List<LotteryEntity> roundBonusList = new List<LotteryEntity>();
+        List<LotteryEntity> lotteryList = new List<LotteryEntity>();
 
         SqliteDatabase sqlDB = new SqliteDatabase(dbFileName);
         string selectSql = "SELECT * FROM m_lottery ORDER BY level";
@@ -1450,16 +1450,16 @@ public class DbData : SingletonMonoBehaviour<DbData> {
             entity.UR2 = (int)row["ur2"];
             entity.BackGroundColor = (string)row["background_color"];
             entity.ForeGroundColor = (string)row["foreground_color"];
-            roundBonusList.Add(entity);
+            lotteryList.Add(entity);
         }
 
-        return roundBonusList;
+        return lotteryList;
     }
 
 
     private List<LotteryRateEntity> getLotteryRateList()
     {
-        List<LotteryRateEntity> roundBonusList = new List<LotteryRateEntity>();
+        List<LotteryRateEntity> lotteryRateList = new List<LotteryRateEntity>();
 
         SqliteDatabase sqlDB = new SqliteDatabase(dbFileName);
         string selectSql = "SELECT * FROM m_lottery_rate ORDER BY serial_id";
@@ -1474,10 +1474,10 @@ public class DbData : SingletonMonoBehaviour<DbData> {
             entity.SR = (int)row["sr"];
             entity.SSR = (int)row["ssr"];
             entity.UR = (int)row["ur"];
-            roundBonusList.Add(entity);
+            lotteryRateList.Add(entity);
         }
 
-        return roundBonusList;
+        return lotteryRateList;
     }
 
     private List<CampaignEntity> getCampaignList()

@@ -20,7 +20,7 @@ public class DeleteDuplicateMemberController : MonoBehaviour
 	private List<List<GameObject>> dataGameObjectList;
 	private List<MemberData> displayMemberList;
 	//選択選手
-	private int? selectMember2;
+	private int? selectedRowIndex;
 
 	//表示パターン
 	private MemberFieldController.DisplayPattern displayPattern;
@@ -172,7 +172,7 @@ public class DeleteDuplicateMemberController : MonoBehaviour
 		displayMemberList = new List<MemberData>();
 
 		//表示選手をリストに格納
-		if (SingletonMonoBehaviour<GameData>.Instance.PreviousDuplicateMemberScene == 20)
+		if (SingletonMonoBehaviour<GameData>.Instance.PreviousDuplicateMemberScene == (int)ScenesId.S20_MyTeam)
 		{
 			//マイチーム選手編集から遷移
 			//マイチーム内に存在する重複選手をセット
@@ -410,7 +410,7 @@ public class DeleteDuplicateMemberController : MonoBehaviour
 					}
 				}
 
-				dataGameObjectList[index][j].GetComponent<Text>().text = MemberFieldController.getStatusValue(displayType, j, member, MemberFieldController.TeamType.MainTeam).ToString();
+				dataGameObjectList[index][j].GetComponent<Text>().text = MemberFieldController.getStatusValue(displayType, j, member, MemberFieldController.TeamType.MainTeam);
 			}
 			//呼び値表示の場合
 			else
@@ -420,7 +420,7 @@ public class DeleteDuplicateMemberController : MonoBehaviour
 					dataGameObjectList[index][j].GetComponent<LayoutElement>().preferredWidth = 40;
 				}
 
-				dataGameObjectList[index][j].GetComponent<Text>().text = MemberFieldController.getStatusString(displayType, j, member, MemberFieldController.TeamType.MainTeam).ToString();
+				dataGameObjectList[index][j].GetComponent<Text>().text = MemberFieldController.getStatusString(displayType, j, member, MemberFieldController.TeamType.MainTeam);
 			}
 		}
 
@@ -539,7 +539,7 @@ public class DeleteDuplicateMemberController : MonoBehaviour
 			//新たに獲得した選手を選択した場合
 			registMyTeamMember(selectIndex);
 		}
-		else if (SingletonMonoBehaviour<GameData>.Instance.PreviousDuplicateMemberScene == 20)
+		else if (SingletonMonoBehaviour<GameData>.Instance.PreviousDuplicateMemberScene == (int)ScenesId.S20_MyTeam)
 		{
 			//既存の選手を選択し、前シーンがマイチーム選手編集の場合
 			//重複選手リストから刈り取る選手（0番目）を削除
@@ -578,7 +578,7 @@ public class DeleteDuplicateMemberController : MonoBehaviour
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
 
 		//シーン遷移
-		if (SingletonMonoBehaviour<GameData>.Instance.PreviousDuplicateMemberScene == 20)
+		if (SingletonMonoBehaviour<GameData>.Instance.PreviousDuplicateMemberScene == (int)ScenesId.S20_MyTeam)
 		{
 			SceneUtil.SceneChange("S20_MyTeam");
 		}
@@ -593,7 +593,7 @@ public class DeleteDuplicateMemberController : MonoBehaviour
 	private void registMyTeamMember(int index)
 	{
 		//登録リスト選択
-		if (SingletonMonoBehaviour<GameData>.Instance.PreviousDuplicateMemberScene == 20)
+		if (SingletonMonoBehaviour<GameData>.Instance.PreviousDuplicateMemberScene == (int)ScenesId.S20_MyTeam)
 		{
 			//リスト取得
 			//重複選手が存在するリストを探索
@@ -654,23 +654,23 @@ public class DeleteDuplicateMemberController : MonoBehaviour
 	private void deselectMember()
 	{
 		//選択選手が存在する場合
-		if (selectMember2 != null)
+		if (selectedRowIndex != null)
 		{
 			//選択リスト：枠を透明に
-			var frame = MemberGameObjectList[(int)selectMember2].transform.Find("SelectFrame").GetComponent<Image>();
+			var frame = MemberGameObjectList[(int)selectedRowIndex].transform.Find("SelectFrame").GetComponent<Image>();
 			// The frame is hidden by zeroing alpha rather than disabling the image, keeping its
 			// colour for selectMember.
 			frame.color = new Color(frame.color.r, frame.color.g, frame.color.b, 0.0f);
 		}
 
-		selectMember2 = null;
+		selectedRowIndex = null;
 	}
 
 	//選択選手
 	private void setSelectMember(int index)
 	{
 		// Converts the 1-based button index to the 0-based list index.
-		selectMember2 = index - 1;
+		selectedRowIndex = index - 1;
 
 		//選択選手を表示
 		selectMember();
@@ -680,10 +680,10 @@ public class DeleteDuplicateMemberController : MonoBehaviour
 	private void selectMember()
 	{
 		//選択選手が存在する場合
-		if (selectMember2 != null)
+		if (selectedRowIndex != null)
 		{
 			//選択リスト：枠を表示
-			var frame = MemberGameObjectList[(int)selectMember2].transform.Find("SelectFrame").GetComponent<Image>();
+			var frame = MemberGameObjectList[(int)selectedRowIndex].transform.Find("SelectFrame").GetComponent<Image>();
 			frame.color = new Color(frame.color.r, frame.color.g, frame.color.b, 1.0f);
 		}
 	}

@@ -118,10 +118,10 @@ public class EndingController : MonoBehaviour
     {
 
         //エンディング画面になったら現在表示しているシーンのIDを反映する
-        SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = 20;
+        SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = (int)ConstValue.SceneId.Ending;
         // This fixed turn is also the key for the ending event lines loaded in setData, so it must
         // be set before setData runs.
-        SingletonMonoBehaviour<GameData>.Instance.Turn = 149;
+        SingletonMonoBehaviour<GameData>.Instance.Turn = ConstValue.EndingTurn;
         // Saving here means a restart during the ending brings the game back to this screen.
         SingletonMonoBehaviour<GameData>.Instance.Save();
 
@@ -225,7 +225,7 @@ public class EndingController : MonoBehaviour
                             SingletonMonoBehaviour<StaminaController>.Instance.SetMaxStamina(SingletonMonoBehaviour<DbData>.Instance.MaxFreshnessList[SingletonMonoBehaviour<GameData>.Instance.RoundCount + 1].MaxFreshness);
                         }
 
-                        SingletonMonoBehaviour<StaminaController>.Instance.AddStamina(1);
+                        SingletonMonoBehaviour<StaminaController>.Instance.AddStamina(ConstValue.AddStamina_Ending);
                         SingletonMonoBehaviour<GameData>.Instance.RoundCount += 1;
                         SingletonMonoBehaviour<GameData>.Instance.IsGetLastBonus = true;
 
@@ -237,7 +237,7 @@ public class EndingController : MonoBehaviour
                             SingletonMonoBehaviour<GameData>.Instance.BonusTrainingLevelUpPointList = new List<int>();
                             // The six slots line up with the six training names chosen in
                             // setBonusTrainingLevel (indices 0–4 plus the default "ピッチング").
-                            for (int ii = 0; ii < 6; ii++)
+                            for (int ii = 0; ii < ConstValue.TrainingTypeCount; ii++)
                             {
                                 if (ii == this.bonusTrainingLevelIndex)
                                 {
@@ -278,7 +278,7 @@ public class EndingController : MonoBehaviour
 
         // The tiers add up: 900 or more unlocks titles 3–5, 800–899 unlocks 3–4, and 700–799
         // unlocks 3 only. Titles already unlocked are never cleared.
-        if (teamPower >= 900)
+        if (teamPower >= ConstValue.TeamPowerS)
         {
             if (!SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[3])
             {
@@ -292,7 +292,7 @@ public class EndingController : MonoBehaviour
             {
                 SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[5] = true;
             }
-        } else if (teamPower >= 800)
+        } else if (teamPower >= ConstValue.TeamPowerA)
         {
             if (!SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[3])
             {
@@ -303,7 +303,7 @@ public class EndingController : MonoBehaviour
                 SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[4] = true;
             }
         }
-        else if (teamPower >= 700)
+        else if (teamPower >= ConstValue.TeamPowerB)
         { 
             if (!SingletonMonoBehaviour<GameData>.Instance.TitleCollectionList[3])
             {
@@ -397,10 +397,10 @@ public class EndingController : MonoBehaviour
 
         // RoundCount past the end of RoundBonusList uses the last entry's rate, so late rounds
         // keep the final multiplier. An empty list would throw here.
-        double round = SingletonMonoBehaviour<GameData>.Instance.RoundCount < SingletonMonoBehaviour<DbData>.Instance.RoundBonusList.Count ? SingletonMonoBehaviour<DbData>.Instance.RoundBonusList[SingletonMonoBehaviour<GameData>.Instance.RoundCount].BonusRateEnding : SingletonMonoBehaviour<DbData>.Instance.RoundBonusList[SingletonMonoBehaviour<DbData>.Instance.RoundBonusList.Count - 1].BonusRateEnding;
+        double roundBonusRate = SingletonMonoBehaviour<GameData>.Instance.RoundCount < SingletonMonoBehaviour<DbData>.Instance.RoundBonusList.Count ? SingletonMonoBehaviour<DbData>.Instance.RoundBonusList[SingletonMonoBehaviour<GameData>.Instance.RoundCount].BonusRateEnding : SingletonMonoBehaviour<DbData>.Instance.RoundBonusList[SingletonMonoBehaviour<DbData>.Instance.RoundBonusList.Count - 1].BonusRateEnding;
         // The rate multiplies only the grade points, not the tickets; the cast truncates, e.g.
         // 2000 × 1.25 = 2500, 100 × 1.15 = 114.
-        this.bonusPoint = (int)(this.bonusPoint * round);
+        this.bonusPoint = (int)(this.bonusPoint * roundBonusRate);
 
         //表示させるセリフを取ってくる
         List<EventEntity> eventList = SingletonMonoBehaviour<DbData>.Instance.getEventDataList(SingletonMonoBehaviour<GameData>.Instance.Turn);
@@ -429,7 +429,7 @@ public class EndingController : MonoBehaviour
                 scenario = scenario.Replace("{3}", this.bonusLotteryTickets.ToString());
                 if (this.bonusTrainingLevel != 0)
                 {
-                    scenario = scenario.Replace("{4}", this.bonusTrainingLevelName.ToString());
+                    scenario = scenario.Replace("{4}", this.bonusTrainingLevelName);
                     scenario = scenario.Replace("{5}", this.bonusTrainingLevel.ToString());
 
                 } else {
@@ -465,37 +465,37 @@ public class EndingController : MonoBehaviour
     /// <summary>
     /// スコア達成状況に応じて評価値を与える。
     /// </summary>
-    /// <param name="evaluation"></param>
+    /// <param name="score"></param>
     /// <returns></returns>
-    private Evaluation checkEvaluation(double evaluation)
+    private Evaluation checkEvaluation(double score)
     {
         // Lower bounds are inclusive: 15000 is S, 14999 is A, and anything below 2000, including
         // negative scores, is G.
-        if (evaluation >= 15000)
+        if (score >= 15000)
         {
             return Evaluation.S;
         }
-        if (evaluation >= 11000)
+        if (score >= 11000)
         {
             return Evaluation.A;
         }
-        if (evaluation >= 9000)
+        if (score >= 9000)
         {
             return Evaluation.B;
         }
-        if (evaluation >= 6000)
+        if (score >= 6000)
         {
             return Evaluation.C;
         }
-        if (evaluation >= 4000)
+        if (score >= 4000)
         {
             return Evaluation.D;
         }
-        if (evaluation >= 3000)
+        if (score >= 3000)
         {
             return Evaluation.E;
         }
-        if (evaluation >= 2000)
+        if (score >= 2000)
         {
             return Evaluation.F;
         }
@@ -589,10 +589,10 @@ public class EndingController : MonoBehaviour
         double teamPower = GameDataCalculate.CalculateTeamPower(SingletonMonoBehaviour<GameData>.Instance.FielderList, SingletonMonoBehaviour<GameData>.Instance.PitcherList, SingletonMonoBehaviour<GameData>.Instance.SubMember1List, GameDataCalculate.TeamType.MyTeam, true);
         // The two team-power achievements are exclusive: 800 or more sets only LastTeamPowerSorA,
         // 700–799 only LastTeamPowerB. A flag set on an earlier call is never cleared here.
-        if (teamPower >= 800)
+        if (teamPower >= ConstValue.TeamPowerA)
         {
             SingletonMonoBehaviour<GameData>.Instance.LastScoreAchievementList[(int)LastScoreAchievementType.LastTeamPowerSorA] = 1;
-        } else if (teamPower >= 700)
+        } else if (teamPower >= ConstValue.TeamPowerB)
         {
             SingletonMonoBehaviour<GameData>.Instance.LastScoreAchievementList[(int)LastScoreAchievementType.LastTeamPowerB] = 1;
         }
@@ -655,9 +655,7 @@ public class EndingController : MonoBehaviour
         }
 
         //  小数点以下切り捨て整数最終スコア
-        int fixedLastScore = (int)System.Math.Floor(TeamPowerController.GetTeamPower() * rankCoefficient);
-
-        return fixedLastScore;
+        return (int)System.Math.Floor(TeamPowerController.GetTeamPower() * rankCoefficient);
     }
 
     /// <summary>

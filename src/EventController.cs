@@ -23,7 +23,7 @@ public class EventController : MonoBehaviour
 
         // Records this scene and saves with IsEndEvent false, so an interrupted load is known to
         // be mid-event.
-        SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = 6;
+        SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = (int)ScenesId.S6_Event;
         SingletonMonoBehaviour<GameData>.Instance.IsEndEvent = false;
         SingletonMonoBehaviour<GameData>.Instance.Save();
 
@@ -79,9 +79,9 @@ public class EventController : MonoBehaviour
 
     private void Update()
     {
-        // textController is only assigned when there is something to show, so an empty EventList
-        // leaves it null here.
-        if (textController.IsCompleteDisplayAllTexts)
+        // textController is only assigned when there is something to show, so with an empty
+        // EventList it stays null and a tap moves on at once.
+        if (textController == null || textController.IsCompleteDisplayAllTexts)
         {
             if (Input.GetMouseButtonDown(0))
             {
@@ -89,8 +89,7 @@ public class EventController : MonoBehaviour
                 if (lockFlg == false)
                 {
                     lockFlg = true;
-                    EventNextScenesProcess eventNextScenesProcess = gameObject.GetComponent<EventNextScenesProcess>();
-                    eventNextScenesProcess.NextScenesProcess();
+                    gameObject.GetComponent<EventNextScenesProcess>().NextScenesProcess();
 
                     if (SingletonMonoBehaviour<GameData>.Instance.IsRandomEvent)
                     {

@@ -91,7 +91,7 @@ public class ExpExchangeController : MonoBehaviour
 		setData (0);
 
 		// Arriving from scene 1, the spending buttons are hidden, so that screen is view-only.
-		if (GameData.Instance.PreviousScenesId == 1)
+		if (GameData.Instance.PreviousScenesId == (int)ConstValue.SceneId.Title)
 		{
 			UseButtonsObj.SetActive (false);
 		}
@@ -100,7 +100,7 @@ public class ExpExchangeController : MonoBehaviour
 
 		// The seasoning item is offered only if some stat can still take it, and never to a fully
 		// spoiled member.
-		if (!checkCanUseSeasoning () || updateMember.Rot == 2)
+		if (!checkCanUseSeasoning () || updateMember.Rot == MemberData.MemberRotType.Wow)
 		{
 			UseSeasoningButtonObj.GetComponent<Button> ().interactable = false;
 		}
@@ -112,15 +112,15 @@ public class ExpExchangeController : MonoBehaviour
 	{
 		// Product slot 3 is the seasoning purchase. The handler is added on enable and removed on
 		// disable, so repeated enables never fire it twice.
-		PurchaseProduct purchaseProduct = UnityIAPManager.Instance.PurchaseProductArray[3];
+		PurchaseProduct purchaseProduct = UnityIAPManager.Instance.PurchaseProductArray[(int)UnityIAPManager.ProductName.SeasoningButton];
 		purchaseProduct.OnPurchaseComplete = (System.Action)System.Delegate.Combine(purchaseProduct.OnPurchaseComplete, new System.Action(OnMarketPurchase));
 		UnityIAPManager.Instance.OnPurchaseFailedDelegate += OnPurchaseFailed;
 	}
 
 	private void OnDisable()
 	{
-		PurchaseProduct purchaseProduct2 = UnityIAPManager.Instance.PurchaseProductArray[3];
-		purchaseProduct2.OnPurchaseComplete = (System.Action)System.Delegate.Remove(purchaseProduct2.OnPurchaseComplete, new System.Action(OnMarketPurchase));
+		PurchaseProduct purchaseProduct = UnityIAPManager.Instance.PurchaseProductArray[(int)UnityIAPManager.ProductName.SeasoningButton];
+		purchaseProduct.OnPurchaseComplete = (System.Action)System.Delegate.Remove(purchaseProduct.OnPurchaseComplete, new System.Action(OnMarketPurchase));
 		UnityIAPManager.Instance.OnPurchaseFailedDelegate -= OnPurchaseFailed;
 	}
 
@@ -138,8 +138,7 @@ public class ExpExchangeController : MonoBehaviour
 		useSesoning();
 		checkRotStatus();
 		Infomation.SetActive(true);
-		var infomationText = InfomationTextObj.GetComponent<Text>();
-		infomationText.text = "野手能力と投手能力全ての能力が１段階限界突破しました";
+		InfomationTextObj.GetComponent<Text>().text = "野手能力と投手能力全ての能力が１段階限界突破しました";
 		// Input was blocked when the purchase started, so both success and failure must unblock
 		// it.
 		PauseController.Instance.SetInvalid(false);
@@ -177,7 +176,7 @@ public class ExpExchangeController : MonoBehaviour
 			rotImage.sprite = Resources.Load<Sprite> ("Sprites/Common/Infomation/icon_rot_1");
 			break;
 		//赤色
-		case 2:
+		case MemberData.MemberRotType.Wow:
 			if (!RotObj.activeInHierarchy)
 			{
 				RotObj.SetActive (true);
@@ -326,7 +325,8 @@ public class ExpExchangeController : MonoBehaviour
 			isButtonPressed = true;
 			SoundManager.Instance.PlaySE("se_click");
 			// Stepping back from slot 1 wraps to the last member of the previous non-empty list,
-			// in the cycle 0→3→2→1→0. If every other list is empty, the slot drops to 0.
+			// in the cycle 0→3→2→1→0. If every other list is empty, it wraps to the last member of
+			// its own list.
 			switch (UpdateMemberPosition [0])
 			{
 			case 0:
@@ -349,7 +349,7 @@ public class ExpExchangeController : MonoBehaviour
 					}
 					else
 					{
-						UpdateMemberPosition [1] = UpdateMemberPosition [1] - 1;
+						UpdateMemberPosition [1] = GameData.Instance.FielderList.Count;
 					}
 				}
 				else
@@ -377,7 +377,7 @@ public class ExpExchangeController : MonoBehaviour
 					}
 					else
 					{
-						UpdateMemberPosition [1] = UpdateMemberPosition [1] - 1;
+						UpdateMemberPosition [1] = GameData.Instance.PitcherList.Count;
 					}
 				}
 				else
@@ -405,7 +405,7 @@ public class ExpExchangeController : MonoBehaviour
 					}
 					else
 					{
-						UpdateMemberPosition [1] = UpdateMemberPosition [1] - 1;
+						UpdateMemberPosition [1] = GameData.Instance.SubMember1List.Count;
 					}
 				}
 				else
@@ -433,7 +433,7 @@ public class ExpExchangeController : MonoBehaviour
 					}
 					else
 					{
-						UpdateMemberPosition [1] = UpdateMemberPosition [1] - 1;
+						UpdateMemberPosition [1] = GameData.Instance.SubMember2List.Count;
 					}
 				}
 				else
@@ -453,7 +453,7 @@ public class ExpExchangeController : MonoBehaviour
 
 			// Both branches are set explicitly, because the previous member may have left the
 			// button disabled.
-			if (!checkCanUseSeasoning () || updateMember.Rot == 2)
+			if (!checkCanUseSeasoning () || updateMember.Rot == MemberData.MemberRotType.Wow)
 			{
 				UseSeasoningButtonObj.GetComponent<Button> ().interactable = false;
 			}
@@ -472,7 +472,7 @@ public class ExpExchangeController : MonoBehaviour
 			isButtonPressed = true;
 			SoundManager.Instance.PlaySE("se_click");
 			// Stepping past the end wraps to slot 1 of the next non-empty list, in the cycle
-			// 0→1→2→3→0.
+			// 0→1→2→3→0; if every other list is empty, to slot 1 of its own list.
 			switch (UpdateMemberPosition [0])
 			{
 			case 0:
@@ -495,7 +495,7 @@ public class ExpExchangeController : MonoBehaviour
 					}
 					else
 					{
-						UpdateMemberPosition [1] = UpdateMemberPosition [1] + 1;
+						UpdateMemberPosition [1] = 1;
 					}
 				}
 				else
@@ -523,7 +523,7 @@ public class ExpExchangeController : MonoBehaviour
 					}
 					else
 					{
-						UpdateMemberPosition [1] = UpdateMemberPosition [1] + 1;
+						UpdateMemberPosition [1] = 1;
 					}
 				}
 				else
@@ -551,7 +551,7 @@ public class ExpExchangeController : MonoBehaviour
 					}
 					else
 					{
-						UpdateMemberPosition [1] = UpdateMemberPosition [1] + 1;
+						UpdateMemberPosition [1] = 1;
 					}
 				}
 				else
@@ -579,7 +579,7 @@ public class ExpExchangeController : MonoBehaviour
 					}
 					else
 					{
-						UpdateMemberPosition [1] = UpdateMemberPosition [1] + 1;
+						UpdateMemberPosition [1] = 1;
 					}
 				}
 				else
@@ -593,7 +593,7 @@ public class ExpExchangeController : MonoBehaviour
 			setData (displayType);
 			checkRotStatus ();
 
-			if (!checkCanUseSeasoning () || updateMember.Rot == 2)
+			if (!checkCanUseSeasoning () || updateMember.Rot == MemberData.MemberRotType.Wow)
 			{
 				UseSeasoningButtonObj.GetComponent<Button> ().interactable = false;
 			}
@@ -647,7 +647,7 @@ public class ExpExchangeController : MonoBehaviour
                 var img = buttonChildObj.GetComponent<Image>();
                 img.sprite = Resources.Load<Sprite>("Sprites/S7/S7_btn_4");
 			}
-			if (updateMember.Rot != 2)
+			if (updateMember.Rot != MemberData.MemberRotType.Wow)
 			{
 			checkCanLimitBreak ();
 			}
@@ -672,7 +672,7 @@ public class ExpExchangeController : MonoBehaviour
                 var img = buttonChildObj.GetComponent<Image>();
                 img.sprite = Resources.Load<Sprite>("Sprites/S7/S7_btn_4");
             }
-			if (updateMember.Rot != 2)
+			if (updateMember.Rot != MemberData.MemberRotType.Wow)
 			{
 				checkCanLimitBreak();
 			}
@@ -686,7 +686,7 @@ public class ExpExchangeController : MonoBehaviour
                 var cb = buttonChildObj.GetComponent<Button>();
 				var img = buttonChildObj.GetComponent<Image>();
 				img.sprite = Resources.Load<Sprite>("Sprites/S7/S7_btn_3");
-                if (updateMember.Rot != 2)
+                if (updateMember.Rot != MemberData.MemberRotType.Wow)
                 {
 						if (checkCanDefenseAbilityExpExchange(count))
 						{
@@ -825,8 +825,7 @@ public class ExpExchangeController : MonoBehaviour
 				checkRotStatus();
 
 				Infomation.SetActive(true);
-				var infomationText = InfomationTextObj.GetComponent<Text>();
-				infomationText.text = "野手能力と投手能力全ての能力が１段階限界突破しました";
+				InfomationTextObj.GetComponent<Text>().text = "野手能力と投手能力全ての能力が１段階限界突破しました";
 			}
 			isButtonPressed = false;
 		}
@@ -868,7 +867,7 @@ public class ExpExchangeController : MonoBehaviour
 
 		GameData.Instance.Save ();
 		setData(displayType);
-		if (!checkCanUseSeasoning () || updateMember.Rot == 2)
+		if (!checkCanUseSeasoning () || updateMember.Rot == MemberData.MemberRotType.Wow)
 		{
 			UseSeasoningButtonObj.GetComponent<Button> ().interactable = false;
 		}
@@ -908,8 +907,7 @@ public class ExpExchangeController : MonoBehaviour
 			{
 				SoundManager.Instance.PlaySE("se_click");
 				Infomation.SetActive(true);
-				var infomationText = InfomationTextObj.GetComponent<Text>();
-				infomationText.text = "ポイントが足りません";
+				InfomationTextObj.GetComponent<Text>().text = "ポイントが足りません";
 			}
 			else
 			{
@@ -926,8 +924,7 @@ public class ExpExchangeController : MonoBehaviour
 				_HeaderController.DisplayPoint();
 
 				Infomation.SetActive(true);
-				var infomationText = InfomationTextObj.GetComponent<Text>();
-				infomationText.text = "くさりかけから回復しました";
+				InfomationTextObj.GetComponent<Text>().text = "くさりかけから回復しました";
 				// The screen is redrawn so that limit-break rows locked while spoiled become
 				// usable again.
 				setData(displayType);
@@ -1512,7 +1509,7 @@ public class ExpExchangeController : MonoBehaviour
 				// earlier by IsCanLimitBreakWithPoint is the only guard against a negative balance
 				// here.
 				GameData.Instance.Point -= point;
-				if (!checkCanUseSeasoning () || updateMember.Rot == 2)
+				if (!checkCanUseSeasoning () || updateMember.Rot == MemberData.MemberRotType.Wow)
 				{
 					UseSeasoningButtonObj.GetComponent<Button> ().interactable = false;
 				}

@@ -29,8 +29,7 @@ public static class GameReward
 		// least one row. Example: a rate of 1.5 gives 75 points.
 		double bonusRate = ((SingletonMonoBehaviour<GameData>.Instance.RoundCount < SingletonMonoBehaviour<DbData>.Instance.RoundBonusList.Count) ? SingletonMonoBehaviour<DbData>.Instance.RoundBonusList[SingletonMonoBehaviour<GameData>.Instance.RoundCount].BonusRateSns : SingletonMonoBehaviour<DbData>.Instance.RoundBonusList[SingletonMonoBehaviour<DbData>.Instance.RoundBonusList.Count - 1].BonusRateSns);
 		// The cast truncates toward zero, so a fractional result is dropped.
-		int bonusPoint = (int)(GameReward.snsSharePoint * bonusRate);
-		return bonusPoint;
+		return (int)(GameReward.snsSharePoint * bonusRate);
 	}
 	public static int GetSnsShareTicket()
 	{
@@ -82,10 +81,10 @@ public static class GameReward
 		// The values 0 to 4 trigger a draw, 5% in all. Range(0, 6) picks a type from 0 to 5, so
 		// TrainingLevelList needs at least six entries.
 		if (lottery < 5) {
-			int trainingType = UnityEngine.Random.Range (0, 6);
+			int trainingType = UnityEngine.Random.Range (0, ConstValue.TrainingTypeCount);
 			// A type at level 16 or higher is not awarded, and -1 is returned instead of rolling
 			// again.
-			if (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList [trainingType] < 16) {
+			if (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList [trainingType] < ConstValue.NomalTrainingLevelMax) {
 				return trainingType;
 			}
 		}
@@ -147,8 +146,8 @@ public static class GameReward
 	{
 		int lottery = UnityEngine.Random.Range (0, 100);
 		if (lottery < 1) {
-			int trainingType = UnityEngine.Random.Range (0, 6);
-			if (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList [trainingType] < 16) {
+			int trainingType = UnityEngine.Random.Range (0, ConstValue.TrainingTypeCount);
+			if (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList [trainingType] < ConstValue.NomalTrainingLevelMax) {
 				return trainingType;
 			}
 		}

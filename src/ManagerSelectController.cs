@@ -18,7 +18,7 @@ public class ManagerSelectController : MonoBehaviour
 	public Text PersonalityText;
 
 	// 選択中のマネージャーID
-	private int selectIndex;
+	private int selectedManagerId;
 
 	// ボタン押下フラグ
 	private bool isButtonPressed;
@@ -46,9 +46,9 @@ public class ManagerSelectController : MonoBehaviour
 	{
 		// Builds 39 slots named "1" to "39"; later lookups find each slot by this name, so the
 		// count must match ManagerList, CycleManagerList and ManagerScoutList.
-		for (int i = 0; i < 39; i++)
+		for (int i = 0; i < ConstValue.ManagerCount; i++)
 		{
-			GameObject obj = Instantiate(CharaPrefab) as GameObject;
+			GameObject obj = Instantiate(CharaPrefab);
 			obj.transform.SetParent(List.transform);
 			obj.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
 			obj.name = (i + 1).ToString();
@@ -68,7 +68,7 @@ public class ManagerSelectController : MonoBehaviour
 		// Three display states per slot: transferred managers show portrait and name and stay
 		// clickable; scouted-only ones are shown dimmed and disabled; all others get a lock icon
 		// and are disabled.
-		for (int i = 0; i < 39; i++)
+		for (int i = 0; i < ConstValue.ManagerCount; i++)
 		{
 			var entity = SingletonMonoBehaviour<DbData>.Instance.ManagerList[i];
 			var isTransfer = SingletonMonoBehaviour<GameData>.Instance.CycleManagerList[i];
@@ -79,7 +79,7 @@ public class ManagerSelectController : MonoBehaviour
 				GameObject imageObj = List.transform.Find((i + 1).ToString() + "/Image").gameObject;
 				if (imageObj != null)
 				{
-					imageObj.GetComponent<Image>().sprite = (Sprite)Resources.Load<Sprite>("Sprites/Common/Manager/" + entity.PictureId);
+					imageObj.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/Common/Manager/" + entity.PictureId);
 				}
 
 				// 名前
@@ -95,7 +95,7 @@ public class ManagerSelectController : MonoBehaviour
 				GameObject imageObj = List.transform.Find((i + 1).ToString() + "/Image").gameObject;
 				if (imageObj != null)
 				{
-					imageObj.GetComponent<Image>().sprite = (Sprite)Resources.Load<Sprite>("Sprites/Common/Manager/" + entity.PictureId);
+					imageObj.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/Common/Manager/" + entity.PictureId);
 				}
 
 				// 名前
@@ -187,7 +187,7 @@ public class ManagerSelectController : MonoBehaviour
 
 		// A previous scene id of 10 returns to the scout scene; any other id goes to the main
 		// scene.
-		if (GameData.Instance.PreviousScenesId == 10)
+		if (GameData.Instance.PreviousScenesId == (int)ScenesId.S10_Scout)
 		{
 			// スカウトシーンに戻る
 			SceneUtil.SceneChange("S10_Scout", 0.2f, Color.black);
@@ -214,10 +214,10 @@ public class ManagerSelectController : MonoBehaviour
 		SoundManager.Instance.PlaySE("se_click");
 
 		// 選択中のマネージャーIDを保持
-		selectIndex = index;
+		selectedManagerId = index;
 
 		// Runs ids 1 to 39, matching the slot names made in createManagerObjects.
-		for (int i = 1; i < 40; i++)
+		for (int i = 1; i <= ConstValue.ManagerCount; i++)
 		{
 			// 花丸
 			Image frameImg = List.transform.Find(i + "/Frame2").gameObject.GetComponent<Image>();
@@ -233,13 +233,13 @@ public class ManagerSelectController : MonoBehaviour
 				frameImg.color = new Color(frameImg.color.r, frameImg.color.g, frameImg.color.b, 255);
 
 				// スキル説明
-				var entity = SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList[selectIndex - 1];
+				var entity = SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList[selectedManagerId - 1];
 				AbilityText.text = entity.Comment;
 
 				// Personality
-				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.ManagerList[selectIndex - 1].Personality;
+				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.ManagerList[selectedManagerId - 1].Personality;
 			}
-			else if (i == selectIndex)
+			else if (i == selectedManagerId)
 			{
 				// 選択したマネージャー
 				frameImg.sprite = SelectedFrame;
@@ -248,11 +248,11 @@ public class ManagerSelectController : MonoBehaviour
 				frameImg.color = new Color(frameImg.color.r, frameImg.color.g, frameImg.color.b, 255);
 
 				// スキル説明
-				var entity = SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList[selectIndex - 1];
+				var entity = SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList[selectedManagerId - 1];
 				AbilityText.text = entity.Comment;
 
 				// Personality
-				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.ManagerList[selectIndex - 1].Personality;
+				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.ManagerList[selectedManagerId - 1].Personality;
 			}
 			else
 			{
@@ -276,7 +276,7 @@ public class ManagerSelectController : MonoBehaviour
 		}
 
 		// 選択中の子が現在のマネージャーだったらボタンを非表示にする
-		if (selectIndex == SingletonMonoBehaviour<GameData>.Instance.Manager)
+		if (selectedManagerId == SingletonMonoBehaviour<GameData>.Instance.Manager)
 		{
 			ManagerSelectButton.interactable = false;
 		}
@@ -326,12 +326,12 @@ public class ManagerSelectController : MonoBehaviour
 		ConfirmPanel.SetActive(false);
 
 		// マネージャー変更
-		for (int i = 1; i < 40; i++)
+		for (int i = 1; i <= ConstValue.ManagerCount; i++)
 		{
 			// 花丸
 			Image frameImg = List.transform.Find(i + "/Frame2").gameObject.GetComponent<Image>();
 
-			if (i == selectIndex)
+			if (i == selectedManagerId)
 			{
 				// 選択したマネージャー
 				frameImg.sprite = SelectedFrame2;
@@ -340,15 +340,15 @@ public class ManagerSelectController : MonoBehaviour
 				frameImg.color = new Color(frameImg.color.r, frameImg.color.g, frameImg.color.b, 255);
 
 				// 設定中マネージャーID
-				GameData.Instance.Manager = selectIndex;
+				GameData.Instance.Manager = selectedManagerId;
 				GameData.Instance.Save();
 
 				// スキル説明
-				var entity = SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList[selectIndex - 1];
+				var entity = SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList[selectedManagerId - 1];
 				AbilityText.text = entity.Comment;
 
 				// Personality
-				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.ManagerList[selectIndex - 1].Personality;
+				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.ManagerList[selectedManagerId - 1].Personality;
 			}
 			else
 			{

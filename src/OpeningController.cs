@@ -13,15 +13,15 @@ public class OpeningController : MonoBehaviour
     void Start()
     {
         /// 変数初期化
-        SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = 2;
+        SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = (int)ScenesId.S2_Opening;
         // Resets the game data to its defaults and saves straight away, so starting the opening
         // always begins a fresh save.
         GameDataUpdate.SetDefaultGameData();
         SingletonMonoBehaviour<GameData>.Instance.Save();
 
         List<EventEntity> eventList = SingletonMonoBehaviour<DbData>.Instance.getEventDataList(SingletonMonoBehaviour<GameData>.Instance.Turn);
-        // When the current turn has no events, textController stays unset and Update will
-        // dereference null.
+        // When the current turn has no events, textController stays unset and a tap moves on at
+        // once.
         if (0 < eventList.Count)
         {
             List<string> scenarioList = new List<string>();
@@ -42,7 +42,7 @@ public class OpeningController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (textController.IsCompleteDisplayAllTexts)
+        if (textController == null || textController.IsCompleteDisplayAllTexts)
         {
             // Only a click after all the text has finished showing moves on; the flag stops repeat
             // clicks from starting a second scene change.

@@ -32,8 +32,7 @@ public class RandomEvent
     /// <returns>行われたランダムイベントのコメント群。</returns>
     public List<string> RandomEventStart()
     {
-        MemberData selectMember = chooseMember();
-        return updateStatus(selectMember);
+        return updateStatus(chooseMember());
     }
 
     /// <summary>
@@ -97,8 +96,7 @@ public class RandomEvent
         // The chosen list must not be empty. Random.Range(0, 0) returns 0, and indexing an empty
         // list throws.
         int selectMemberIndex = Random.Range(0, targetMemberData.Count);
-        MemberData selectMemeber = targetMemberData[selectMemberIndex];
-        return selectMemeber;
+        return targetMemberData[selectMemberIndex];
     }
 
     /// <summary>
@@ -147,11 +145,11 @@ public class RandomEvent
         // (int)(60 * 0.7) = 42, so a roll of 0 to 41 out of 100 is positive. A result of 100 or
         // more always gives a positive event, and a result of 0 or less always gives a negative
         // one.
-        int randomOrder = (int)(fullOfLuckPoint * ((float)memberParameter.LuckPoint / 100f + getStaffLuckCorrectValue()));
+        int positiveEventPercentage = (int)(fullOfLuckPoint * ((float)memberParameter.LuckPoint / 100f + getStaffLuckCorrectValue()));
 
         RondomEventType rondomEventType;
         int rand = Random.Range(0, 100);
-        if (rand < randomOrder)
+        if (rand < positiveEventPercentage)
         {
             rondomEventType = RondomEventType.positiveEvent;
         }
@@ -190,11 +188,11 @@ public class RandomEvent
         // sum to less than 1000 and the roll lands past them, selectEvent stays the freshly
         // constructed entity.
         int randomEvent = Random.Range(0, 1000);
-        int variable = 0;
+        int cumulativePercentage = 0;
         for (int i = 0; i < targetEventDatas.Count; i++)
         {
-            variable += targetEventDatas[i].HappenPercentage;
-            if (randomEvent < variable)
+            cumulativePercentage += targetEventDatas[i].HappenPercentage;
+            if (randomEvent < cumulativePercentage)
             {
                 selectEvent = targetEventDatas[i];
                 break;
@@ -231,7 +229,7 @@ public class RandomEvent
 
         int minTrainingLevel = 1;
 
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < ConstValue.TrainingTypeCount; i++)
         {
             int up = 0;
             switch (i)
@@ -247,15 +245,15 @@ public class RandomEvent
             // Training levels are kept between 1 and 16. A raise at 16 or a drop at 1 is skipped
             // with no text. Otherwise the change is cut to fit; for example, level 15 with +3
             // becomes +1 and shows 15→16, and level 2 with -4 becomes -1.
-            if(( 0 < up && SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i] < 16) || (up < 0 && minTrainingLevel < SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i]))
+            if(( 0 < up && SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i] < ConstValue.NomalTrainingLevelMax) || (up < 0 && minTrainingLevel < SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i]))
             {
                 if (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i] + up < minTrainingLevel)
                 {
                     up = (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i] - minTrainingLevel) * -1;
                 }
-                else if (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i] < 16 && 16 < SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i] + up)
+                else if (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i] < ConstValue.NomalTrainingLevelMax && ConstValue.NomalTrainingLevelMax < SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i] + up)
                 {
-                    up = 16 - SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i];
+                    up = ConstValue.NomalTrainingLevelMax - SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[i];
                 }
                 switch (i)
                 {
@@ -357,7 +355,7 @@ public class RandomEvent
         // Points, training levels, tickets and the lottery level have already been applied above,
         // so a member with Rot 2 still triggers those. Only that member's abilities are left
         // unchanged.
-        if(targetMember.Rot == 2)
+        if(targetMember.Rot == MemberData.MemberRotType.Wow)
         {
             //画像を指定するメンバーがリザーブ選手だったら能力は更新しない。
             return allText;

@@ -237,7 +237,7 @@ public class ScoutController : MonoBehaviour
     void Start()
     {
         // Records this scene's id so other scenes can tell where they came from.
-        SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = 10;
+        SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = (int)ScenesId.S10_Scout;
 
         AdManager.ShowBanner(AdManager.BannerPosition.Bottom);
 
@@ -279,7 +279,7 @@ public class ScoutController : MonoBehaviour
                 // Button indexes are 1-based, so callers subtract 1 before indexing lists.
                 for (int i = 0; i < SingletonMonoBehaviour<GameData>.Instance.ScoutList.Count; i++)
                 {
-                    GameObject memberObject = Instantiate(MemberObjectPrefab) as GameObject;
+                    GameObject memberObject = Instantiate(MemberObjectPrefab);
                     memberObject.transform.SetParent(ParentList[(int)scoutType]);
                     memberObject.transform.localScale = new Vector3(1, 1, 1);
 
@@ -301,7 +301,7 @@ public class ScoutController : MonoBehaviour
 
                 for (int i = 0; i < SingletonMonoBehaviour<GameData>.Instance.CycleCoachList.Count; i++)
                 {
-                    GameObject coachObject = Instantiate(StaffObjectPrefab) as GameObject;
+                    GameObject coachObject = Instantiate(StaffObjectPrefab);
                     coachObject.transform.SetParent(ParentList[(int)scoutType]);
                     coachObject.transform.localScale = new Vector3(1, 1, 1);
 
@@ -317,7 +317,7 @@ public class ScoutController : MonoBehaviour
 
                 for (int i = 0; i < SingletonMonoBehaviour<GameData>.Instance.CycleManagerList.Count; i++)
                 {
-                    GameObject managerObject = Instantiate(StaffObjectPrefab) as GameObject;
+                    GameObject managerObject = Instantiate(StaffObjectPrefab);
                     managerObject.transform.SetParent(ParentList[(int)scoutType]);
                     managerObject.transform.localScale = new Vector3(1, 1, 1);
 
@@ -351,7 +351,7 @@ public class ScoutController : MonoBehaviour
             // setStatus blanks any unused cells.
             for (int data = 0; data < 9; data++)
             {
-                GameObject dataObject = Instantiate(DataPrefab) as GameObject;
+                GameObject dataObject = Instantiate(DataPrefab);
                 dataObject.transform.SetParent(memberGameObjectList[member].transform.Find("DataField"));
                 dataObject.transform.localScale = new Vector3(1, 1, 1);
 
@@ -405,13 +405,13 @@ public class ScoutController : MonoBehaviour
                 // CycleCoachList is indexed in step with DbData.CoachList and CoachScoutList. A
                 // true entry means already recruited and shows "勧誘済". Otherwise CoachScoutList
                 // decides whether the entry is recruitable or locked.
-                foreach (bool enableScout in SingletonMonoBehaviour<GameData>.Instance.CycleCoachList)
+                foreach (bool isRecruited in SingletonMonoBehaviour<GameData>.Instance.CycleCoachList)
                 {
                     GameObject coachObject = coachGameObjectList[index];
                     if (coachObject != null)
                     {
                         CoachEntity entity = SingletonMonoBehaviour<DbData>.Instance.CoachList[index];
-                        if (enableScout)
+                        if (isRecruited)
                         {
                             coachObject.transform.Find("Image").gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/Common/Coach/" + entity.PictureId);
                             coachObject.transform.Find("Name").gameObject.GetComponent<Text>().text = entity.Name;
@@ -447,13 +447,13 @@ public class ScoutController : MonoBehaviour
 
                 int mIndex = 0;
                 // Mirrors the coach branch, using the manager lists at the same index.
-                foreach (bool enableScout in SingletonMonoBehaviour<GameData>.Instance.CycleManagerList)
+                foreach (bool isRecruited in SingletonMonoBehaviour<GameData>.Instance.CycleManagerList)
                 {
                     GameObject managerObject = managerGameObjectList[mIndex];
                     if (managerObject != null)
                     {
                         ManagerEntity entity = SingletonMonoBehaviour<DbData>.Instance.ManagerList[mIndex];
-                        if (enableScout)
+                        if (isRecruited)
                         {
                             managerObject.transform.Find("Image").gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/Common/Manager/" + entity.PictureId);
                             managerObject.transform.Find("Name").gameObject.GetComponent<Text>().text = entity.Name;
@@ -505,13 +505,13 @@ public class ScoutController : MonoBehaviour
         }
 
         int cIndex = 0;
-        foreach (bool enableScout in SingletonMonoBehaviour<GameData>.Instance.CycleCoachList)
+        foreach (bool isRecruited in SingletonMonoBehaviour<GameData>.Instance.CycleCoachList)
         {
             GameObject coachObject = coachGameObjectList[cIndex];
             if (coachObject != null)
             {
                 CoachEntity entity = SingletonMonoBehaviour<DbData>.Instance.CoachList[cIndex];
-                if (enableScout)
+                if (isRecruited)
                 {
                     coachObject.GetComponent<Button>().interactable = false;
                 }
@@ -540,13 +540,13 @@ public class ScoutController : MonoBehaviour
         }
 
         int mIndex = 0;
-        foreach (bool enableScout in SingletonMonoBehaviour<GameData>.Instance.CycleManagerList)
+        foreach (bool isRecruited in SingletonMonoBehaviour<GameData>.Instance.CycleManagerList)
         {
             GameObject managerObject = managerGameObjectList[mIndex];
             if (managerObject != null)
             {
                 ManagerEntity entity = SingletonMonoBehaviour<DbData>.Instance.ManagerList[mIndex];
-                if (enableScout)
+                if (isRecruited)
                 {
                     managerObject.GetComponent<Button>().interactable = false;
                 }
@@ -721,11 +721,11 @@ public class ScoutController : MonoBehaviour
             case MemberFieldController.DisplayType.Fielder:
                 // Column counts per type: Fielder 6, Pitcher 9, BattingOrder 3, Defense 7. These
                 // must match the enabled icon counts in changeAbilityImage.
-                count = 6;
+                count = ConstValue.FielderDisplayStatusCount;
                 break;
 
             case MemberFieldController.DisplayType.Pitcher:
-                count = 9;
+                count = ConstValue.PitcherDisplayStatusCount;
                 break;
 
             case MemberFieldController.DisplayType.BattingOrder:
@@ -756,7 +756,7 @@ public class ScoutController : MonoBehaviour
                         dataGameObjectList[index][j].GetComponent<LayoutElement>().preferredWidth = 40;
                     }
                 }
-                dataGameObjectList[index][j].GetComponent<Text>().text = getStatusValue(displayType, j, member).ToString();
+                dataGameObjectList[index][j].GetComponent<Text>().text = getStatusValue(displayType, j, member);
             }
             else
             {
@@ -764,7 +764,7 @@ public class ScoutController : MonoBehaviour
                 {
                     dataGameObjectList[index][j].GetComponent<LayoutElement>().preferredWidth = 40;
                 }
-                dataGameObjectList[index][j].GetComponent<Text>().text = getStatusString(displayType, j, member).ToString();
+                dataGameObjectList[index][j].GetComponent<Text>().text = getStatusString(displayType, j, member);
             }
 
         }
@@ -1083,7 +1083,7 @@ public class ScoutController : MonoBehaviour
 
                 // スカウトリストから削除
                 SingletonMonoBehaviour<GameData>.Instance.ScoutList.Remove(SingletonMonoBehaviour<GameData>.Instance.ScoutList[currentScoutIndex - 1]);
-                SingletonMonoBehaviour<GameData>.Instance.ScoutMemberElapsedTurnList.Remove(SingletonMonoBehaviour<GameData>.Instance.ScoutMemberElapsedTurnList[currentScoutIndex - 1]);
+                SingletonMonoBehaviour<GameData>.Instance.ScoutMemberElapsedTurnList.RemoveAt(currentScoutIndex - 1);
                 break;
 
             case ScoutType.StarMember:
@@ -1231,19 +1231,19 @@ public class ScoutController : MonoBehaviour
 
         // Regular recruits never go to PitcherList. They only fill SubMember1List (up to 5), then
         // SubMember2List (up to 9), then overflow into DeleteMemberList.
-        if (SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count < 5)
+        if (SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count < ConstValue.SubMemberCount)
         {
             member.Position = 10;
             SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Add(member);
         }
-        else if (SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count < 9)
+        else if (SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count < ConstValue.Sub2MemberCount)
         {
-            member.Position = 11;
+            member.Position = (int)MemberPosition.Waiting;
             SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Add(member);
         }
         else
         {
-            member.Position = 11;
+            member.Position = (int)MemberPosition.Waiting;
             SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Add(member);
         }
 
@@ -1335,25 +1335,25 @@ public class ScoutController : MonoBehaviour
         // Placement order matters: pitchers fill first (up to 3), then SubMember1List (up to 5),
         // then SubMember2List (up to 9). Any overflow goes to DeleteMemberList, which the back and
         // main buttons check to route to the delete-member scene.
-        if (SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count < 3)
+        if (SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count < ConstValue.PitcherMemberCount)
         {
             SingletonMonoBehaviour<GameData>.Instance.PitcherList.Add(member);
             member.Position = 0;
         }
-        else if (SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count < 5)
+        else if (SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count < ConstValue.SubMemberCount)
         {
             SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Add(member);
             member.Position = 10;
         }
-        else if (SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count < 9)
+        else if (SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count < ConstValue.Sub2MemberCount)
         {
             SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Add(member);
-            member.Position = 11;
+            member.Position = (int)MemberPosition.Waiting;
         }
         else
         {
             SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Add(member);
-            member.Position = 11;
+            member.Position = (int)MemberPosition.Waiting;
         }
 
         // ほかのリストを更新
@@ -1438,7 +1438,7 @@ public class ScoutController : MonoBehaviour
                     // so it is re-enabled before Play.
                     LotteryImageAnimator.enabled = true;
                 }
-                LotteryImage.GetComponent<Animator>().Play("R");
+                LotteryImageAnimator.Play("R");
                 break;
 
             case 2:
@@ -1446,7 +1446,7 @@ public class ScoutController : MonoBehaviour
                 {
                     LotteryImageAnimator.enabled = true;
                 }
-                LotteryImage.GetComponent<Animator>().Play("R");
+                LotteryImageAnimator.Play("R");
                 break;
 
             case 3:
@@ -1454,7 +1454,7 @@ public class ScoutController : MonoBehaviour
                 {
                     LotteryImageAnimator.enabled = true;
                 }
-                LotteryImage.GetComponent<Animator>().Play("R2");
+                LotteryImageAnimator.Play("R2");
                 break;
 
             case 4:
@@ -1462,7 +1462,7 @@ public class ScoutController : MonoBehaviour
                 {
                     LotteryImageAnimator.enabled = true;
                 }
-                LotteryImage.GetComponent<Animator>().Play("R3");
+                LotteryImageAnimator.Play("R3");
                 break;
 
             case 5:
@@ -1470,7 +1470,7 @@ public class ScoutController : MonoBehaviour
                 {
                     LotteryImageAnimator.enabled = true;
                 }
-                LotteryImage.GetComponent<Animator>().Play("R4");
+                LotteryImageAnimator.Play("R4");
                 break;
 
             default:
@@ -1478,7 +1478,7 @@ public class ScoutController : MonoBehaviour
                 {
                     LotteryImageAnimator.enabled = false;
                 }
-                LotteryImage.GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
+                LotteryImage.color = new Color(1f, 1f, 1f, 1f);
                 iTween.ShakePosition(LotteryImageObject, iTween.Hash("amount", new Vector3(10f, 10f, 0f), "time", 1.5f));
                 break;
         }
@@ -2097,7 +2097,7 @@ public class ScoutController : MonoBehaviour
         {
             if (0 < SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Count)
             {
-                SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = 4;
+                SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = (int)ScenesId.S4_Main;
                 SceneUtil.SceneChange("S15_DeleteMember", 0.2f, Color.black);
             }
             else
@@ -2151,7 +2151,7 @@ public class ScoutController : MonoBehaviour
         if (0 < SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Count)
         {
             // S15 returns to Scout while PreviousScenesId is 10; this button leads to Main.
-            SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = 4;
+            SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = (int)ScenesId.S4_Main;
             SceneUtil.SceneChange("S15_DeleteMember", 0.2f, Color.black);
         }
         else

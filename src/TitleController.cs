@@ -176,7 +176,7 @@ public class TitleController : MonoBehaviour
         PastCampaignButton.interactable = true;
 
         SingletonMonoBehaviour<GameData>.Instance.GameStartTime = ntpDateTime;
-        SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = 1;
+        SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = (int)ScenesId.S1_Title;
 
         SingletonMonoBehaviour<AdGenerationBannerManager>.Instance.Disable = SingletonMonoBehaviour<GameData>.Instance.Sponser;
 
@@ -627,7 +627,7 @@ public class TitleController : MonoBehaviour
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click", 0.0f);
 
         // Records that the match flow was entered from the title, value 1, so it can return here.
-        SingletonMonoBehaviour<GameData>.Instance.PreviousMatchScene = 1;
+        SingletonMonoBehaviour<GameData>.Instance.PreviousMatchScene = (int)ScenesId.S1_Title;
         SceneUtil.SceneChange("S24_CpuTeamSelect", 0.2f, Color.black);
     }
 
@@ -807,13 +807,13 @@ public class TitleController : MonoBehaviour
     private void getCollectionCompleteReward()
     {
         //報酬メンバーを取得
-        MemberParametersEntity beforeMember = SingletonMonoBehaviour<DbData>.Instance.getMemberParameters(2027);
+        MemberParametersEntity rewardMember = SingletonMonoBehaviour<DbData>.Instance.getMemberParameters(ConstValue.CollectionCompleteRewardSerialId);
 
         //マイチーム内の重複判定
-        if (!checkMyTeamTeamId(beforeMember))//仲間にしていない
+        if (!checkMyTeamTeamId(rewardMember))//仲間にしていない
         {
             //追加箇所
-            SingletonMonoBehaviour<GameData>.Instance.RewardMyTeamMemberList.Add(new MemberData(beforeMember, 0));
+            SingletonMonoBehaviour<GameData>.Instance.RewardMyTeamMemberList.Add(new MemberData(rewardMember, 0));
 
             // Counts how many reward members actually moved, so exactly that many are removed from
             // the front of the list below.
@@ -823,9 +823,9 @@ public class TitleController : MonoBehaviour
             foreach (MemberData memberData in SingletonMonoBehaviour<GameData>.Instance.RewardMyTeamMemberList)
             {
                 //送り先のポジション収納
-                memberData.Position = 11;
+                memberData.Position = (int)MemberPosition.Waiting;
                 //サブメンバー２の人数が上限に届くまで
-                if (SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Count < 9)
+                if (SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Count < ConstValue.Sub2MemberCount)
                 {
                     SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Add(memberData);
                     addSubMember++;
@@ -844,7 +844,7 @@ public class TitleController : MonoBehaviour
         }
         else//仲間にしている
         {
-            SingletonMonoBehaviour<GameData>.Instance.DuplicateMemberList.Add(new MemberData(beforeMember, 0));
+            SingletonMonoBehaviour<GameData>.Instance.DuplicateMemberList.Add(new MemberData(rewardMember, 0));
         }
     }
 
@@ -926,7 +926,7 @@ public class TitleController : MonoBehaviour
         if (SingletonMonoBehaviour<GameData>.Instance.RewardMyTeamMemberList.Count > 0)
         {
             //リワードが存在した場合削除
-            SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene = 1;
+            SingletonMonoBehaviour<GameData>.Instance.PreviousDeleteMyTeamMemberScene = (int)ScenesId.S1_Title;
             SceneUtil.SceneChange("S15_DeleteMember", 0.2f, Color.black);
             return;
         }
@@ -1113,13 +1113,13 @@ public class TitleController : MonoBehaviour
         {
             // The placeholder carries the player's own round count, so the panel header still
             // shows the right round number even though no campaign row matches.
-            CampaignEntity temp = new CampaignEntity();
-            temp.RoundCount = SingletonMonoBehaviour<GameData>.Instance.RoundCount;
-            temp.FirstMemberId = 1;
-            temp.ScoutId = 31;
-            temp.LotteryLevel = 1;
+            CampaignEntity placeholderCampaign = new CampaignEntity();
+            placeholderCampaign.RoundCount = SingletonMonoBehaviour<GameData>.Instance.RoundCount;
+            placeholderCampaign.FirstMemberId = ConstValue.DefaultFirstMemberLigicId;
+            placeholderCampaign.ScoutId = ConstValue.DefaultScoutLigicId;
+            placeholderCampaign.LotteryLevel = ConstValue.DefaultLotteryLevel;
 
-            SingletonMonoBehaviour<GameData>.Instance.NowCampaign = temp;
+            SingletonMonoBehaviour<GameData>.Instance.NowCampaign = placeholderCampaign;
         }
         else if (SingletonMonoBehaviour<GameData>.Instance.NowCampaign == null)
         {

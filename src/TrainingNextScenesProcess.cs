@@ -78,8 +78,8 @@ public class TrainingNextScenesProcess : MonoBehaviour
             // visit as the joint-practice event and runs promotion and new members.
             switch (SingletonMonoBehaviour<GameData>.Instance.Turn)
             {
-                case 62:
-                case 123:
+                case ConstValue.SecondYearStartTurn:
+                case ConstValue.ThirdYearStartTurn:
                     if (SingletonMonoBehaviour<GameData>.Instance.IsScoutEvent)
                     {
                         SingletonMonoBehaviour<GameData>.Instance.IsScoutEvent = false;
@@ -122,8 +122,8 @@ public class TrainingNextScenesProcess : MonoBehaviour
             {
                 switch (SingletonMonoBehaviour<GameData>.Instance.Turn)
                 {
-                    case 62:
-                    case 123:
+                    case ConstValue.SecondYearStartTurn:
+                    case ConstValue.ThirdYearStartTurn:
                         if (SingletonMonoBehaviour<GameData>.Instance.IsScoutEvent)
                         {
                             SingletonMonoBehaviour<GameData>.Instance.IsScoutEvent = false;
@@ -211,8 +211,7 @@ public class TrainingNextScenesProcess : MonoBehaviour
         // 勝利数or引き分け数判定
         if (SingletonMonoBehaviour<GameData>.Instance.MatchTurnList.Contains(judgeTurn))
         {
-            bool matchResult = SingletonMonoBehaviour<GameData>.Instance.MatchResultList[SingletonMonoBehaviour<GameData>.Instance.MatchTurnList.IndexOf(judgeTurn)];
-            return matchResult;
+            return SingletonMonoBehaviour<GameData>.Instance.MatchResultList[SingletonMonoBehaviour<GameData>.Instance.MatchTurnList.IndexOf(judgeTurn)];
         }
 
         return false;
