@@ -133,8 +133,7 @@ public class CoachSelectController : MonoBehaviour {
 			// The alpha of 255 is clamped to 1, so the frame becomes fully opaque while keeping
 			// its RGB.
 			image.color = new Color(image.color.r, image.color.g, image.color.b ,255);
-			// Finds the skill by SkillId. The click handlers instead index CoachSkillList by
-			// position.
+			// Finds the skill by the coach's SkillId, as the click handlers do.
 			foreach (var skill in SingletonMonoBehaviour<DbData>.Instance.CoachSkillList){
 				if (skill.SkillId == foundCoach.SkillId) {
 					AbilityText.text = skill.Comment;
@@ -184,15 +183,15 @@ public class CoachSelectController : MonoBehaviour {
 				image.color = new Color(image.color.r, image.color.g, image.color.b ,255);
 				// The texts always describe the tapped coach, even in the branch for the current
 				// coach's row.
-				AbilityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[selectedCoachId-1].Comment;
+				AbilityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[SingletonMonoBehaviour<DbData>.Instance.CoachList[selectedCoachId-1].SkillId-1].Comment;
 				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachList[selectedCoachId-1].Personality;
 			}
 			else if(i == selectedCoachId)
 			{
 				image.sprite = SelectedFrame;
 				image.color = new Color(image.color.r, image.color.g, image.color.b ,255);
-				// This assumes CoachSkillList is ordered by coach number, with no gaps.
-				AbilityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[selectedCoachId-1].Comment;
+				// The skill is the coach's SkillId, 1-based into CoachSkillList.
+				AbilityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[SingletonMonoBehaviour<DbData>.Instance.CoachList[selectedCoachId-1].SkillId-1].Comment;
 				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachList[selectedCoachId-1].Personality;
 			}
 			else if (SingletonMonoBehaviour<GameData>.Instance.CoachScoutList[i - 1] && !SingletonMonoBehaviour<GameData>.Instance.CycleCoachList[i - 1] ) {
@@ -253,7 +252,7 @@ public class CoachSelectController : MonoBehaviour {
 				// This sets the coach who leads the team.
 				SingletonMonoBehaviour<GameData>.Instance.Coach = selectedCoachId;
 				SingletonMonoBehaviour<GameData>.Instance.Save();
-				AbilityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[selectedCoachId-1].Comment;
+				AbilityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[SingletonMonoBehaviour<DbData>.Instance.CoachList[selectedCoachId-1].SkillId-1].Comment;
 				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachList[selectedCoachId-1].Personality;
 			}
 			else 
