@@ -97,7 +97,8 @@ public class FadeFilter : SingletonMonoBehaviour<FadeFilter> {
 	public void FadeOut(Color color, float period, float border = 1f, Action action = null)
 	{
 		fadeColor = color;
-		StartCoroutine (this._FadeOut (period, border, action));
+		// The state stays Out, so the screen stays covered until a fade-in.
+		StartCoroutine (this._FadeOut (period, border, action, false));
 	}
 
 	/// <summary>
