@@ -183,15 +183,14 @@ public class CoachSelectController : MonoBehaviour {
 				image.color = new Color(image.color.r, image.color.g, image.color.b ,255);
 				// The texts always describe the tapped coach, even in the branch for the current
 				// coach's row.
-				AbilityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[SingletonMonoBehaviour<DbData>.Instance.CoachList[selectedCoachId-1].SkillId-1].Comment;
+				AbilityText.text = SingletonMonoBehaviour<DbData>.Instance.getCoachSkill(SingletonMonoBehaviour<DbData>.Instance.CoachList[selectedCoachId-1].SkillId).Comment;
 				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachList[selectedCoachId-1].Personality;
 			}
 			else if(i == selectedCoachId)
 			{
 				image.sprite = SelectedFrame;
 				image.color = new Color(image.color.r, image.color.g, image.color.b ,255);
-				// The skill is the coach's SkillId, 1-based into CoachSkillList.
-				AbilityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[SingletonMonoBehaviour<DbData>.Instance.CoachList[selectedCoachId-1].SkillId-1].Comment;
+				AbilityText.text = SingletonMonoBehaviour<DbData>.Instance.getCoachSkill(SingletonMonoBehaviour<DbData>.Instance.CoachList[selectedCoachId-1].SkillId).Comment;
 				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachList[selectedCoachId-1].Personality;
 			}
 			else if (SingletonMonoBehaviour<GameData>.Instance.CoachScoutList[i - 1] && !SingletonMonoBehaviour<GameData>.Instance.CycleCoachList[i - 1] ) {
@@ -252,7 +251,7 @@ public class CoachSelectController : MonoBehaviour {
 				// This sets the coach who leads the team.
 				SingletonMonoBehaviour<GameData>.Instance.Coach = selectedCoachId;
 				SingletonMonoBehaviour<GameData>.Instance.Save();
-				AbilityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList[SingletonMonoBehaviour<DbData>.Instance.CoachList[selectedCoachId-1].SkillId-1].Comment;
+				AbilityText.text = SingletonMonoBehaviour<DbData>.Instance.getCoachSkill(SingletonMonoBehaviour<DbData>.Instance.CoachList[selectedCoachId-1].SkillId).Comment;
 				PersonalityText.text = SingletonMonoBehaviour<DbData>.Instance.CoachList[selectedCoachId-1].Personality;
 			}
 			else 

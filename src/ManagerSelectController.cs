@@ -233,7 +233,7 @@ public class ManagerSelectController : MonoBehaviour
 				frameImg.color = new Color(frameImg.color.r, frameImg.color.g, frameImg.color.b, 255);
 
 				// スキル説明
-				var entity = SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList[SingletonMonoBehaviour<DbData>.Instance.ManagerList[selectedManagerId - 1].SkillId - 1];
+				var entity = SingletonMonoBehaviour<DbData>.Instance.getManagerSkill(SingletonMonoBehaviour<DbData>.Instance.ManagerList[selectedManagerId - 1].SkillId);
 				AbilityText.text = entity.Comment;
 
 				// Personality
@@ -248,7 +248,7 @@ public class ManagerSelectController : MonoBehaviour
 				frameImg.color = new Color(frameImg.color.r, frameImg.color.g, frameImg.color.b, 255);
 
 				// スキル説明
-				var entity = SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList[SingletonMonoBehaviour<DbData>.Instance.ManagerList[selectedManagerId - 1].SkillId - 1];
+				var entity = SingletonMonoBehaviour<DbData>.Instance.getManagerSkill(SingletonMonoBehaviour<DbData>.Instance.ManagerList[selectedManagerId - 1].SkillId);
 				AbilityText.text = entity.Comment;
 
 				// Personality
@@ -344,7 +344,7 @@ public class ManagerSelectController : MonoBehaviour
 				GameData.Instance.Save();
 
 				// スキル説明
-				var entity = SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList[SingletonMonoBehaviour<DbData>.Instance.ManagerList[selectedManagerId - 1].SkillId - 1];
+				var entity = SingletonMonoBehaviour<DbData>.Instance.getManagerSkill(SingletonMonoBehaviour<DbData>.Instance.ManagerList[selectedManagerId - 1].SkillId);
 				AbilityText.text = entity.Comment;
 
 				// Personality
