@@ -606,7 +606,7 @@ public class Match : MonoBehaviour
 				{
 					//監督スキル
 					case 0:
-						CoachSkillEntity coachSkill = SingletonMonoBehaviour<DbData>.Instance.getCoachSkill(SingletonMonoBehaviour<GameData>.Instance.Coach);
+						CoachSkillEntity coachSkill = SingletonMonoBehaviour<DbData>.Instance.getCoachSkill(SingletonMonoBehaviour<DbData>.Instance.CoachList[SingletonMonoBehaviour<GameData>.Instance.Coach-1].SkillId);
 
 						//発動判定
 						if (UnityEngine.Random.Range(0,100) < coachSkill.TriggerPercentage)
@@ -684,7 +684,7 @@ public class Match : MonoBehaviour
 					//管理スキル
 					case 1: //管理スキル
 						
-						ManagerSkillEntity managerSkill = SingletonMonoBehaviour<DbData>.Instance.getManagerSkill(SingletonMonoBehaviour<GameData>.Instance.Manager);
+						ManagerSkillEntity managerSkill = SingletonMonoBehaviour<DbData>.Instance.getManagerSkill(SingletonMonoBehaviour<DbData>.Instance.ManagerList[SingletonMonoBehaviour<GameData>.Instance.Manager-1].SkillId);
 						
 						//発動判定
 						if (UnityEngine.Random.Range(0,100) < managerSkill.TriggerPercentage)
