@@ -135,7 +135,8 @@ public class ContributeController : MonoBehaviour {
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
 		resultList = new List<string>();
 		int trainingCount = 0;
-		foreach ( int trainingLevel in SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList ) {
+		// A copy is walked, as the list itself is written inside the loop.
+		foreach ( int trainingLevel in SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList.ToArray() ) {
 			if ( trainingLevel < ConstValue.PaymentTrainingLevelMax ) {
 				int value = ((trainingLevel + 4 <= ConstValue.PaymentTrainingLevelMax) ? 4 : ConstValue.PaymentTrainingLevelMax - trainingLevel);
 				string trainingName = string.Empty;

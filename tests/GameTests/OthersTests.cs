@@ -338,9 +338,10 @@ namespace GameTests
             }
         }
 
-        // The panel's refill is the stamina product (4), as in every other refill.
+        // The panel's refill is the stamina product (4), as in every other refill; the shop's paid
+        // facility upgrade raises every facility below 20 by 4.
         [Fact]
-        public void PaidStaminaOfferRefillsToTheMaximum()
+        public void PaidStaminaOfferRefillsToTheMaximumAndPaidUpgradeRaisesEveryFacility()
         {
             using (Play play = new Play())
             {
@@ -352,13 +353,21 @@ namespace GameTests
                 try
                 {
                     play.Run("call StaminaPanelController.OnClick_FreezingButton 4");
+                    Assert.Equal(20, GameData.Instance.CurrentStamina);
+                    Assert.Equal("鮮度が全回復しました。", Find<StaminaPanelController>().ResultText.text);
+                    play.Run("call MainController.OnClick_ContributeButton", "wait 1", "call ContributeController.OnClick_FacilityButton 1");
                 }
                 finally
                 {
                     StandInStore.AnswerPaid = false;
                 }
-                Assert.Equal(20, GameData.Instance.CurrentStamina);
-                Assert.Equal("鮮度が全回復しました。", Find<StaminaPanelController>().ResultText.text);
+                ContributeController shop = Find<ContributeController>();
+                Assert.Equal(Enumerable.Repeat(5, 6), GameData.Instance.TrainingLevelList);
+                Assert.Equal(6, shop.ResultText.text.Split("に上昇！").Length - 1);
+                Assert.True(shop.Result.activeSelf);
+                string saved = System.IO.File.ReadAllText(System.IO.Path.Combine(play.SaveFolder, "PlayerPrefs.json"));
+                Assert.All(Enumerable.Range(0, 6), i => Assert.Contains("\"TrainingLevelList" + i + "\":5", saved));
+                Assert.Empty(Player.Exceptions);
             }
         }
 
