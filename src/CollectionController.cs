@@ -37,7 +37,7 @@ public class CollectionController : MonoBehaviour
 
     /// <summary>
     /// The entry currently highlighted, used to clear its frame and to ignore a second tap on it.
-    /// Both stay null until the first selection.
+    /// Both are null while nothing is selected.
     /// </summary>
     private DisplayType? preSelectCharaType = null;
     private int? preSelectCharaIndex = null;
@@ -491,6 +491,8 @@ public class CollectionController : MonoBehaviour
 			}
 			image.color = new Color(image.color.r, image.color.g, image.color.b, 0);
 			image.sprite = null;
+			preSelectCharaType = null;
+			preSelectCharaIndex = null;
 		}
 	}
 	#endregion

@@ -81,7 +81,11 @@ namespace GameTests
                 Assert.False(collection.Member.activeSelf);
                 Assert.False(collection.TabList[3].interactable);
                 Assert.True(collection.TabList[0].interactable);
-                play.Run("click CollectionController/TitleField/4");
+                // Back on Members, the member tapped before the switch is selected again by a tap.
+                play.Run("call CollectionController.OnClick_MemberButton", "click CollectionController/MemberField/" + owned);
+                Assert.Equal(1f, cell.Find("Frame2").GetComponent<Image>().color.a);
+                Assert.Equal(DbData.Instance.MemberList[owned - 1].Personality ?? "", collection.DetailText.text ?? "");
+                play.Run("call CollectionController.OnClick_TitlesButton", "click CollectionController/TitleField/4");
                 Assert.Equal("甲子園高校が称号4を手に入れた。", collection.DetailText.text);
                 play.Run("call CollectionController.OnClick_BackToMainButton", "wait 1");
                 Assert.Equal("S4_Main", Player.CurrentScene);
