@@ -1367,6 +1367,15 @@ public class GameData : SingletonMonoBehaviour<GameData>
             {
                 PlayerPrefs.SetInt(keyEventList + eventIndex + "_5", eventEntity.EnemyTeamId.Value);
             }
+            // MatchAttribute must load back as null when absent, so a key left by an earlier list is deleted.
+            if (eventEntity.MatchAttribute != null)
+            {
+                PlayerPrefs.SetInt(keyEventList + eventIndex + "_6", eventEntity.MatchAttribute.Value);
+            }
+            else
+            {
+                PlayerPrefs.DeleteKey(keyEventList + eventIndex + "_6");
+            }
             if (eventEntity.Message != null)
             {
                 // Text is stored as Base64 of its UTF-8 bytes and decoded the same way on load.
@@ -2210,6 +2219,10 @@ public class GameData : SingletonMonoBehaviour<GameData>
             // JudgeTurn and EnemyTeamId are always given a value here, so they never load as null.
             eventEntity.JudgeTurn = PlayerPrefs.GetInt(keyEventList + eventListCountArray + "_4", 0);
             eventEntity.EnemyTeamId = PlayerPrefs.GetInt(keyEventList + eventListCountArray + "_5", 0);
+            if (PlayerPrefs.HasKey(keyEventList + eventListCountArray + "_6"))
+            {
+                eventEntity.MatchAttribute = PlayerPrefs.GetInt(keyEventList + eventListCountArray + "_6");
+            }
             // PlayerPrefs.GetString returns an empty string for a missing key, and empty Base64
             // decodes to an empty string. So an absent message loads as empty.
             if (PlayerPrefs.GetString(keyEventList + eventListCountArray + "_7") != null)

@@ -208,6 +208,22 @@ namespace GameTests
             Assert.NotEqual(damage[0][1], damage[1][1]);
         }
 
+        // A match event's attribute is saved with it; an event without one, saved where one stood, loads without.
+        [Fact]
+        public void MatchEventKeepsItsAttributeAcrossARestart()
+        {
+            using (Play play = new Play())
+            {
+                play.NewGame();
+                GameData.Instance.EventList = DbData.Instance.EventDict[18];
+                GameData.Instance.Save();
+                GameData.Instance.EventList = Enumerable.Reverse(DbData.Instance.EventDict[18]).ToList();
+                GameData.Instance.Save();
+                Program.Start(play.SaveFolder);
+                Assert.Equal(new[] { "12:", "11:1" }, GameData.Instance.EventList.Select(e => e.SerialId + ":" + e.MatchAttribute));
+            }
+        }
+
         [Fact]
         public void PracticeMatchIsPlayedAndAWinUnlocksTheNextLevel()
         {
