@@ -2143,11 +2143,6 @@ public class Match : MonoBehaviour
 				}
 			} while(statusIndexList.Count < Math.Abs(statusCount));
 			
-			// GrowthSpeed is applied here and again when movePoint is computed, so it affects the
-			// result twice. For example, at GrowthSpeed 120 with base 2.0, this gives 2.4, and
-			// then round(1.2 × 2.4, 1) = 2.9.
-			changeParamNum *= (memberDb.GrowthSpeed/100.0d);
-			
 			//プラス変動の場合
 			if(0 < changeParamNum)
 			{

@@ -208,6 +208,32 @@ namespace GameTests
             Assert.NotEqual(damage[0][1], damage[1][1]);
         }
 
+        // Growth is applied once to a story match's stat changes: at 120 the bases 1, 2, 3 and 4 move 1.2, 2.4, 3.6 and 4.8.
+        [Fact]
+        public void StoryMatchStatChangesApplyGrowthOnce()
+        {
+            using (Play play = new Play())
+            {
+                UnityEngine.Random.InitState(1);
+                play.NewGame();
+                TrainToMatch(play, 14);
+                GameData gd = GameData.Instance;
+                foreach (MemberData member in gd.FielderList.Concat(gd.PitcherList).Concat(gd.SubMember1List))
+                {
+                    DbData.Instance.getMemberParameters(member.SerialId).GrowthSpeed = 120;
+                    for (int i = 0; i <= 12; i++)
+                    {
+                        MemberParametersEntity.StatusType type = (MemberParametersEntity.StatusType)i;
+                        member.StatusList[i] = (member.GetLimitStatusValue(type, 0) + member.GetLimitStatusValue(type, 1)) / 2;
+                    }
+                }
+                play.Run("call Match.OnClick_MatchStartButton", "call Match.OnClick_MatchStartConfirmYesButton", "call Match.OnCilck_SkipButton");
+                string[] moves = Regex.Matches(Text("Match/ResultText"), "が([0-9.]+)[上下]がった").Select(m => m.Groups[1].Value).ToArray();
+                Assert.NotEmpty(moves);
+                Assert.All(moves, move => Assert.Contains(move, new[] { "1.2", "2.4", "3.6", "4.8" }));
+            }
+        }
+
         // A match event's attribute is saved with it; an event without one, saved where one stood, loads without.
         [Fact]
         public void MatchEventKeepsItsAttributeAcrossARestart()
